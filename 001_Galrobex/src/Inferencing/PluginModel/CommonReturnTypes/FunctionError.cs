@@ -1,0 +1,4 @@
+namespace Galrobex.Inferencing.PluginModel.CommonReturnTypes;
+
+public class FunctionError
+{ }

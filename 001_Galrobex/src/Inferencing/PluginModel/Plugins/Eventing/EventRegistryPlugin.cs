@@ -1,0 +1,6 @@
+namespace Galrobex.Inferencing.PluginModel.Plugins.Eventing
+{
+    public partial class EventRegistryPlugin : IEventRegistryPlugin
+    {
+    }
+}

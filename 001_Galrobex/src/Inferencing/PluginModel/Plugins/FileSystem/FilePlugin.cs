@@ -1,0 +1,6 @@
+namespace Galrobex.Inferencing.PluginModel.Plugins.FileSystem
+{
+    public partial class FilePlugin : IFilePlugin
+    {
+    }
+}

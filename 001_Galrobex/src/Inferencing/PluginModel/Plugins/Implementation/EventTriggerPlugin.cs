@@ -1,0 +1,5 @@
+namespace Galrobex.Inferencing.PluginModel.Plugins.Implementation;
+
+internal partial class EventTriggerPlugin : IEventTriggerPlugin
+{
+}

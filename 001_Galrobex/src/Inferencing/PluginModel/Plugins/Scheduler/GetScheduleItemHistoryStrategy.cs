@@ -1,0 +1,6 @@
+namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler
+{
+	public partial class GetScheduleItemHistoryStrategy : IPluginStrategy<GetScheduleItemHistoryRequest, GetScheduleItemHistoryResponse>
+	{
+	}
+}

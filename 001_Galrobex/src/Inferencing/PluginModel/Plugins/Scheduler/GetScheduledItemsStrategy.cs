@@ -1,0 +1,20 @@
+/*
+ * Lists every item in the shared storage. The request has no filter and the context is not read,
+ * so all callers see the same items.
+ */
+using Galrobex.Inferencing.Activities;
+using Galrobex.Inferencing.ChangeDetection;
+using Galrobex.Platform.Persistence;
+
+namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler
+{
+	internal class GetScheduledItemsStrategy : IPluginStrategy<GetScheduleItemsRequest, GetScheduleItemsResponse>
+	{
+		public async Task<GetScheduleItemsResponse> ExecuteAsync(GetScheduleItemsRequest request, PluginContext context)
+		{
+			var scheduledItems = await SchedulerPluginForTesting.StorageForTesting.GetScheduledItemsAsync().NoSync();
+
+			return new GetScheduleItemsResponse(scheduledItems);
+		}
+	}
+}

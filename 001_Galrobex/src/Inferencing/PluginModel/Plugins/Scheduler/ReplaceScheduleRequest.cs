@@ -1,0 +1,11 @@
+/*
+ * Declares a request type for replacing a schedule, with no members.
+ */
+using System.Text.Json.Serialization;
+using Galrobex.Inferencing.SchemaGeneration;
+
+namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler;
+
+public class ReplaceScheduleRequest
+{
+}

@@ -1,0 +1,9 @@
+using Calcium;
+using Galrobex.Inferencing.PluginModel.Plugins.Scheduler;
+
+namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler
+{
+    public partial class ReplaceScheduleStrategy : IPluginStrategy<ReplaceScheduleRequest, ReplaceScheduleResponse>
+    {
+    }
+}

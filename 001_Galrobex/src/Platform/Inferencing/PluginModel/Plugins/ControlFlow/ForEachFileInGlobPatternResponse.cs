@@ -1,0 +1,33 @@
+/*
+ * Defines the JSON response for running a child activity per file matched by a glob pattern.
+ * Outputs and errors sit in dictionaries keyed by matched file path rather than by position, and
+ * both maps may be null as a whole.
+ */
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using Calcium;
+using Calcium.Extras.Calcium.System.Text.Json.Serialization;
+using Galrobex.Inferencing.ConversationModel;
+using Galrobex.Inferencing.InferenceModel;
+using Galrobex.Inferencing.InferenceModel.ActivityQueueCore;
+using Galrobex.Inferencing.PluginModel;
+using Galrobex.Inferencing.PluginModel.JsonModel;
+using Galrobex.Inferencing.SchemaGeneration;
+using Galrobex.Platform.Inferencing.PluginModel.Deferrability;
+
+namespace Galrobex.Platform.Inferencing.PluginModel.Plugins.ControlFlow;
+
+[GenerateSchema]
+public class ForEachFileInGlobPatternResponse
+{
+	[SchemaProperty(
+		Description = "Optional results keyed by matched file path.\r\n" +
+			"Values may be null if the child returned no text or did not complete.")]
+	[JsonPropertyName("resultsByFilePath")]
+	public Dictionary<string, string>? ResultsByFilePath { get; set; }
+
+	[SchemaProperty(
+		Description = "Optional error messages keyed by matched file path.")]
+	[JsonPropertyName("errorsByFilePath")]
+	public Dictionary<string, string>? ErrorsByFilePath { get; set; }
+}

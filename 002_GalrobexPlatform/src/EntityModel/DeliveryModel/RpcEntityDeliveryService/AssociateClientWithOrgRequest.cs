@@ -1,0 +1,23 @@
+/*
+ * Protobuf request carrying a client id and an organisation public id; both are required, and tags
+ * 1 and 2 fix their wire positions.
+ */
+using System;
+using ProtoBuf;
+
+namespace Galrobex.Platform.EntityModel.DeliveryModel.RpcEntityDeliveryService
+{
+	[ProtoContract]
+	public class AssociateClientWithOrgRequest
+	{
+		public AssociateClientWithOrgRequest()
+		{
+		}
+
+        [ProtoMember(1, IsRequired = true)]
+        public required Guid ClientId { get; set; }
+
+        [ProtoMember(2, IsRequired = true)]
+		public required Guid OrgPublicId { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Galrobex.Platform.Eventing.RpcEventWorkflowsService;
+
+/// <summary>
+/// Represents a response to the <see cref="IEventWorkflowsService.DeleteEventWorkflowsAsync"/> method.
+/// </summary>
+[ProtoContract]
+public class DeleteEventWorkflowsResponse
+{
+}

@@ -1,0 +1,11 @@
+/*
+ * Empty message asking AuthenticationService to show the sign-in dialog.
+ */
+namespace Galrobex.Platform.IdentityManagement.Authentication;
+
+public sealed class ShowSignInDialogMessage
+{
+    public ShowSignInDialogMessage()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+/*
+ * Mode marking image generation; it adds nothing to the base mode.
+ */
+namespace Galrobex.Platform.Inferencing.GeneratorModel.Modes;
+
+public class ImageMode : ModeBase
+{
+}

@@ -1,0 +1,11 @@
+/*
+ * Exposes the SettingValueMemento that captures a setting value view model's state.
+ */
+using Galrobex.Platform.SettingsModel.RpcMessages;
+
+namespace Galrobex.Platform.UI;
+
+public interface ISettingValueVM
+{
+	SettingValueMemento Memento { get; }
+}

@@ -1,0 +1,38 @@
+/*
+ * Binds one blob plugin setting: SettingValueBlobVM holds the value, and the base-typed
+ * SettingValueVM returns that same object for shared code such as saving.
+ */
+using Calcium;
+using Calcium.UIModel.Input;
+using Calcium.UIModel.Selection;
+using Galrobex.Platform.PluginManagement.CollectionMessages;
+using Galrobex.Platform.SettingsModel;
+using Galrobex.Platform.SettingsModel.RpcMessages;
+using Galrobex.Platform.UI.PluginModel;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Galrobex.Platform.UI;
+
+public class PluginSettingBlobVM : PluginSettingVMBase
+{
+    private SettingValueBlobVM settingValueVM;
+    [MemberNotNull(nameof(settingValueVM))]
+    public required SettingValueBlobVM SettingValueBlobVM
+    {
+        get => settingValueVM;
+        set
+        {
+            if (value is null)
+            {
+                throw new ArgumentNullException();
+            }
+
+            Set(ref settingValueVM, value);
+            // Replacing the typed value VM also announces SettingValueVM, because both properties
+            // read one field.
+            OnPropertyChanged(nameof(SettingValueVM));
+        }
+    }
+
+    public override ISettingValueVM SettingValueVM => settingValueVM;
+}

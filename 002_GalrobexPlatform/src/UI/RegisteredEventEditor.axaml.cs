@@ -1,0 +1,44 @@
+using Avalonia.Controls;
+using Avalonia.Input.Platform;
+using Material.Icons.Avalonia;
+using Galrobex.Platform.Eventing;
+using Galrobex.Platform.Localizability;
+using Galrobex.Platform.SpaceModel;
+using Galrobex.Shell;
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Galrobex.Platform.UI
+{
+    public class RegisteredEventEditor : UserControl
+    {
+        public RegisteredEventEditorVM VM => (RegisteredEventEditorVM)DataContext;
+
+        public RegisteredEventEditor()
+        {
+            this.InitializeComponent();
+            new ViewModelAttacher().Attach<RegisteredEventEditorVM>(this);
+
+            if (UIEnvironment.DesignTime)
+            {
+                this.DataContext = new RegisteredEventEditorVM(new SpaceIdentifier { PublicId = Guid.NewGuid() });
+            }
+        }
+
+        /// <summary>
+        /// Auto-generated override for the type-safe access to named elements with x:Name attributes
+        /// </summary>
+        /// <param name="loadXaml"></param>
+        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0")]
+        [ExcludeFromCodeCoverage]
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+            {
+                Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
+            }
+        }
+    }
+
+}

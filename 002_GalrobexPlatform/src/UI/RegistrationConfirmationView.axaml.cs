@@ -1,0 +1,17 @@
+/*
+ * Code-behind only loads the markup that hosts the fields view and the back link.
+ */
+namespace Galrobex.Platform.UI;
+
+public partial class RegistrationConfirmationView : UserControl
+{
+	#region Constructor
+
+	/// <summary> Constructor. </summary>
+	public RegistrationConfirmationView()
+	{
+		InitializeComponent();
+	}
+
+	#endregion
+}

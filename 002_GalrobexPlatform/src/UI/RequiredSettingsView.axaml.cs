@@ -1,0 +1,29 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+using Galrobex.Shell;
+
+namespace Galrobex.Platform.UI;
+
+public class RequiredSettingsView : UserControl {
+    public RequiredSettingsView() {
+        this.InitializeComponent();
+        new ViewModelAttacher().Attach<RequiredSettingsVM>(this);
+        if (UIEnvironment.DesignTime)
+            this.DataContext = new RequiredSettingsVM(_ => { }, Guid.NewGuid);
+    }
+
+    public RequiredSettingsVM VM => (RequiredSettingsVM) this.DataContext;
+
+    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0")]
+    [ExcludeFromCodeCoverage]
+    public void InitializeComponent(bool loadXaml=true) {
+    	if (loadXaml) {
+    		AvaloniaXamlLoader.Load(this);
+    	}
+    
+    }
+}

@@ -1,0 +1,280 @@
+/*
+ * Drives the secret editor form. It checks the entered value against the text-secret policy.
+ * Saving either updates an already saved secret or adds a new one to the space through
+ * ISecretsService. The title follows the SecretVM's token through its PropertyChanged events. A
+ * successful add removes the SecretVM from the children, publishes SecretSavedEvent with the old
+ * and new ids, and requests close. A duplicate-token RPC failure becomes a form validation error
+ * rather than an exception.
+ */
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows.Input;
+using Calcium;
+using Calcium.Extras.Security;
+using Calcium.Messaging;
+using Calcium.UIModel.Input;
+using Calcium.UIModel.Validation;
+using Grpc.Core;
+using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
+using Galrobex.Platform.Localizability;
+using Galrobex.Platform.RpcServices;
+using Galrobex.Platform.Secrecy;
+using Galrobex.Platform.Secrecy.AlgorithmicSecrecy;
+using Galrobex.Platform.Secrecy.CollectionMessages;
+using Galrobex.Platform.Secrecy.Policies;
+using Galrobex.Platform.SecurityModel;
+using Galrobex.Platform.SpaceModel;
+using Galrobex.Shell;
+using Galrobex.Shell.ComponentModel;
+using Galrobex.Shell.ComponentModel.Composition;
+using Galrobex.Shell.UI;
+using Galrobex.Shell.UI.ExtensibleModel;
+
+namespace Galrobex.Platform.UI;
+
+public class SecretEditorVM:ValidatingVMBase, INotifyDataErrorInfo, IChildrenContainer,
+IMessageSubscriber<SpaceSecretsChangedEvent>
+{
+    private readonly ISpaceIdentifier spaceIdentifier;
+    private readonly ChildrenContainer childrenContainer;
+    private readonly SecretVM secretVM;
+    private AsyncActionCommand saveCommand;
+    private string secretValue;
+    System.Collections.IEnumerable IChildrenContainer.Children => childrenContainer.Children;
+    /// <summary>
+    /// The resolver is fetched on first use by SaveAsync or ValidateAsync, not when the object is
+    /// built.
+    /// </summary>
+    private readonly Lazy<IResourceResolver> resourceResolver = new Lazy<IResourceResolver>(() => Dependency.Resolve<IResourceResolver>());
+
+    [SetsRequiredMembers]
+    public SecretEditorVM(ISpaceIdentifier spaceIdentifier): base(() => ClientResources.Secrets_SecretView_Title_Format01)
+    {
+        this.spaceIdentifier = spaceIdentifier ?? throw new ArgumentNullException(nameof(spaceIdentifier));
+        if (UIEnvironment.DesignTime)
+        {
+            this.SecretVM = this.GetSecretVMForDesignTime();
+        }
+        // Registering SecretValue routes its changes through ValidateAsync; the resulting errors
+        // feed DataErrorNotifier.HasErrors, which gates the save command.
+        this.DataErrorNotifier.AddValidationProperty(nameof(this.SecretValue), () => this.SecretValue);
+        Func<object> func = () => this.SecretVM;
+        this.childrenContainer = new ChildrenContainer(func);
+    }
+
+    private void SetTitle()
+    {
+        this.OnPropertyChanged(nameof(Title));
+        this.OnPropertyChanged(nameof(Header));
+    }
+    
+
+    private void SetTitleFunc()
+    {
+        this.TitleFunc = () => String.Format(ClientResources.Secrets_SecretView_Title_Format01, this.SecretVM.Token);
+    }
+
+
+    
+    public required SecretVM SecretVM
+    {
+        get => this.secretVM;
+        [MemberNotNull(nameof(secretVM))]
+        init
+        {
+            ArgumentNullException.ThrowIfNull(value);
+            // At design time the constructor already assigns SecretVM, so an object initializer
+            // can replace it. The old handler is detached so the discarded instance no longer
+            // drives the title.
+            if (this.secretVM != value)
+            {
+                if (this.secretVM != null)
+                {
+                    this.secretVM.PropertyChanged -= HandleSecretVMPropertyChanged;
+                }
+                this.secretVM = value;
+                // TitleFunc must be set before SetTitle raises Title and Header, so that bindings
+                // read the new token.
+                SetTitleFunc();
+                this.secretVM.PropertyChanged += HandleSecretVMPropertyChanged;
+                SetTitle();
+            }
+        }
+    }
+
+    private void HandleSecretVMPropertyChanged(object sender, PropertyChangedEventArgs e)
+    {
+        if (e.PropertyName == nameof(SecretVM.Token))
+        {
+            SetTitle();
+        }
+    }
+
+    /// <summary>
+    /// Created on first access; the command's can-execute check uses IsSaveEnabledAsync.
+    /// </summary>
+    public ICommand SaveCommand => this.saveCommand ??= new AsyncActionCommand(this.SaveAsync, this.IsSaveEnabledAsync);
+
+    private async Task<bool> IsSaveEnabledAsync(object arg)
+    {
+        return !this.DataErrorNotifier.HasErrors;
+    }
+
+    private async Task SaveAsync(object arg)
+    {
+        var resourceResolver = this.resourceResolver.Value;
+        // The disposable is held for the whole save and released on every exit path, including the
+        // early return after an RPC failure.
+        using var token = this.SecretVM.ChangeToken.GetChangeCells().WaitForItemsToComplete();
+        
+        var algorithmicService = new AlgorithmicSecretsService();
+
+        ISecretsService service = Dependency.Resolve<ISecretsService>() ?? throw  new InvalidOperationException("Failed to resolve dependency: ISecretsService.");
+        // A saved secret is updated in place. An empty SecretValue keeps a value obtained from
+        // AlgorithmicSecretsService for the SourceId, so leaving the box blank does not clear the
+        // secret.
+        if (this.SecretVM.Saved)
+        {
+            var secretValue = this.SecretValue;
+            if (String.IsNullOrEmpty(secretValue))
+            {
+                secretValue = algorithmicService.GetSecret(this.SecretVM.SourceId);
+            }
+            var request = new UpdateTextSecretRequest
+            {
+                Id = this.SecretVM.SourceId.ToProtobufGuid(),
+                NewSecretValue = secretValue,
+                Token = this.SecretVM.Token,
+            };
+            // A policy is sent only when the user typed a new value; a kept value is updated
+            // without a policy.
+            if (!String.IsNullOrEmpty(this.SecretValue))
+            {
+                request.NewPolicy = new TextSecretPolicy(resourceResolver).ToProtobufMessage();
+            }
+
+            try
+            {
+                // On success the update path neither publishes an event nor closes the editor.
+                await service.UpdateTextSecretAsync(request);
+            }
+            catch (RpcException ex)
+            {
+                HandleRpcException(ex);
+            }
+        }
+        else
+        {
+            if (String.IsNullOrEmpty(this.SecretValue))
+            {
+                throw new Exception();
+            }
+            
+            var request = new AddTextSecretToSpaceRequest
+            {
+                SourceId = this.SecretVM.SourceId.ToProtobufGuid(),
+                SpaceId = spaceIdentifier.ToProtobufGuid(),
+                Policy = new TextSecretPolicy(resourceResolver).ToProtobufMessage(),
+                Token = this.secretVM.Token,
+                SecretValue = this.SecretValue
+            };
+            Galrobex.Platform.Secrecy.RpcSecretsService.AddTextSecretToSpaceResponse response;
+            try
+            {
+                response = await service.AddTextSecretToSpaceAsync(request);
+            }
+            catch (RpcException ex)
+            {
+                // Return here so that a failed add neither publishes SecretSavedEvent nor closes
+                // the view.
+                HandleRpcException(ex); 
+                return;
+            }
+
+            // The client-side Id is captured before the SecretVM is removed from the children. The
+            // event then pairs it with the identifier the service assigned in its response.
+            var unsavedId = this.SecretVM.Id;
+            var savedId = new SecretMessage(response.Secret).SourceDescriptor.Identifier.ToGuidIdentifier();
+            this.childrenContainer.Children.Remove(this.SecretVM);
+            var message = new SecretSavedEvent { SavedId = savedId,  UnsavedId = unsavedId };
+            await this.Messenger.PublishAsync(message);
+            this.RequestClose();
+        }
+        return;
+        void HandleRpcException(RpcException ex)
+        {
+            // The detail text is compared exactly. On a match, the duplicate is shown as an error
+            // under the "__Validation__" key, and that key makes HasErrors true.
+            if (String.Equals(ex.Status.Detail, "the secret exists in the space"))
+            {
+                AddErrors("__Validation__", new[] { new ValidationError("__Validation__",
+                    InvalidValueReason.Exists, null, ClientResources.Validation_ValueExistsInSpace_Message, null) });
+                return;
+            }
+            // NotFound is ignored without raising; any other status code is rethrown to the
+            // command.
+            if (ex.StatusCode == StatusCode.NotFound)
+            {
+                return;
+            }
+            throw ex;
+        }
+    }
+
+    public string SecretValue
+    {
+        get => this.secretValue;
+        set => this.Set(ref this.secretValue, value);
+    }
+
+    public override async Task<ValidationCompleteEventArgs> ValidateAsync(string propertyName, object value)
+    {
+        if (propertyName == nameof(this.SecretValue))
+        {
+            // Validation is skipped only for a saved secret with an empty value, because save then
+            // keeps the existing value. For example, a new secret with an empty value is still
+            // checked against the policy, while a saved one is not.
+            if (!(this.secretVM.Saved && String.IsNullOrEmpty(this.secretValue)) && 
+                !new TextSecretPolicy(this.resourceResolver.Value).IsValid(this.secretValue, out var errors))
+            {
+                return new ValidationCompleteEventArgs(propertyName, errors);
+            }
+        }
+        return await base.ValidateAsync(propertyName, value);
+    }
+
+    /// <summary>
+    /// Only ItemsRemoved changes matter here. If the removed ids include this editor's secret, the
+    /// view closes, since it was deleted elsewhere.
+    /// </summary>
+    Task IMessageSubscriber<SpaceSecretsChangedEvent>.ReceiveMessageAsync(SpaceSecretsChangedEvent message)
+    {
+        if (message.ChangeType == ChangedEventType.ItemsRemoved)
+        {
+            if (message.ItemsRemovedArgs == null)
+            {
+                throw new InvalidOperationException("message.ItemsRemovedArgs must not be null.");
+            }
+            if (message.ItemsRemovedArgs.Ids.Contains(this.secretVM.Id))
+            {
+                this.RequestClose();
+            }
+        }
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// The CloseViewRequest is published on the thread pool rather than awaited, so callers
+    /// continue at once.
+    /// </summary>
+    private void RequestClose()
+    {
+        var messenger = this.Messenger;
+        messenger.PublishOnThreadPool(new CloseViewRequest(this));
+    }
+    private SecretVM GetSecretVMForDesignTime()
+    {
+        // Gives the designer a sample token and description to show.
+        return SecretsVM.CreateSecret("ADesignTimeToken", "A Design Time Description");
+    }
+}

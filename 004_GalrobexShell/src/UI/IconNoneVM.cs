@@ -1,0 +1,11 @@
+/*
+ * An IIconVM with no data that stands for "no icon" instead of null.
+ */
+namespace Galrobex.Shell.UI;
+
+public class IconNoneVM : IIconVM
+{
+	public IconNoneVM()
+	{
+	}
+}

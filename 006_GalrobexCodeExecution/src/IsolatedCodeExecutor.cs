@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Calcium;
+using Calcium.Logging;
+using DotNetIsolator;
+using Galrobex.CodeExecution.CallbackModel;
+using Galrobex.CodeExecution.CallbackModel.HttpModel;
+using Galrobex.CodeExecution.Executor;
+using Galrobex.CodeExecution.Logging;
+using Galrobex.CodeExecution.RuntimeHostSpecifications;
+using Galrobex.CodeExecution.UserFacingExceptions;
+using Wasmtime;
+using CallbackCodeExecutionException = Galrobex.CodeExecution.UserFacingExceptions.CodeExecutionException;
+using CallbackCodeFormatException = Galrobex.CodeExecution.UserFacingExceptions.CodeFormatException;
+
+namespace Galrobex.CodeExecution;
+
+/// <summary>
+/// Implementation of <see cref="IIsolatedCodeExecutor" /> that uses the isolated runtime to execute code.
+/// </summary>
+internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
+{
+    private readonly Lazy<ILog> log = new(() => Dependency.Resolve<ILog>());
+    private readonly ReferencesResolver referencesResolver;
+    private readonly IIsolatedRuntimeManager runtimeManager;
+    private bool isDisposed;
+    public IsolatedCodeExecutor(
+            ReferencesResolver referencesResolver,
+            IIsolatedRuntimeManager runtimeManager)
+    {
+        this.referencesResolver = AssertArg.IsNotNull(referencesResolver);
+        this.runtimeManager = AssertArg.IsNotNull(runtimeManager);
+    }
+    public async Task<ExecuteResult> Execute(ExecuteRequest executeRequest)
+    {
+        ObjectDisposedException.ThrowIf(isDisposed, this);
+        AssertArg.IsNotNull(executeRequest);
+        byte[]? assemblyBytes = executeRequest.AssemblyBytes;
+        if (assemblyBytes is null || assemblyBytes.Length == 0)
+        {
+            throw new ArgumentException("executeRequest.AssemblyBytes cannot be empty.");
+        }
+        byte[]? pdbBytes = executeRequest.PdbBytes;
+        var typeFullName = AssertArg.IsNotNullOrWhiteSpace(executeRequest.TypeFullName);
+        var methodName = AssertArg.IsNotNullOrWhiteSpace(executeRequest.MethodName);
+        var virtualDirectoryPath = AssertArg.IsNotNullOrWhiteSpace(executeRequest.VirtualDirectoryPath);
+        var directories = executeRequest.Directories;
+        ArgumentNullException.ThrowIfNull(directories, "executeRequest.Directories");
+        var hostSpecification = referencesResolver.CreateDefaultHostSpecification();
+        IReadOnlyList<PreopenedDirectorySpecification> preopenedDirectories = CreatePreopenedDirectories(directories);
+        ValidateVirtualDirectoryPath(virtualDirectoryPath, preopenedDirectories);
+        var creationSpecification = new RuntimeCreationSpecification(hostSpecification, preopenedDirectories);
+        using var managedRuntime = runtimeManager.CreateRuntime(creationSpecification);
+        var runtime = managedRuntime.Runtime;
+        RegisterCallbacks(runtime);
+        log.Value.Debug($"Executing code. Virtual directory: '{virtualDirectoryPath}'.");
+        Dictionary<string, string>? resultFromDotNet;
+        try
+        {
+            resultFromDotNet = await GetResultAsync(runtime, assemblyBytes, pdbBytes, typeFullName, methodName, virtualDirectoryPath);
+        }
+        finally
+        {
+            CleanupTempDirectorySafely(executeRequest.Directories);
+        }
+        if (resultFromDotNet is null)
+        {
+            var res1 = new ExecuteResult
+            {
+                ReturnValueAsJson = null,
+            };
+            return res1;
+        }
+        if (resultFromDotNet.TryGetValue("InternalError", out var internalError))
+        {
+            throw new NonUserFacingException(internalError);
+        }
+        if (resultFromDotNet.TryGetValue("FormatError", out var formatError))
+        {
+            throw new CallbackCodeFormatException(formatError);
+        }
+        if (resultFromDotNet.TryGetValue("RuntimeError", out var runtimeError))
+        {
+            throw new CallbackCodeExecutionException(runtimeError);
+        }
+        resultFromDotNet.TryGetValue("CallResult", out var objAsJson);
+        var res2 = new ExecuteResult
+        {
+            ReturnValueAsJson = objAsJson,
+        };
+        return res2;
+    }
+    private static IReadOnlyList<PreopenedDirectorySpecification> CreatePreopenedDirectories(CodeExecutionDirectories directories)
+    {
+        PreopenedDirectorySpecification CreateLocal(PreOpenedDirectory directory)
+        {
+            var res = new PreopenedDirectorySpecification(
+                physicalPath: directory.PhysicalPath,
+                virtualPath: directory.VirtualPath,
+                directoryPermissions: WasiDirectoryPermissions.Read | WasiDirectoryPermissions.Write,
+                filePermissions: WasiFilePermissions.Read | WasiFilePermissions.Write
+                );
+            return res;
+        }
+        return directories.DirectorySet.PreOpenedDirectories.Select(CreateLocal).ToArray();
+    }
+    public void InvalidateDefaultHost()
+    {
+        ObjectDisposedException.ThrowIf(isDisposed, this);
+        var hostSpecification = referencesResolver.CreateDefaultHostSpecification();
+        runtimeManager.InvalidateHost(hostSpecification);
+    }
+    public void InvalidateHost(HostSpecification hostSpecification)
+    {
+        ObjectDisposedException.ThrowIf(isDisposed, this);
+        ArgumentNullException.ThrowIfNull(hostSpecification);
+        runtimeManager.InvalidateHost(hostSpecification);
+    }
+    private void RegisterCallbacks(IsolatedRuntime runtime)
+    {
+        ArgumentNullException.ThrowIfNull(runtime);
+        Func<string, string> greeting = (string name) => {
+            var res = "Hi " + name;
+            return res;
+        };
+        runtime.RegisterCallback("greeting", greeting);
+        runtime.RegisterCallback(GuestLog.FunctionName, new Action<LogMessage>(this.WriteLogFromGuest));
+        Func<HttpRequestMessageState, ResultOrError<HttpResponseMessageState>> httpSend = this.HandleHttpRequestSynchronously;
+        runtime.RegisterCallback("httpsend", httpSend);
+    }
+    private ResultOrError<HttpResponseMessageState> HandleHttpRequestSynchronously(HttpRequestMessageState message)
+    {
+        try
+        {
+            var awaiter = this.HandleHttpRequestCoreAsync(message).GetAwaiter();
+            var res = awaiter.GetResult();
+            return res;
+        }
+        catch (Exception exception)
+        {
+            throw new InvalidOperationException("HTTP callback failed.", exception);
+        }
+    }
+    private static void ValidateVirtualDirectoryPath(
+            string virtualDirectoryPath,
+            IReadOnlyList<PreopenedDirectorySpecification> preopenedDirectories)
+    {
+        var directoryMatch = preopenedDirectories.Any(directory => IsVirtualPathWithinMount(virtualDirectoryPath, directory.VirtualPath));
+        if (!directoryMatch)
+        {
+            var allowedMounts = string.Join(", ", preopenedDirectories.Select(directory => $"'{directory.VirtualPath}'"));
+            throw new ArgumentException(
+                $"Virtual directory path '{virtualDirectoryPath}' is not within" +
+                $" a preopened directory. Allowed roots: {allowedMounts}.",
+                nameof(virtualDirectoryPath));
+        }
+    }
+    private static bool IsVirtualPathWithinMount(string candidatePath, string mountPath)
+    {
+        if (string.Equals(candidatePath, mountPath, StringComparison.Ordinal))
+        {
+            return true;
+        }
+        if (!candidatePath.StartsWith(mountPath, StringComparison.Ordinal))
+        {
+            return false;
+        }
+        return candidatePath.Length > mountPath.Length && candidatePath[mountPath.Length] == '/';
+    }
+    // https://github.com/bytecodealliance/wasmtime-dotnet/issues/300
+    private async Task<Dictionary<string, string>?> GetResultAsync(
+        IsolatedRuntime runtime,
+        byte[] assemblyBytes,
+        byte[]? pdbBytes,
+        string typeFullName,
+        string methodName,
+        string virtualDirectoryPath)
+    {
+        var keyInternalError = "InternalError";
+        var keyFormatError = "FormatError";
+        var keyRuntimeError = "RuntimeError";
+        var keyCallResult = "CallResult";
+        return await runtime.InvokeAsync(async () =>
+        {
+            var guestLog = new GuestLog();
+            object? instance;
+            MethodInfo? methodInfo;
+            try
+            {
+                var frameworkInformation = RuntimeInformation.FrameworkDescription;
+                guestLog.Debug($"Framework: {frameworkInformation}");
+                guestLog.Debug($"Virtual directory path: {virtualDirectoryPath}");
+                guestLog.Debug($"Current directory before: {Directory.GetCurrentDirectory()}");
+                if (!string.IsNullOrWhiteSpace(virtualDirectoryPath))
+                {
+                    Directory.SetCurrentDirectory(virtualDirectoryPath);
+                }
+                guestLog.Debug($"Current directory after: {Directory.GetCurrentDirectory()}");
+                var loadedAssembly = pdbBytes is null ? Assembly.Load(assemblyBytes) : Assembly.Load(assemblyBytes, pdbBytes);
+                // Locate the type and the method on which to invoke.
+                var throwIfNotFound = false;
+                var type = loadedAssembly.GetType(typeFullName, throwIfNotFound);
+                if (type is null)
+                {
+                    var res1 = PrepareDictFormat(message: $"Unable to located type '{typeFullName}'.", keyFormatError);
+                    return res1;
+                }
+                instance = Activator.CreateInstance(type, new object?[] { virtualDirectoryPath });
+                if (instance is null)
+                {
+                    var res2 = PrepareDictFormat($"Unable to instantiate '{typeFullName}'.", keyFormatError);
+                    return res2;
+                }
+                methodInfo = type.GetMethod(methodName);
+                if (methodInfo is null)
+                {
+                    var res3 = PrepareDictFormat($"Unable to located '{methodName}' on type '{typeFullName}.", keyFormatError);
+                    return res3;
+                }
+            }
+            catch (Exception exception)
+            {
+                var res3 = PrepareDict(keyInternalError, exception);
+                return res3;
+            }
+
+            try
+            {
+                var invokeMethod = (Func<Task<object>>)Delegate.CreateDelegate(typeof(Func<Task<object>>), instance, methodInfo);
+
+                object? result;
+                try
+                {
+                    result = await invokeMethod();
+                }
+                catch (Exception exception)
+                {
+                    guestLog.Warn("Exception thrown during code execution.", exception);
+                    var res4 = PrepareDict(keyRuntimeError, exception);
+                    return res4;
+                }
+                if (result is null)
+                {
+                    var res5 = PrepareDictAnswer(keyCallResult, string.Empty);
+                    return res5;
+                }
+                var callResultAsJson = JsonSerializer.Serialize(result);
+                var res6 = PrepareDictAnswer(keyCallResult, callResultAsJson);
+                return res6;
+            }
+            catch (Exception exception)
+            {
+                guestLog.Warn("Exception raised.", exception);
+                var res7 = PrepareDict(keyInternalError, exception);
+                return res7;
+            }
+        });
+    }
+    private void CleanupTempDirectorySafely(CodeExecutionDirectories directories)
+    {
+        var tmpDirectory = directories.DirectorySet.PreOpenedDirectories
+                .FirstOrDefault(d => string.Equals(d.VirtualPath, "/tmp", StringComparison.Ordinal));
+        if (tmpDirectory is null)
+        {
+            return;
+        }
+        var physicalTmpDirectory = tmpDirectory.PhysicalPath;
+        try
+        {
+            if (!Directory.Exists(physicalTmpDirectory))
+            {
+                return;
+            }
+            foreach (var file in Directory.GetFiles(physicalTmpDirectory))
+            {
+                try
+                {
+                    File.Delete(file);
+                }
+                catch
+                {
+                }
+            }
+            foreach (var subDirPath in Directory.GetDirectories(physicalTmpDirectory))
+            {
+                try
+                {
+                    Directory.Delete(subDirPath, recursive: true);
+                }
+                catch
+                {
+                }
+            }
+        }
+        catch (Exception exception)
+        {
+            log.Value.Warn($"Failed to clean up temporary directory: {physicalTmpDirectory}", exception);
+        }
+    }
+    public void Dispose()
+    {
+        if (isDisposed)
+        {
+            return;
+        }
+        isDisposed = true;
+        runtimeManager.Dispose();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Galrobex.CodeExecution.UserFacingExceptions;
+public class CodeExecutionException : Exception
+{
+    public CodeExecutionException(string message, Exception innerException) : base(message, innerException)
+    {
+    }
+    public CodeExecutionException(string message) : base(message)
+    {
+    }
+}
