@@ -36,9 +36,6 @@ public partial class App : Avalonia.Application
         // stops the rest of startup.
         await bootstrapper.RunAsync().WaitAsync(TimeSpan.FromMilliseconds(15000));
 
-        // Removes the first registered binding data validator, before any view is created.
-        Avalonia.Data.Core.Plugins.BindingPlugins.DataValidators.RemoveAt(0);
-
         if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
         {
             desktop.MainWindow = new MainWindow();

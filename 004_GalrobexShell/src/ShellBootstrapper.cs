@@ -77,7 +77,7 @@ public class ShellBootstrapper
         Dependency.Register<IShellDatabase>(shellDatabase);
         shellDatabase.Init();
 
-        SqliteSettingsStore? appSettingsStore = new SqliteSettingsStore(persistDatabasePath: null);
+        SqliteSettingsStore? appSettingsStore = new SqliteSettingsStore();
         appSettingsStore.Initialize();
         Dependency.Register<ISettingsService>(new SettingsService(settingsStore: appSettingsStore));
 

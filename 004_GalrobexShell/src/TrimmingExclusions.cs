@@ -1,7 +1,6 @@
 /*
  * Provides the empty Exclude hook that ShellBootstrapper calls first at startup.
  */
-using BuildInfoVM = Galrobex.Shell.UI.BuildInfoVM;
 namespace Galrobex.Shell
 {
     class TrimmingExclusions

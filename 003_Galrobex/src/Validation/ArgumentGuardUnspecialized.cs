@@ -6,6 +6,7 @@
  * every other failure is an ArgumentException built by CreateArgumentException with the argument's
  * name.
  */
+using System.Numerics;
 using Galrobex.Collections;
 
 namespace Galrobex.Validation;
@@ -99,6 +100,19 @@ public class ArgumentGuardUnspecialized : IArgumentGuard
         return arg ?? throw new InvalidOperationException(
             "arg was found to be null after checking for null or empty.");
     }
+
+    /// <inheritdoc />
+    public T IsGreaterThan<T>(T expected, T arg, string? argName = null) where T : INumber<T>
+    {
+        if (arg <= expected)
+            throw CreateArgumentException($"{argName} must be greater than {expected}.", argName ?? "unknown");
+
+        return arg;
+    }
+
+    /// <inheritdoc />
+    public T IsGreaterThanZero<T>(T arg, string? argName = null) where T : INumber<T> =>
+        IsGreaterThan(T.Zero, arg, argName);
 
     /// <inheritdoc />
     public Guid ParseNonEmptyGuid(string arg, string argName)

@@ -19,7 +19,7 @@ public static class ApplicationExtensions {
 
         if (app.ApplicationLifetime is ISingleViewApplicationLifetime singleView){
             // iOS, Android, WASM
-            return singleView.MainView?.GetVisualRoot() as TopLevel;
+            return TopLevel.GetTopLevel(singleView.MainView);
         }
 
         // Null is returned when the lifetime is neither kind, and also when no main window or view

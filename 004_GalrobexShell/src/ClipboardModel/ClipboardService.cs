@@ -22,8 +22,8 @@ public class ClipboardService : IClipboardService {
         }
 
         Avalonia.Input.Platform.IClipboard clipboard = GetClipboardOrThrow();
-        if (content is IDataObject dataObj){
-            clipboard.SetDataObjectAsync(dataObj);
+        if (content is IAsyncDataTransfer dataObj){
+            clipboard.SetDataAsync(dataObj);
         } else{
             clipboard.SetTextAsync(content.ToString());
         }
@@ -46,6 +46,6 @@ public class ClipboardService : IClipboardService {
     /// Only text is read back, even when a data object was copied.
     /// </summary>
     public async Task<object?> GetClipboardContentsAsync(){
-        return await GetClipboardOrThrow().GetTextAsync().ConfigureAwait(false);
+        return await GetClipboardOrThrow().TryGetTextAsync().ConfigureAwait(false);
     }
 }

@@ -144,8 +144,8 @@ internal class ShellDatabase : IShellDatabase
                 cmd.ExecuteNonQuery();
                 _ = new StorageSetting();
                 // Creates the StorageSetting table when it is not there yet.
-                _ = db.CreateTable<StorageSetting>(true);
-                _ = db.Commit();
+                _ = db.CreateTable<StorageSetting>();
+                db.Commit();
             }
         }
         catch (Exception)
@@ -187,7 +187,7 @@ internal class ShellDatabase : IShellDatabase
             _ = db.Insert(databaseObject);
         }
 
-        _ = db.Commit();
+        db.Commit();
     }
 
     /// <inheritdoc />
@@ -199,7 +199,7 @@ internal class ShellDatabase : IShellDatabase
 
         _ = db.DeleteAll<T>();
 
-        _ = db.Commit();
+        db.Commit();
     }
 
     /// <inheritdoc />
@@ -211,7 +211,7 @@ internal class ShellDatabase : IShellDatabase
 
         _ = db.Delete(databaseObject);
 
-        _ = db.Commit();
+        db.Commit();
     }
 
     /// <summary>
@@ -297,7 +297,7 @@ internal class ShellDatabase : IShellDatabase
             }
         }
 
-        _ = db.Commit();
+        db.Commit();
     }
 
     /// <inheritdoc />

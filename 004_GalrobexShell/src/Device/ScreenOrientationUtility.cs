@@ -5,6 +5,7 @@
  */
 using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Platform;
 using Avalonia.VisualTree;
 
 namespace Galrobex.Shell.Device;
@@ -23,7 +24,7 @@ public class ScreenOrientationUtility
     {
         visual.AssertArgNotNull(nameof(visual));
 
-        if (visual.GetVisualRoot() is TopLevel level)
+        if (TopLevel.GetTopLevel(visual) is TopLevel level)
         {
             var width = level.Width;
             var height = level.Height;

@@ -12,6 +12,7 @@ using System.Diagnostics.CodeAnalysis;
 using Calcium.DialogModel;
 using Calcium.UIModel.Input;
 using Galrobex.Shell.Commanding;
+using Galrobex.Shell.UI;
 
 namespace Galrobex.Shell.DialogModel;
 

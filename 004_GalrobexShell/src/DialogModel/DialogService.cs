@@ -287,7 +287,7 @@ public class DialogService : DialogServiceBase
             MinWidth = 200,
             Margin = new Thickness(0, 6, 0, 12),
             TextWrapping = Avalonia.Media.TextWrapping.Wrap,
-            [!TextBox.TextProperty] = new Avalonia.Data.Binding(nameof(vm.Text), Avalonia.Data.BindingMode.TwoWay)
+            [!TextBox.TextProperty] = new Avalonia.Data.Binding(nameof(vm.Text)) { Mode = Avalonia.Data.BindingMode.TwoWay }
         };
 
         panel.Children.Add(textBox);

@@ -5,7 +5,6 @@
  * on raises ErrorsChanged so any pending errors appear.
  */
 using Calcium;
-using Calcium.UIModel.ContentQuestion;
 using Calcium.UIModel.Validation;
 using Galrobex.Shell.Commanding;
 using Galrobex.Shell.Localizability.LocalizedResources;

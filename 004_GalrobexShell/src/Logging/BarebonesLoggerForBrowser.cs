@@ -7,7 +7,6 @@
  * text, and add the caller location and a UTC timestamp. LogLevelMinimum is the only state, so
  * ClearAsync and Dispose have nothing to do.
  */
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 using System;
 using System.Runtime.CompilerServices;

@@ -41,7 +41,7 @@ public class CommonDialogVM : ShellViewModelBase, IDialogVM
     }
 
 #pragma warning disable CS8618 // Non-nullable field must contain a value when exiting constructor.
-    private CommonDialogVM(DialogController dialogController,
+    internal CommonDialogVM(DialogController dialogController,
 #pragma warning restore CS8618 // Non-nullable field must contain a value when exiting constructor.
         object body,
         string? caption,
@@ -56,10 +56,10 @@ public class CommonDialogVM : ShellViewModelBase, IDialogVM
         this.Body = body;
         this.DialogImage = dialogImage;
 
-        // A null caption leaves Caption as it already was.
+        // A null caption leaves Title as it already was.
         if (caption != null)
         {
-            this.Caption = caption;
+            this.TitleFunc = () => caption;
         }
 
         this.Buttons = [];

@@ -4,7 +4,6 @@
  */
 using System;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions.TaskAwaitExtensions;
 using Calcium.Services;
 using Calcium.UIModel.Input;
 using Galrobex.Shell.DialogModel.ToastModel;

@@ -2,12 +2,11 @@
  * Code-behind for the view that shows a dialog body's text with a copy button. At design time it
  * gets a sample DialogBodyVM, so the designer has wrapped text to show.
  */
-using System.Diagnostics.CodeAnalysis;
 using Avalonia.Controls;
 
 namespace Galrobex.Shell.UI;
 
-public class DialogBodyView : UserControl
+public partial class DialogBodyView : UserControl
 {
     public DialogBodyView()
     {
@@ -21,20 +20,6 @@ public class DialogBodyView : UserControl
                        Lorem ipsum dolor sit amet, consectetur adipiscing elit, sed do eiusmod tempor incididunt ut labore et dolore magna aliqua. Ut enim ad minim veniam, quis nostrud exercitation ullamco laboris nisi ut aliquip ex ea commodo consequat. Duis aute irure dolor in reprehenderit in voluptate velit esse cillum dolore eu fugiat nulla pariatur. Excepteur sint occaecat cupidatat non proident, sunt in culpa qui officia deserunt mollit anim id est laborum.
                        """
             };
-        }
-    }
-
-    /// <summary>
-    /// Passing false skips loading the markup, which leaves the control without its content.
-    /// </summary>
-    [ExcludeFromCodeCoverage(
-        Justification =
-            "needs to use the generated code when it is generated. Build/Linters complain if this is used when code is generated.")]
-    public void InitializeComponent(bool loadXaml = true)
-    {
-        if (loadXaml)
-        {
-            global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
         }
     }
 }

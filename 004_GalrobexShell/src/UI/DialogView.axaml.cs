@@ -6,7 +6,6 @@ using System;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
-using Galrobex.Shell.UI.Services;
 
 namespace Galrobex.Shell.UI;
 

@@ -14,7 +14,6 @@ using Avalonia.Data;
 using Avalonia.Data.Converters;
 using Avalonia.Interactivity;
 using Avalonia.Layout;
-using Calcium.Extras;
 using Calcium.UserOptionsModel;
 using Galrobex.Shell.Localizability;
 
@@ -123,9 +122,9 @@ namespace Galrobex.Shell.UI
     
     public class CloseRequestedEventArgs : EventArgs
     {
-        public object Result { get; }
+        public object? Result { get; }
 
-        public CloseRequestedEventArgs(object result)
+        public CloseRequestedEventArgs(object? result = null)
             => Result = result;
     }
 

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Concurrent;
 using Galrobex.Shell.ViewLocatorModel;
 using Calcium.Messaging;
-using Galrobex.Shell.PluginModel.Messages;
 using Galrobex.Shell.ApplicationModel.RegionModel;
 using System.Reflection.Metadata;
 namespace Galrobex.Shell.ViewLocatorModel;

@@ -10,7 +10,6 @@ using System.Linq;
 using Avalonia;
 using Avalonia.Controls;
 using Galrobex.Shell.Commanding;
-using Galrobex.Shell.Defaults;
 
 namespace Galrobex.Shell.Commanding.ToolbarModel;
 
@@ -30,7 +29,7 @@ public partial class Toolbar : UserControl
         // one disabled button, so the preview has something to draw.
         if(UIEnvironment.DesignTime && ViewModel == null)
         {
-            ToolbarVM designTimeVM = new(new(new ObservableCollection<ButtonVM>()
+            ToolbarVM designTimeVM = new(new ReadOnlyObservableCollection<ButtonVM>(new ObservableCollection<ButtonVM>()
             {
                 new ButtonVM() { Header = "foo", IconCharacter = "PokemonGo", Enabled = true },
                 new ButtonVM() { Header = "bar", IconCharacter = "SwimmingPool", Enabled = false }
