@@ -10,7 +10,6 @@ using System.Diagnostics;
 using Avalonia;
 using Avalonia.ReactiveUI;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Galrobex.Platform.Client.Desktop.ApplicationModel.LaunchProtocol;
 using Galrobex.Platform.ApplicationModel.InstallationModel;
 using Galrobex.Shell.Logging;

@@ -9,7 +9,6 @@
 using System.Runtime.CompilerServices;
 
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 
 using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Inferencing.PluginModel;

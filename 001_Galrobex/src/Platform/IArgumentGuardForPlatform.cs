@@ -4,7 +4,6 @@
  * at the call site.
  */
 using Galrobex.Platform.PolicyModel;
-using Calcium.Guards;
 using System.Diagnostics.CodeAnalysis;
 using System;
 

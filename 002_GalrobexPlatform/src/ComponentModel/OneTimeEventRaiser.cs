@@ -5,7 +5,6 @@
  */
 using System;
 using System.Threading.Tasks;
-using Calcium.Concurrency.TaskExtensions;
 
 namespace Galrobex.Platform.ComponentModel
 {

@@ -12,7 +12,6 @@ using System.Data.Common;
 using Galrobex.Shell;
 
 using Calcium;
-using Calcium.Entities;
 using ProtoBuf;
 using System.Collections.Concurrent;
 

@@ -11,7 +11,6 @@ using System.Data.Common;
 using Galrobex.Shell;
 
 using Calcium;
-using Calcium.Entities;
 using ProtoBuf;
 using System.Collections.Concurrent;
 

@@ -5,7 +5,6 @@
  * unless a refresh is forced.
  */
 using Calcium.Concurrency;
-using Calcium.DataModel;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.SettingsModel;

@@ -7,7 +7,6 @@
  * refreshes the title and shows a success toast; failures are logged and shown as error dialogs.
  */
 using Calcium;
-using Calcium.Extras;
 using Galrobex.Platform.AgentsModel.RpcAgentService;
 using Galrobex.Platform.EntityModel.Entities;
 using Galrobex.Platform.Localizability;

@@ -6,7 +6,6 @@
  * failures show an error dialog.
  */
 using Calcium;
-using Calcium.Extras;
 using Galrobex.Platform.AgentsModel;
 using Galrobex.Platform.AgentsModel.RpcAgentService;
 using Galrobex.Platform.Localizability;

@@ -9,7 +9,6 @@
  */
 using Calcium;
 using Calcium.ComponentModel;
-using Calcium.Extras;
 using Calcium.Messaging;
 using Galrobex.Platform.AgentsModel;
 using Galrobex.Platform.AgentsModel.Policies;

@@ -7,7 +7,6 @@
  * toast appears; a permission failure or any other failure shows an error dialog instead.
  */
 using Calcium;
-using Calcium.Extras.MessageModel;
 using Calcium.Services;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;

@@ -3,7 +3,6 @@
  * the view shows.
  */
 using Calcium;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Shell.Commanding;

@@ -6,7 +6,6 @@
 
 using System.Collections.ObjectModel;
 using Calcium;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Shell.Commanding;

@@ -8,7 +8,6 @@ using Avalonia.Controls;
 using Avalonia.Controls.Metadata;
 using Avalonia.Controls.Templates;
 using Calcium.ComponentModel;
-using Calcium.Instrumentation.Logging;
 using Markdown.Avalonia.Full;
 using Galrobex.Platform.UI.Shell;
 using Galrobex.Shell.ComponentModel;

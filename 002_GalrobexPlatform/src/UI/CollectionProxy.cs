@@ -6,13 +6,11 @@
  * IChildrenContainer consumers, or an empty sequence before Populate runs.
  */
 using Calcium.Collections;
-using Calcium.Extras.Calcium.Extras.Reflection;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Galrobex.Shell.Trace;
-using Calcium.Collections.Filters;
 using Calcium;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Shell.UI;

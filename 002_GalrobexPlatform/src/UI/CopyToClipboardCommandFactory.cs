@@ -4,7 +4,6 @@
  * from Dependency on every run.
  */
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.UIModel.Input;
 using Calcium.Services;
 using Galrobex.Platform.Localizability;

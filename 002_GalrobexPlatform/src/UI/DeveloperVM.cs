@@ -11,7 +11,6 @@ using Calcium.UIModel.Input;
 using Calcium.Collections;
 using Galrobex.Shell.Commanding;
 using Calcium;
-using Calcium.Extras;
 using Galrobex.Shell.UI;
 
 namespace Galrobex.Platform.UI;

@@ -23,7 +23,6 @@ using Avalonia.Input;
 using Avalonia.Media;
 using Calcium;
 using Material.Icons;
-using Calcium.DragDrop;
 using Galrobex.Primitives;
 using NuGet.Versioning;
 using Velopack;

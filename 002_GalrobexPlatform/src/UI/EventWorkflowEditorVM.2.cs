@@ -4,7 +4,6 @@
  */
 using System;
 using System.Collections.ObjectModel;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Platform.EventWorkflows;

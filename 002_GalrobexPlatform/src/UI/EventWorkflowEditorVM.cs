@@ -9,7 +9,6 @@
  */
 using Calcium;
 using Calcium.ComponentModel;
-using Calcium.DataTypes;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;

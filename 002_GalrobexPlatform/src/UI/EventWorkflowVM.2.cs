@@ -3,7 +3,6 @@
  * WorkflowTitleMaxLength that the view can bind to.
  */
 using System;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Platform.EventWorkflows;

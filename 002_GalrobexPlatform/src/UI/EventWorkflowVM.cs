@@ -8,7 +8,6 @@
  */
 using Calcium;
 using Calcium.ComponentModel;
-using Calcium.DataTypes;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;

@@ -10,8 +10,6 @@
  */
 using Calcium;
 using Calcium.ComponentModel;
-using Calcium.Extras;
-using Calcium.Extras.UIModel;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;

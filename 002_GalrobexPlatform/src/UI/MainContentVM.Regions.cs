@@ -9,7 +9,6 @@
 namespace Galrobex.Platform.UI;
 
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Galrobex.Platform.Security.ViewPresence;

@@ -14,7 +14,6 @@ using Calcium;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;
-using Calcium.Utilities.Validation;
 using Galrobex.ComponentModel;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.OperationsModel.CollectionMessages;

@@ -13,7 +13,6 @@ using Avalonia.Threading;
 using Calcium;
 using Calcium.ComponentModel;
 using Calcium.Messaging;
-using Calcium.Utilities.Validation;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Platform.EntityModel.DeliveryModel;

@@ -4,7 +4,6 @@
  */
 using Calcium;
 using Calcium.UIModel.Input;
-using Calcium.UIModel.Selection;
 using Galrobex.Platform.PluginManagement.CollectionMessages;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.SettingsModel.RpcMessages;

@@ -6,7 +6,6 @@
  */
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Calcium.Utilities.Validation;
 using Galrobex.ComponentModel;
 using Galrobex.Platform.EntityModel;
 using Galrobex.Platform.PluginManagement.CollectionMessages;

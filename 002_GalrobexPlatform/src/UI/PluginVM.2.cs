@@ -3,7 +3,6 @@
  * bindable properties.
  */
 using Calcium.Collections;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Platform.TypeSystem;

@@ -4,7 +4,6 @@
  * checks and message building to subclasses.
  */
 using Calcium;
-using Calcium.Extras;
 using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 using Galrobex.Platform.Inferencing.CompletionModel;
 using Galrobex.Platform.ModelManagement.CollectionMessages;

@@ -8,14 +8,10 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using Calcium;
-using Calcium.Extensions;
 using Calcium.Messaging;
-using Calcium.Messaging.Observations;
 using Calcium.Services;
-using Calcium.Threading;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;
-using Calcium.Validation;
 using Grpc.Core;
 using Material.Icons;
 using Galrobex.Platform.EntityModel.DeliveryModel;

@@ -8,7 +8,6 @@
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;
-using Calcium.Validation;
 using Calcium;
 using Galrobex.ComponentModel;
 using Galrobex.Platform.Eventing.CollectionMessages;

@@ -10,7 +10,6 @@ using Galrobex.Platform.Eventing.CollectionMessages;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Shell;
 using Galrobex.Shell.Views;
-using Calcium.Extras;
 using System.Collections.ObjectModel;
 using System.Collections.Concurrent;
 

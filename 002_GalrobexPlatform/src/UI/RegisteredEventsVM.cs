@@ -7,7 +7,6 @@
  */
 using Calcium;
 using Calcium.Collections;
-using Calcium.Localizability;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Material.Icons;

@@ -3,7 +3,6 @@
  * registration view.
  */
 using Calcium;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 

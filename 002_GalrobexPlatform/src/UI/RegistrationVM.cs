@@ -5,7 +5,6 @@
  */
 using System.Collections.ObjectModel;
 using Calcium;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Shell.Commanding;

@@ -9,7 +9,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Services;
 using Calcium.UIModel.Input;
 using ProtoBuf.Grpc;

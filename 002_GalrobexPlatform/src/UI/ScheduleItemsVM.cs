@@ -8,12 +8,9 @@
  * other half of this partial class.
  */
 using Calcium;
-using Calcium.BusyTrackingModel;
-using Calcium.LongRunningTask;
 using Calcium.Messaging;
 using Calcium.Services;
 using Calcium.UIModel.Input;
-using Calcium.UIModel.MessageInteraction;
 using Material.Icons;
 using MessageRouting;
 using Microsoft.Extensions.Logging;

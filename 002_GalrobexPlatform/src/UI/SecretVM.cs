@@ -11,7 +11,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using Calcium.Collections;
 using Calcium.Messaging;
-using Calcium.Presentation.Validation;
 using Calcium.Services;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;

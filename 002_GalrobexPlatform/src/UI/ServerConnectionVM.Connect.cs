@@ -12,7 +12,6 @@ using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 using Calcium.Services;
 using Calcium.UIModel.Input;

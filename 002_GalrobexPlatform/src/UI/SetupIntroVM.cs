@@ -5,7 +5,6 @@
  * Populate, which does nothing. NextVisible is false, so the view has to advance the wizard some
  * other way.
  */
-using Calcium.UIModel.Dialogs;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.Model;
 using Galrobex.Shell.Localizability.LocalizedResources;

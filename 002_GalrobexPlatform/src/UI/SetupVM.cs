@@ -12,7 +12,6 @@ using AvaloniaEdit.Utils;
 
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;

@@ -4,7 +4,6 @@
  */
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
-using Calcium.XAML;
 using Galrobex.Shell;
 using System.Diagnostics.CodeAnalysis;
 

@@ -2,7 +2,6 @@
  * Holds the signed-in UserActor for binding.
  */
 using Calcium;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Galrobex.Platform.RegisteredUserModel;
 using Galrobex.Shell.Commanding;

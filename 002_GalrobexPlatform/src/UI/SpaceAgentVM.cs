@@ -8,7 +8,6 @@
  */
 using Avalonia.Interactivity;
 using Calcium;
-using Calcium.Extras.Localizability;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;

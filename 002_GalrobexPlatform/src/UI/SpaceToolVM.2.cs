@@ -3,7 +3,6 @@
  * its OfflineTools collection.
  */
 using System;
-using Calcium.Extras;
 using Calcium.UIModel;
 using Galrobex.Platform.AssetStorage;
 using Galrobex.Platform.Database;

@@ -4,7 +4,6 @@
  * notification with an empty name, which by the INotifyPropertyChanged convention tells bindings
  * to re-read every property.
  */
-using Calcium.MetadataModel;
 using Calcium.UIModel;
 using Galrobex.Platform.SpaceModel.UserSpacesModel.CollectionMessages;
 using Galrobex.Platform.SpaceModel;

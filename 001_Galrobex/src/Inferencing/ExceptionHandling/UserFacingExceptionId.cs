@@ -5,7 +5,6 @@
 using Galrobex.Platform.DataModel;
 
 using Calcium;
-using Calcium.Serialization;
 
 namespace Galrobex.Inferencing.ExceptionHandling;
 

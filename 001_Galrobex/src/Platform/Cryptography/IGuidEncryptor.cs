@@ -1,7 +1,9 @@
 using System;
+using Calcium.InversionOfControl;
 
 namespace Galrobex.Platform.Cryptography;
 
+[DefaultType(typeof(GuidEncryptor), Singleton = true)]
 public interface IGuidEncryptor {
     uint IterationCount {
         get;

@@ -5,7 +5,6 @@
  * secret, and the others wait and reuse it.
  */
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Galrobex.Platform.AppSecretsModel;
 
 namespace Galrobex.Platform.IsolatedStorageModel

@@ -9,7 +9,6 @@
 using Calcium.Concurrency;
 using Calcium.Logging;
 using Galrobex.Platform.Security;
-using Galrobex.Platform.Synchronization;
 using Galrobex.Platform.Threading;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@
  * class.
  */
 using System.Runtime.CompilerServices;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 
 namespace Galrobex.Platform.Logging;

@@ -11,7 +11,6 @@ using System.IO.Hashing;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 using Galrobex.Platform.DataModel.Caching;
 

@@ -23,4 +23,5 @@ public class EmailAddressAndDisplayName
         DisplayName = displayName;
     }
 
+    public MimeKit.MailboxAddress ToMailboxAddress() => new(DisplayName ?? string.Empty, Address);
 }

@@ -8,55 +8,42 @@ namespace Galrobex.Platform.Text
     public partial class RegexPredefined
     {
         [GeneratedRegex("^[a-zA-Z0-9]+$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericNoSpaces();
 
         [GeneratedRegex("^[a-zA-Z0-9 ]+$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericWithSpaces();
 
         [GeneratedRegex("^[_a-zA-Z0-9 ]+$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericWithSpacesOrUnderscores();
 
         [GeneratedRegex("^[_a-zA-Z0-9]+$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericWithUnderscores();
 
         [GeneratedRegex("^[A-Za-z0-9](?:[A-Za-z0-9]|_(?=[A-Za-z0-9]))*[A-Za-z0-9]$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericWithUnderscoresNoEdgeOrDoubleUnderscores();
 
         [GeneratedRegex("^[A-Za-z](?:[A-Za-z0-9]|_(?=[A-Za-z0-9]))*[A-Za-z0-9]$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericWithUnderscoresNoEdgeOrDoubleUnderscoresOrLeadingNumber();
 
         [GeneratedRegex("^[a-zA-Z0-9](?:[a-zA-Z0-9]|-(?=[a-zA-Z0-9]))*$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericDashesNoDoubleDashesAndCannotStartOrEndWithDashes();
 
         [GeneratedRegex("^[A-Za-z0-9](?:[A-Za-z0-9]|[._-](?=[A-Za-z0-9]))*$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericDotsDashesUnderscores_NoConsecutive_NoEdgeSeparators();
 
         [GeneratedRegex("^[A-Za-z0-9](?:[A-Za-z0-9]|[._/-](?=[A-Za-z0-9]))*$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericDotsDashesUnderscoresSlashes_NoConsecutive_NoEdgeSeparators();
 
         [GeneratedRegex("^[\\p{L}\\p{N}](?:[\\p{L}\\p{N}]|-(?=[\\p{L}\\p{N}]))*$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericDashesNoDoubleDashesAndCannotStartOrEndWithDashesMultiLanguage();
 
         [GeneratedRegex("^[A-Za-z0-9](?:[A-Za-z0-9.-]*[A-Za-z0-9])?$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AlphaNumericWithDotsAndDashesStartEndAlphaNumeric();
 
         [GeneratedRegex("^[A-Za-z0-9](?:[A-Za-z0-9]|[._-](?=[A-Za-z0-9])){0,62}[A-Za-z0-9]$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AzureOpenAIDeploymentName();
 
         [GeneratedRegex("^[a-z](?:[a-z0-9]|-(?=[a-z0-9])){1,61}[a-z0-9]$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex AzureOpenAIResourceName();
 
         [GeneratedRegex(
@@ -70,15 +57,12 @@ namespace Galrobex.Platform.Text
        [\p{L}\p{M}\p{N}]$                                      # Must end with a letter/mark/number
     ",
             RegexOptions.IgnorePatternWhitespace)]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex PersonName();
 
         [GeneratedRegex("^(?:https?)://(?:localhost|\\[[0-9A-Fa-f:]+\\]|(?:\\d{1,3}(?:\\.\\d{1,3}){3})|(?:[A-Za-z0-9-]+\\.)+[A-Za-z]{2,})(?::\\d{1,5})?(?:/[^\\s?#]*)?(?:\\?[^\\s#]*)?(?:#\\S*)?$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex HttpUrl();
 
         [GeneratedRegex("^[\\t\\x20-\\x7E]*$")]
-        [GeneratedCode("System.Text.RegularExpressions.Generator", "8.0.14.11203")]
         public static partial Regex HttpHeaderValue();
 
         private static string GetStringFromSharedResources(string key, IResourceResolver resolver)

@@ -3,8 +3,8 @@
  * using block; a cancelled wait throws and takes no slot.
  */
 using Calcium.ComponentModel;
+using System.Reactive.Disposables;
 
-using Calcium.Concurrency.TaskExtensions;
 
 namespace Galrobex.Platform.Threading;
 

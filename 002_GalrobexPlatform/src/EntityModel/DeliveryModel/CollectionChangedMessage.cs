@@ -3,7 +3,6 @@
  * optional sub-message properties is set.
  */
 using Calcium;
-using Calcium.Extras;
 using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 using ProtoBuf;
 

@@ -8,7 +8,6 @@
  * scope change is in progress at a time.
  */
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;

@@ -5,7 +5,6 @@
  * and a memento. The entity key is read from the schedule item, not serialized separately.
  */
 using System.Collections.Generic;
-using Calcium.UIModel.Mementos;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.Tooling.CollectionMessages;
 using Galrobex.Shell.SourceGeneration;

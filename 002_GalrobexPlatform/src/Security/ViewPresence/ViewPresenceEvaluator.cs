@@ -7,7 +7,6 @@
  */
 namespace Galrobex.Platform.Security.ViewPresence;
 
-using Calcium.Concurrency.TaskExtensions;
 
 using Galrobex.Platform.ComponentModel;
 using Galrobex.Platform.EntityModel.DeliveryModel;

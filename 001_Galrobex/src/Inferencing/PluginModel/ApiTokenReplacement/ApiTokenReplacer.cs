@@ -1,10 +1,8 @@
 using Galrobex.Inferencing.PluginModel.ApiTokenReplacement;
 using Calcium;
 using Calcium.Logging;
-using Calcium.Extensions;
 using Galrobex.Platform.Localization;
 using Calcium.ResourcesModel;
-using Calcium.ResourcesModel.Parsers;
 
 namespace Galrobex.Inferencing.PluginModel.ApiTokenReplacement;
 

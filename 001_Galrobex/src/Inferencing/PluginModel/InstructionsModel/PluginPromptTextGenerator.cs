@@ -1,6 +1,5 @@
 using System.Text;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Galrobex.Inferencing.InferencingAdapter.OpenAi.FunctionCallingSchema;
 using Galrobex.Inferencing.SchemaGeneration.OpenApi;
 using Galrobex.Inferencing.SchemaGeneration.OpenApi.Serializers;

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using System.Threading.Tasks;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.InversionOfControl;
 
 namespace Galrobex.Platform.DataModel.Caching;

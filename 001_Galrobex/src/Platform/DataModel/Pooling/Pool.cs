@@ -4,7 +4,6 @@
  * cleanup options, a timer periodically disposes items idle longer than the timeout. After
  * Dispose, all pooled items are disposed, and items returned later are disposed instead of pooled.
  */
-using Calcium.Concurrency.TaskExtensions;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@
  * depth-first, first-seen order.
  */
 using Calcium;
-using Calcium.References.IdReference;
 using Galrobex.ComponentModel;
 using Galrobex.Inferencing.CompletionModel.AssistantCompletion.Http;
 using Galrobex.Platform.ComponentModel;

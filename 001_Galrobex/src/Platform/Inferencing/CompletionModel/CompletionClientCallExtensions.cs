@@ -6,7 +6,6 @@ using Calcium.Logging;
 using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Inferencing.CompletionModel.AssistantCompletion;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 
 namespace Galrobex.Platform.Inferencing.CompletionModel;
 

@@ -6,7 +6,6 @@
  */
 using System.Net.Http.Headers;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Galrobex.Platform.Logging;
 using Galrobex.Platform.Text.Json;
 

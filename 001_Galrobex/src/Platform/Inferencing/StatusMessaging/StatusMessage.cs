@@ -10,7 +10,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 using Galrobex.Inferencing;
 using Galrobex.Inferencing.ConversationModel;

@@ -14,7 +14,7 @@ using Galrobex.Platform.Text;
 namespace Galrobex.Platform.Logging.MicrosoftLogging;
 
 /// <summary>Wraps a Microsoft <see cref="ILogger" /> in a Calcium <see cref="ILog" />.</summary>
-public partial class MicrosoftToCalciumLog : LogBase
+public partial class MicrosoftToCalciumLog : Calcium.Logging.LogBase
 {
 	private readonly ILogger msLogger;
 
@@ -47,7 +47,7 @@ public partial class MicrosoftToCalciumLog : LogBase
 		// The pattern takes the characters after the last slash or backslash, so
 		// "/src/Logging/Foo.cs" gives "Foo.cs". A path ending in a separator has no match and
 		// falls back to TruncateLeftIfGreaterThan with a limit of 30.
-		string fileName = match.Success ? match.Value : path.TruncateLeftIfGreaterThan(30);
+		string fileName = match.Success ? match.Value : TextTool.TruncateLeftIfGreaterThan(path, 30);
 
 		return fileName;
 	}

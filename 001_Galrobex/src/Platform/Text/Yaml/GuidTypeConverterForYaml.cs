@@ -16,10 +16,10 @@ public class GuidTypeConverterForYaml : IYamlTypeConverter
     /// <summary>
     /// Throws if the scalar text is not a valid Guid.
     /// </summary>
-    public object ReadYaml(IParser parser, Type type)
+    public object ReadYaml(IParser parser, Type type, ObjectDeserializer rootDeserializer)
         => Guid.Parse(parser.Consume<Scalar>().Value);
 
-    public void WriteYaml(IEmitter emitter, object? value, Type type)
+    public void WriteYaml(IEmitter emitter, object? value, Type type, ObjectSerializer serializer)
     {
         var guid = (Guid) value!;
         emitter.Emit(new Scalar(AnchorName.Empty, TagName.Empty, guid.ToString(), ScalarStyle.DoubleQuoted, true, false));

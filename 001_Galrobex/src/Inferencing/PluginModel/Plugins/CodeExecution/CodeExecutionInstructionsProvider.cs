@@ -6,7 +6,6 @@
  * With no packages the method returns null and adds no instructions.
  */
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Galrobex.CodeExecution.AssemblyModel;
 using Galrobex.Inferencing.CustomFunctions.FunctionExecution;
 using Galrobex.Inferencing.PluginModel.ApiTokenReplacement;

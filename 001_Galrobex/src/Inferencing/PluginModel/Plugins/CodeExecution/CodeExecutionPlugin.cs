@@ -1,6 +1,5 @@
 using System.Text;
 using Calcium;
-using Calcium.Concurrency.TaskExtensions;
 using Calcium.Logging;
 using Microsoft.CodeAnalysis;
 using Galrobex.CodeExecution;

@@ -6,7 +6,6 @@
  * is attached.
  */
 using System.Diagnostics.CodeAnalysis;
-using Calcium.Extras;
 using Calcium.Logging;
 using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Inferencing.PluginModel.Plugins.CodeExecution;

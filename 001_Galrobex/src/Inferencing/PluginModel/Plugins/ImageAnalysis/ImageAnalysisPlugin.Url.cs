@@ -4,7 +4,6 @@
  * image bytes, goes back to the assistant as low-detail content.
  */
 using System.Diagnostics.CodeAnalysis;
-using Calcium.Extras;
 using Calcium.Logging;
 using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Platform;

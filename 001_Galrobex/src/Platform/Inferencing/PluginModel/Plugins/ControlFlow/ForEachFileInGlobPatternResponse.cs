@@ -6,7 +6,6 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Calcium;
-using Calcium.Extras.Calcium.System.Text.Json.Serialization;
 using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Inferencing.InferenceModel;
 using Galrobex.Inferencing.InferenceModel.ActivityQueueCore;

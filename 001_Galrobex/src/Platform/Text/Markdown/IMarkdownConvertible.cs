@@ -1,0 +1,9 @@
+/*
+ * An object that can describe itself in Markdown.
+ */
+namespace Galrobex.Platform.Text.Markdown;
+
+public interface IMarkdownConvertible
+{
+    string ToMarkdown();
+}
