@@ -106,7 +106,7 @@ public class ShellBootstrapper
     /// </summary>
     private void RegisterSingleton<TInterface>(Func<TInterface> getter)
     {
-        Dependency.Register(getter, isSingleton: true);
+        Dependency.Register(getter, singleton: true);
     }
 
     private void RegisterSingleton<TInterface>(TInterface instance)

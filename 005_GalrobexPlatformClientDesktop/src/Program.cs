@@ -8,7 +8,7 @@
  */
 using System.Diagnostics;
 using Avalonia;
-using Avalonia.ReactiveUI;
+using ReactiveUI.Avalonia;
 using Calcium;
 using Galrobex.Platform.Client.Desktop.ApplicationModel.LaunchProtocol;
 using Galrobex.Platform.ApplicationModel.InstallationModel;

@@ -10,11 +10,19 @@ namespace Calcium.Collections
 {
 	public static class CollectionExtensions
 	{
-		public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+		public static void AddRange<T>(this ICollection<T> collection, System.Collections.IEnumerable items)
 		{
 			ArgumentNullException.ThrowIfNull(items);
 			foreach (var item in items)
-				collection.Add(item);
+				collection.Add((T)item!);
+		}
+
+		/// <summary>Inserts the items in order, the first at <paramref name="index"/>.</summary>
+		public static void InsertRange<T>(this IList<T> list, System.Collections.IEnumerable items, int index)
+		{
+			ArgumentNullException.ThrowIfNull(items);
+			foreach (var item in items)
+				list.Insert(index++, (T)item!);
 		}
 	}
 

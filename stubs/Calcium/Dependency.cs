@@ -28,10 +28,10 @@ public static class Dependency
 		return instance;
 	}
 
-	public static void Register<T>(Func<T> factory, bool isSingleton = false)
+	public static void Register<T>(Func<T> factory, bool singleton = false)
 	{
 		ArgumentNullException.ThrowIfNull(factory);
-		entries[typeof(T)] = new Entry { Factory = () => factory(), Singleton = isSingleton };
+		entries[typeof(T)] = new Entry { Factory = () => factory(), Singleton = singleton };
 	}
 
 	public static void Register<TFrom, TTo>(bool singleton = false) where TTo : TFrom

@@ -163,6 +163,15 @@ namespace Calcium.UIModel.Input
 		}
 	}
 
+	/// <summary>An asynchronous UI command whose parameter is of a known type.</summary>
+	public class AsyncUICommand<T> : AsyncUICommand
+	{
+		public AsyncUICommand(Func<T, Task> execute, Func<T, Task<bool>>? isEnabledAsync = null)
+			: base(p => execute((T)p!), isEnabledAsync == null ? null : p => p is T typed ? isEnabledAsync(typed) : Task.FromResult(false))
+		{
+		}
+	}
+
 	/// <summary>A plain command over an action.</summary>
 	public class ActionCommand : ICommand
 	{
@@ -188,6 +197,15 @@ namespace Calcium.UIModel.Input
 	{
 		public ActionCommand(Action<T> action, Func<T, bool>? canExecute = null)
 			: base(p => action((T)p!), canExecute == null ? null : p => canExecute((T)p!))
+		{
+		}
+	}
+
+	/// <summary>A command over an asynchronous action.</summary>
+	public class AsyncActionCommand : AsyncActionCommand<object?>
+	{
+		public AsyncActionCommand(Func<object?, Task> execute, Func<object?, Task<bool>>? canExecute = null)
+			: base(execute, canExecute)
 		{
 		}
 	}

@@ -2,6 +2,7 @@
  * Holds the details a person supplies to create an account, checked and trimmed when built through
  * the full constructor.
  */
+using System.Diagnostics.CodeAnalysis;
 namespace Galrobex.Platform.AnonymousUserModel;
 
 [ProtoContract]

@@ -4,9 +4,6 @@
  * float, and ConvertFloatTemperatureToByte does the same conversion but checks the range first.
  */
 using System;
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

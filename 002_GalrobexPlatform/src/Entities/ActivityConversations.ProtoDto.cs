@@ -2,9 +2,6 @@
  * Links a workflow activity instance to a chat conversation in the Bpm.Chat schema. It is keyed by
  * the activity instance id, which the caller sets.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -2,9 +2,6 @@
  * Ties a plugin setting definition to a workflow activity definition and a setting in the Bpm.Chat
  * schema. PluginSettingDefinitionId is the key, and the caller assigns it.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

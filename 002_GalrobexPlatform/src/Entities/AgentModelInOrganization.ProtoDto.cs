@@ -2,9 +2,6 @@
  * Assigns a language model to an AI agent within an organization using three ids. AIAgentId is the
  * key, and the caller must set it.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -4,6 +4,9 @@
  * are not part of the table or the protobuf contract. The debugger display and the log output both
  * come from GetLogRepresentation.
  */
+using Calcium.Logging;
+using Galrobex.Platform.Diagnostics;
+using System.Diagnostics;
 #nullable enable
 
 namespace Galrobex.Platform.Entities;

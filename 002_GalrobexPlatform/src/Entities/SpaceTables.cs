@@ -12,7 +12,6 @@ namespace Galrobex.Platform.Entities;
 using System;
 using System.ComponentModel.DataAnnotations;
 
-using Galrobex.SourceGeneration.Annotations;
 
 #region SettingType
 

@@ -4,9 +4,6 @@
  * count of setup stages still remaining.
  */
 using System;
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -3,9 +3,6 @@
  * lowercase copy of it. Both name setters cut input to 64 characters, so any value assigned in
  * code, or read back through the setter, is at most that long.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -3,9 +3,6 @@
  * the PetaPoco key, with auto-increment off.
  */
 using System;
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

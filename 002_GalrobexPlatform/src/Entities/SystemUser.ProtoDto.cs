@@ -2,9 +2,6 @@
  * Assigns a system role to a user. UserId is the PetaPoco key, and SystemRoleId is a short, the
  * same type as SystemRole.Id.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

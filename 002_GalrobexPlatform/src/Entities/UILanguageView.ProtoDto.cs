@@ -5,9 +5,6 @@
  * its MaxLength constant. The region fields and Supported may be null, while the language fields
  * are required.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -4,9 +4,6 @@
  * Both username setters truncate, so a 40-character name is stored as its first 32 characters.
  */
 using System;
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

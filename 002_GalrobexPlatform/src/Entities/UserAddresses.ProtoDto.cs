@@ -2,9 +2,6 @@
  * Links a user to an address by a pair of ids. PetaPoco treats UserId alone as the key, with no
  * auto-increment.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -2,9 +2,6 @@
  * Places a user in a group within an organization using three ids. UserId alone is the PetaPoco
  * key, and the caller assigns it.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

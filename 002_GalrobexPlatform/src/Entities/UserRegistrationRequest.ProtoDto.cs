@@ -7,9 +7,6 @@
  * database fills and that is never written back.
  */
 using System;
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

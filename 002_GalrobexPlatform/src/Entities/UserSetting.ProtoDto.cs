@@ -3,9 +3,6 @@
  * the database. Both key setters cut input to 128 characters, so a 200-character key keeps its
  * first 128; null passes through unchanged.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -2,9 +2,6 @@
  * Records whether a user holds a given space permission in a space. The class has no PrimaryKey
  * attribute and does not implement IUnsetPrimaryKeyAware, so it offers no key check.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

@@ -2,9 +2,6 @@
  * Links a user to a space qualification by id. UserId is the PetaPoco key, and the caller supplies
  * it.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

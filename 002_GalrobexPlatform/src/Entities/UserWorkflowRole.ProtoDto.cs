@@ -2,9 +2,6 @@
  * Grants a user a workflow role within one workflow definition. WorkflowRoleId is a byte, the same
  * type as WorkflowRole.Id.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

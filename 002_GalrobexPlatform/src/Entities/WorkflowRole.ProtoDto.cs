@@ -2,9 +2,6 @@
  * Maps a workflow role keyed by a byte Id that the caller chooses. Its optional literal name is
  * cut to 50 characters by the setter.
  */
-using Galrobex.Data;
-using Galrobex.Data.Crypto;
-using Galrobex.Data.Encryption;
 using ProtoBuf;
 using PetaPoco;
 

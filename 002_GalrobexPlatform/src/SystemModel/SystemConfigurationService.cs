@@ -13,11 +13,7 @@ using Galrobex.Platform.ApplicationModel;
 using Galrobex.Platform.ComponentModel;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Services;
-using Galrobex.Platform.Services.SettingsModel;
-using Galrobex.Platform.Settings;
-using Galrobex.Platform.Setup.SystemModel;
 using Galrobex.Shell.ComponentModel;
-using Galrobex.Shell.Services;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Galrobex.Platform.SystemModel;

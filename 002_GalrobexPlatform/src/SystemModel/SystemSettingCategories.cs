@@ -4,6 +4,7 @@
  * or received PublicId. Because the Guids are fixed values, changing one breaks lookups of
  * anything already keyed by the old value.
  */
+using Galrobex.Platform.ConfigurationManagement;
 namespace Galrobex.Platform.SystemModel;
 
 public class SystemSettingCategories

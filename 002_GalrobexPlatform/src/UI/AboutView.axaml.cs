@@ -5,6 +5,7 @@
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Galrobex.Shell;
+using Avalonia;
 
 namespace Galrobex.Platform.UI;
 

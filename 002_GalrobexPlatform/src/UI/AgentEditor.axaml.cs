@@ -4,7 +4,6 @@
  */
 using Avalonia.Controls;
 using Galrobex.Platform.SpaceModel;
-using Galrobex.Platform.UI.AgentsUI.Graphs;
 using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI;

@@ -7,7 +7,6 @@ using Calcium;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Platform.AssetStorage;
-using Galrobex.Platform.Database;
 using Galrobex.Shell.Commanding;
 
 namespace Galrobex.Platform.UI;

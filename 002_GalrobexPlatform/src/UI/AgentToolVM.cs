@@ -14,7 +14,6 @@ using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.ModelManagement.CollectionMessages.Policies;
 using Galrobex.Platform.PluginManagement.CollectionMessages;
-using Galrobex.Platform.QueryModel;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.UI.PluginModel;
 using Galrobex.Shell;

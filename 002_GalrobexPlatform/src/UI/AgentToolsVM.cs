@@ -15,8 +15,6 @@ using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.Commanding.ToolbarModel;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using Galrobex.Platform.EntityModel.ChunkableCrRpcModel;
-using Galrobex.Platform.EntityModel.PayloadModel;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using System.Collections.Specialized;
 using System.Windows.Input;

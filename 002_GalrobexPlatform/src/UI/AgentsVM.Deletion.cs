@@ -19,7 +19,6 @@ using Galrobex.Platform.EntityModel;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
-using Galrobex.Shell.BusyIndicatorModel;
 using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;

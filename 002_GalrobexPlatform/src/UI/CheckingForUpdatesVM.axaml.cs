@@ -4,12 +4,7 @@
  * command that must be set at creation and a progress value for the view to bind.
  */
 using Avalonia.Controls;
-using Galrobex.Platform.Model;
-using Galrobex.Platform.Unified.Updating;
-using Galrobex.Platform.Updating;
 using Galrobex.Shell.Localizability.LocalizedResources;
-using Galrobex.Shell.Portal;
-using Galrobex.Shell.UIModel.Dialogs;
 using System;
 using System.Net.Http.Json;
 using System.Text.Json;

@@ -8,16 +8,12 @@ using Avalonia.Controls;
 using Avalonia.Controls.Metadata;
 using Avalonia.Controls.Templates;
 using Calcium.ComponentModel;
-using Markdown.Avalonia.Full;
-using Galrobex.Platform.UI.Shell;
 using Galrobex.Shell.ComponentModel;
-using Galrobex.Shell.Setup.Runtime;
-using Galrobex.Shell.Trace;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UI.Shell;
 using ReactiveUI;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
+using Markdown.Avalonia;
 
 namespace Galrobex.Platform.UI;
 

@@ -10,7 +10,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Galrobex.Shell.Trace;
 using Calcium;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Shell.UI;

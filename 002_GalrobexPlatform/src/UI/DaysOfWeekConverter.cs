@@ -9,7 +9,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Avalonia.Data.Converters;
-using Galrobex.Platform.EventSchedulingModel.CollectionMessages;
 using Galrobex.Platform.Localizability;
 
 namespace Galrobex.Platform.UI;

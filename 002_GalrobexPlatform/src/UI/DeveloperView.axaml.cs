@@ -23,7 +23,6 @@ using Avalonia.Input;
 using Avalonia.Media;
 using Calcium;
 using Material.Icons;
-using Galrobex.Primitives;
 using NuGet.Versioning;
 using Velopack;
 using Galrobex.Platform.Localizability;

@@ -5,7 +5,6 @@
 using System;
 using System.Globalization;
 using Avalonia.Data.Converters;
-using Galrobex.Platform.EventSchedulingModel.CollectionMessages;
 using Galrobex.Platform.Scheduling;
 
 namespace Galrobex.Platform.UI;

@@ -12,6 +12,7 @@ using Galrobex.Platform.ModelManagement.CollectionMessages;
 using Galrobex.Platform.ModelManagement.CollectionMessages.ProviderSpecific;
 using Galrobex.Platform.PolicyModel;
 using Galrobex.Platform.UI.HttpModelEditing;
+using Galrobex.Platform.UI.ModelUI;
 
 namespace Galrobex.Platform.UI;
 

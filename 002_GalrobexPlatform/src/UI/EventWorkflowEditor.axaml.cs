@@ -35,9 +35,4 @@ public partial class EventWorkflowEditor : UserControl
     /// </summary>
     public EventWorkflowEditorVM VM => (EventWorkflowEditorVM)DataContext!;
 
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0"), ExcludeFromCodeCoverage]
-    public void InitializeComponent(bool loadXaml = true)
-    {
-        if (loadXaml) AvaloniaXamlLoader.Load(this);
-    }
 }

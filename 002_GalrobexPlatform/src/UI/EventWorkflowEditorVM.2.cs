@@ -6,11 +6,9 @@ using System;
 using System.Collections.ObjectModel;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
-using Galrobex.Platform.EventWorkflows;
 using Galrobex.Shell.Commanding;
 using Galrobex.Shell.UI;
 using Galrobex.Platform.Tooling.CollectionMessages;
-using Galrobex.Platform.SpaceMonitoring;
 
 
 namespace Galrobex.Platform.UI;

@@ -22,7 +22,6 @@ using Galrobex.Platform.Analytics;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Tooling.CollectionMessages;
-using Galrobex.Platform.Workflows;
 using Galrobex.Shell;
 using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.ComponentModel.Composition;

@@ -5,7 +5,6 @@
 using System;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
-using Galrobex.Platform.EventWorkflows;
 using Galrobex.Shell.Commanding;
 
 namespace Galrobex.Platform.UI;

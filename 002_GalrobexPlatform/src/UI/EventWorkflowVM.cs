@@ -13,7 +13,6 @@ using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;
 using Galrobex.Platform.Eventing.CollectionMessages;
 using Galrobex.Platform.Localizability;
-using Galrobex.Platform.Workflows;
 using Galrobex.Shell.UI;
 using System;
 using System.ComponentModel;

@@ -7,8 +7,6 @@
 using Galrobex.Platform.Collections;
 using Galrobex.Platform.ModelManagement;
 using Galrobex.Platform.ModelManagement.CollectionMessages;
-using GalrobexSharp.ModelManagement.Deployment;
-using GalrobexSharp.ModelManagement.Deployment.Client;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;

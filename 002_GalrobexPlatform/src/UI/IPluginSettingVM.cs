@@ -8,5 +8,7 @@ public interface IPluginSettingVM
     // This wrapper currently exists so the area where tree data grid will use it
     // can have an expander template applied to expand value object model.
 
+    PluginSettingDefinitionMessage PluginSettingDefinition { get; }
+
     ISettingValueVM SettingValueVM { get; }
 }

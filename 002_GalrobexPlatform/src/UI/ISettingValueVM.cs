@@ -8,4 +8,10 @@ namespace Galrobex.Platform.UI;
 public interface ISettingValueVM
 {
 	SettingValueMemento Memento { get; }
+
+	string? ValueAsString { get; set; }
+
+	string? SpecType { get; }
+
+	bool CanSetNull { get; }
 }

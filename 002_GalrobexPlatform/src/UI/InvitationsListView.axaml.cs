@@ -14,12 +14,11 @@ using System.Diagnostics.CodeAnalysis;
 
 using Galrobex.Platform.InvitationsModel.CollectionMessages;
 using Galrobex.Platform.Localizability;
-using Galrobex.Shell.Presentation.Controllers;
 using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI
 {
-    public class InvitationsListView : UserControl
+    public partial class InvitationsListView : UserControl
     {
         public InvitationsListView()
         {
@@ -37,13 +36,5 @@ namespace Galrobex.Platform.UI
         /// </summary>
         public InvitationsVM VM => (InvitationsVM)DataContext!;
 
-        [ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml)
-            {
-                AvaloniaXamlLoader.Load(this);
-            }
-        }
     }
 }

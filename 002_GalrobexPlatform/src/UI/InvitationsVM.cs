@@ -10,7 +10,6 @@ using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.InvitationsModel.CollectionMessages;
 using Galrobex.Platform.Localizability;
 using Galrobex.Shell;
-using Galrobex.Shell.Presentation.Controllers;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 

@@ -4,7 +4,6 @@
  */
 using Calcium.UIModel.Input;
 
-using Galrobex.Platform.PluginModel.SearchResults;
 
 using System.Diagnostics.CodeAnalysis;
 

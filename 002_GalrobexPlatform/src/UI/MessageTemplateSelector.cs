@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using Galrobex.Platform.Inferencing;
 using Galrobex.Platform.UI;
 using Galrobex.Shell.Localizability.LocalizedResources;
-using Galrobex.Platform.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

@@ -14,6 +14,7 @@ using Galrobex.Platform.ModelManagement.CollectionMessages;
 using Galrobex.Shell;
 using Galrobex.Shell.Localizability.LocalizedResources;
 using ReactiveUI;
+using Calcium.UIModel.Input;
 
 namespace Galrobex.Platform.UI;
 

@@ -14,6 +14,7 @@ using Galrobex.Platform.RpcServices;
 using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.Localizability.LocalizedResources;
+using Calcium.UIModel.Input;
 
 namespace Galrobex.Platform.UI;
 

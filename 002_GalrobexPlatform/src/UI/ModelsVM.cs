@@ -22,6 +22,10 @@ using Galrobex.Platform.ModelManagement.CollectionMessages;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.SettingsModel.RpcMessages;
 using Galrobex.Shell;
+using Calcium.Messaging;
+using Calcium.UIModel.Input;
+using Galrobex.Shell.Commanding.ToolbarModel;
+using Galrobex.Threading;
 
 namespace Galrobex.Platform.UI;
 

@@ -9,7 +9,6 @@ namespace Galrobex.Platform.UI
     using Calcium;
 
     using Galrobex.Platform.Localizability;
-    using Galrobex.Platform.Marshal;
     using Galrobex.Shell.UI;
     using Galrobex.Shell.Utilities;
 

@@ -12,7 +12,6 @@ using Calcium;
 using Calcium.Services;
 using Calcium.UIModel.Input;
 using Material.Icons;
-using Galrobex.Logging;
 using Galrobex.Platform.EntityModel;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.Localizability;
@@ -24,7 +23,6 @@ using Galrobex.Platform.UI.Controls.Platforms.Collections;
 using Galrobex.Shell;
 using Galrobex.Shell.Commanding;
 using Galrobex.Shell.Commanding.ToolbarModel;
-using Galrobex.Shell.Commanding.TreeModel;
 using Galrobex.Shell.Localizability.LocalizedResources;
 using Galrobex.Shell.UI;
 using Galrobex.Threading;
@@ -172,7 +170,7 @@ namespace Galrobex.Platform.UI {
       var resolver = Dependency.Resolve<IRpcServiceResolver>();
       // The service is resolved before the busy scope is entered, so Busy only covers the delete
       // call and its error reporting.
-      var actionService = await resolver.ResolveAsync<INotificationManagementService>(initialize: true);
+      var actionService = await resolver.ResolveAsync<INotificationManagementService>(authenticationRequired: true);
       using (BusyTracker.EnterBusy()) {
         RpcNotificationManagementService.DeleteNotificationsResponse? response = default;
         // The snapshot is taken before the await, so its count is the number requested even if the

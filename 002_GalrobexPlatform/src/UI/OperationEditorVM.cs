@@ -7,6 +7,7 @@
  * changes. Outside design time, nothing is loaded until the view reports it was shown, and a
  * removal message naming this operation closes the view.
  */
+using Galrobex.Platform.Tooling;
 namespace Galrobex.Platform.UI;
 
 using Calcium;
@@ -17,14 +18,11 @@ using Calcium.UIModel.Validation;
 using Galrobex.Platform.AgentsModel;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
-using Galrobex.Platform.EntityModel.UIModel;
-using Galrobex.Platform.EntityModel.UIModel.Collections;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.OperationsModel;
 using Galrobex.Platform.OperationsModel.CollectionMessages;
 using Galrobex.Platform.PluginManagement.CollectionMessages;
 using Galrobex.Platform.UI.Controls.Collections;
-using Galrobex.Platform.UI.Messaging;
 using Galrobex.Shell;
 using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.ComponentModel.Composition;

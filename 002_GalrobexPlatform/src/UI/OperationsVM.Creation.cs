@@ -15,7 +15,6 @@ using Galrobex.Platform.OperationsModel.CollectionMessages;
 using Galrobex.Platform.PluginManagement.CollectionMessages;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UIModel;
 
 namespace Galrobex.Platform.UI;
 
@@ -64,7 +63,7 @@ public partial class OperationsVM
 
                 // Saved is false here, unlike the true set on operations loaded through
                 // OperationsProxy.
-                var vm = new OperationEditorVM(Dependency.Resolve<Shell.UIEnvironment.ISpaceIdentifier>())
+                var vm = new OperationEditorVM(Dependency.Resolve<ISpaceIdentifier>())
                 {
                     OperationVM = new OperationVM(new OperationMemento(model),
                             () => "NewModel")

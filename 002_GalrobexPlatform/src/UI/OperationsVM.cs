@@ -24,7 +24,6 @@ using Galrobex.Shell.Commanding.ToolbarModel;
 using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UIModel;
 using Galrobex.Threading;
 
 namespace Galrobex.Platform.UI;

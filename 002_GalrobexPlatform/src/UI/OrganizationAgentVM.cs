@@ -15,14 +15,12 @@ using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;
 using Material.Icons;
-using Galrobex.Chronology.Smart;
 using Galrobex.ComponentModel;
 using Galrobex.Platform.AgentsModel;
 using Galrobex.Platform.AgentsModel.Policies;
 using Galrobex.Platform.EntityModel;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.ModelManagement.CollectionMessages;
-using Galrobex.Platform.UI.Communication;
 using Galrobex.Shell.UI;
 using Galrobex.Threading;
 

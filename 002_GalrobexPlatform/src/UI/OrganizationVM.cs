@@ -6,6 +6,7 @@
  */
 using Galrobex.Platform.OrganizationModel;
 using Galrobex.Platform.OrganizationModel.CollectionMessages;
+using System.Diagnostics.CodeAnalysis;
 
 namespace Galrobex.Platform.UI;
 

@@ -9,14 +9,11 @@
 using Calcium;
 using Calcium.UIModel.Input;
 
-using Galrobex.Logging;
 using Galrobex.Platform.IdentityManagement.Registration;
 using Galrobex.Platform.Localizability;
 using Galrobex.Shell;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
-using Galrobex.Shell.UIModel;
-using Galrobex.Shell.UIServices;
 using Galrobex.Threading;
 
 using System;

@@ -8,13 +8,10 @@
  */
 using Calcium.UIModel.Input;
 
-using Galrobex.Logging;
 using Galrobex.Platform.Localizability;
 using Galrobex.Shell;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
-using Galrobex.Shell.UIModel;
-using Galrobex.Shell.UIServices;
 using Galrobex.Threading;
 
 using System;

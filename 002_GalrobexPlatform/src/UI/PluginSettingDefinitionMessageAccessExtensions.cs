@@ -3,7 +3,6 @@
  * that drives its enum list, and adds a message accessor.
  */
 using Galrobex.Platform.PluginManagement.CollectionMessages;
-using Galrobex.Shell.SourceGeneration.MetadataTypes;
 
 namespace Galrobex.Platform.UI;
 

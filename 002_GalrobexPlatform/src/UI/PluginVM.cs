@@ -14,7 +14,6 @@ using Calcium.UIModel.Input;
 using Galrobex.ComponentModel;
 using Galrobex.Platform.PluginManagement.CollectionMessages;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UI.Xaml;
 
 namespace Galrobex.Platform.UI;
 

@@ -7,10 +7,8 @@ using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Galrobex.Platform.Inferencing;
 using Galrobex.Shell.Commanding;
-using Galrobex.Shell.Commanding.CommandLineModel;
 using Galrobex.Shell.UI;
 using System.Collections.ObjectModel;
-using Galrobex.Shell.Extras;
 
 namespace Galrobex.Platform.UI;
 

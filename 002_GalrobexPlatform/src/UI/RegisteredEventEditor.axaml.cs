@@ -11,7 +11,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Galrobex.Platform.UI
 {
-    public class RegisteredEventEditor : UserControl
+    public partial class RegisteredEventEditor : UserControl
     {
         public RegisteredEventEditorVM VM => (RegisteredEventEditorVM)DataContext;
 
@@ -26,19 +26,6 @@ namespace Galrobex.Platform.UI
             }
         }
 
-        /// <summary>
-        /// Auto-generated override for the type-safe access to named elements with x:Name attributes
-        /// </summary>
-        /// <param name="loadXaml"></param>
-        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0")]
-        [ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml)
-            {
-                Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
-            }
-        }
     }
 
 }

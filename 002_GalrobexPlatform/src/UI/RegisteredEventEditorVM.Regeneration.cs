@@ -19,15 +19,11 @@ using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 using Galrobex.Platform.Eventing;
 using Galrobex.Platform.Eventing.CollectionMessages;
 using Galrobex.Platform.Eventing.EventReceiverModel.HttpEventReceiver;
-using Galrobex.Platform.Eventing.Logic;
-using Galrobex.Platform.Eventing.Logic.EventWorkflowEnvironmentLogic;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.Tooling.CollectionMessages;
 using Galrobex.Platform.UI.Controls.Collections;
-using Galrobex.Platform.UI.Eventing.EventWorkflowEditor;
-using Galrobex.Platform.UI.Eventing.Logic.EventWorkflowEnvironmentLogic;
 using Galrobex.Shell;
 using Galrobex.Shell.Commanding;
 using Galrobex.Shell.Commanding.ToolbarModel;
@@ -38,6 +34,7 @@ using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using Galrobex.Shell.UI;
 using ProtoBuf.Grpc;
+using Galrobex.Platform.Tooling;
 
 namespace Galrobex.Platform.UI;
 
@@ -58,7 +55,7 @@ public partial class RegisteredEventEditorVM : ValidatingVMBase
 
       // The service is resolved before the question is asked, so resolution happens even when the
       // user cancels.
-      var rpcService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IRegisteredEventsService>(initialize: true);
+      var rpcService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IRegisteredEventsService>(authenticationRequired: true);
 
       bool continueYesNo = await DialogService.AskOkCancelQuestionAsync(
             ClientResources.AccessKey_Regenerate,

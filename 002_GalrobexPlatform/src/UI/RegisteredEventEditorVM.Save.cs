@@ -18,15 +18,11 @@ using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 using Galrobex.Platform.Eventing;
 using Galrobex.Platform.Eventing.CollectionMessages;
 using Galrobex.Platform.Eventing.EventReceiverModel.HttpEventReceiver;
-using Galrobex.Platform.Eventing.Logic;
-using Galrobex.Platform.Eventing.Logic.EventWorkflowEnvironmentLogic;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.Tooling.CollectionMessages;
 using Galrobex.Platform.UI.Controls.Collections;
-using Galrobex.Platform.UI.Eventing.EventWorkflowEditor;
-using Galrobex.Platform.UI.Eventing.Logic.EventWorkflowEnvironmentLogic;
 using Galrobex.Shell;
 using Galrobex.Shell.Commanding;
 using Galrobex.Shell.Commanding.ToolbarModel;
@@ -68,11 +64,11 @@ public partial class RegisteredEventEditorVM
       // with false.
       if (RegisteredEventVM.Saved == true)
       {
-         rpcService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IRegisteredEventsService>(initialize: true);
+         rpcService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IRegisteredEventsService>(authenticationRequired: true);
       }
       else
       {
-         rpcService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IRegisteredEventsService>(initialize: false);
+         rpcService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IRegisteredEventsService>(authenticationRequired: false);
       }
 
       if (RegisteredEventVM.Saved == false) //Add::

@@ -44,7 +44,7 @@ public partial class RegisteredEventEditorVM
       var items = selectedWorkflows;
       if (items.Count < 1) return;
 
-      var eventsService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IEventWorkflowsService>(initialize: true);
+      var eventsService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IEventWorkflowsService>(authenticationRequired: true);
       // The confirmation lists every selected WorkflowTitle; declining returns before anything is
       // sent.
       if (await DialogService.AskOkToDeleteAsync(items.Select(vm => vm.WorkflowTitle)) == false)

@@ -18,7 +18,6 @@ using Galrobex.Platform.Eventing.CollectionMessages;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.UI.Controls.Collections;
-using Galrobex.Platform.UI.Eventing.EventWorkflowEditor;
 using Galrobex.Shell;
 using Galrobex.Shell.UI;
 using Galrobex.Shell.Commanding;

@@ -9,7 +9,6 @@ using Calcium.Collections;
 using Galrobex.Platform.Eventing.CollectionMessages;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Shell;
-using Galrobex.Shell.Views;
 using System.Collections.ObjectModel;
 using System.Collections.Concurrent;
 

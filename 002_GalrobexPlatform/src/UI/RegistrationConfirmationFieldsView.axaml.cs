@@ -6,6 +6,8 @@
 using Avalonia.Input;
 using Calcium;
 using Galrobex.Shell.ComponentModel;
+using Avalonia;
+using Avalonia.Controls;
 
 namespace Galrobex.Platform.UI;
 

@@ -16,7 +16,6 @@ using Galrobex.Platform.AnonymousUserModel.RpcAnonymousUserService;
 using Galrobex.Platform.ComponentModel;
 using Galrobex.Platform.SystemModel;
 using Galrobex.Platform.SystemModel.RpcMessages;
-using Galrobex.Platform.PresentationModel.RpcMessages;
 using Galrobex.Platform.SettingsModel.RpcMessages;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
@@ -24,7 +23,6 @@ using Galrobex.Shell;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using Galrobex.Shell.Localizability.LocalizedResources;
-using Galrobex.Shell.Wizards.PageModel;
 using Galrobex.Threading;
 using Grpc.Core;
 

@@ -8,7 +8,7 @@ using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI;
 
-public class RequiredSettingsView : UserControl {
+public partial class RequiredSettingsView : UserControl {
     public RequiredSettingsView() {
         this.InitializeComponent();
         new ViewModelAttacher().Attach<RequiredSettingsVM>(this);
@@ -18,12 +18,4 @@ public class RequiredSettingsView : UserControl {
 
     public RequiredSettingsVM VM => (RequiredSettingsVM) this.DataContext;
 
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0")]
-    [ExcludeFromCodeCoverage]
-    public void InitializeComponent(bool loadXaml=true) {
-    	if (loadXaml) {
-    		AvaloniaXamlLoader.Load(this);
-    	}
-    
-    }
 }

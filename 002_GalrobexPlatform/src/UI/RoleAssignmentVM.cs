@@ -13,7 +13,6 @@ using Calcium.UIModel.Validation;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.Security.PermissionsModel;
 using Galrobex.Platform.System.Collections;
-using Galrobex.Platform.UI.Resources;
 using Galrobex.Shell;
 using Galrobex.Threading;
 using System;

@@ -7,48 +7,13 @@
  */
 using Calcium;
 using Calcium.Logging;
-using Galrobex.Platform.Communication.HubInterop;
 using Galrobex.Platform.Data;
 using Microsoft.Extensions.Logging;
-using Galrobex.Platform.Authorization;
-using Galrobex.Platform.Client.Communication;
-using Galrobex.Platform.Client.Communication.HubServices;
-using Galrobex.Platform.Client.Data;
-using Galrobex.Platform.Client.Data.Stores;
-using Galrobex.Platform.Client.ProjectGraph;
-using Galrobex.Platform.Client.UI.MainWindowModel.Members;
-using Galrobex.Platform.Communication.HubProtocol;
-using Galrobex.Platform.Documentation;
-using Galrobex.Platform.Events;
-    using Galrobex.Platform.IDE.EntityTypeBrowser;
-using Galrobex.Platform.IDE.EntityTypeEditor;
-using Galrobex.Platform.IDE.HubInterop.ContainerInformation;
-using Galrobex.Platform.IDE.LanguageModel;
-using Galrobex.Platform.IDE.LanguageModel.Interop;
-using Galrobex.Platform.IDE.ModelPackaging.Workspaces;
-using Galrobex.Platform.IDE.ProjectManagement;
-using Galrobex.Platform.IDE.WorkspaceView;
-using Galrobex.Platform.ModelPackaging;
-using Galrobex.Platform.ProjectBuilding;
-using Galrobex.Platform.ProjectManagement;
-using Galrobex.Platform.UI.EntityRegistration.Components;
-using Galrobex.Platform.UpdateChecking;
-using GalrobexSharp.ModelManagement.Deployment;
-using GalrobexSharp.ModelManagement.Deployment.Client;
 using Galrobex.Shell;
 using Galrobex.Shell.ApplicationModel.RegionModel;
-using Galrobex.Shell.MVVM.ViewModels;
-using Galrobex.Shell.UI.Content;
-using Galrobex.Shell.UI.Content.DocumentContent;
-using Galrobex.Shell.UI.Content.ToolContent;
-using Galrobex.Shell.UI.ModelEditing;
-using Galrobex.Reactive;
-using GalrobexSharp.Runtime;
 using System;
 using System.Reactive.Linq;
-using Galrobex.Platform.UI.UX;
 using ColorTextBlock.Avalonia;
-using Galrobex.Platform.Client.UI.MainWindowModel.Settings;
 
 namespace Galrobex.Platform.UI
 {

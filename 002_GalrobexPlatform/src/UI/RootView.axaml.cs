@@ -6,13 +6,10 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.VisualTree;
 using Galrobex.ComponentModel;
-using Galrobex.Platform.Client.UI.MainWindowModel;
 using Galrobex.Platform.Data;
 using Galrobex.Platform.Localizability;
-using Galrobex.Platform.UI.EntityRegistration.Components;
 using Galrobex.Shell.ApplicationModel.RegionModel;
 using Galrobex.Shell.ComponentModel.Composition;
-using Galrobex.Shell.MVVM;
 
 namespace Galrobex.Platform.UI
 {

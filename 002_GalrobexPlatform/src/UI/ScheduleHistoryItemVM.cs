@@ -4,6 +4,7 @@
  * the run by publishing a ShowViewModelRequest that carries a callback to create a ScheduleRunVM
  * for this item.
  */
+using Calcium.UIModel.Input;
 namespace Galrobex.Platform.UI
 {
 	public class ScheduleHistoryItemVM: ViewModelBaseEx

@@ -6,6 +6,7 @@
  * each with its author and fills TranscriptEntries. Loading, EmptyMessage and ErrorMessage give
  * the view its state during and after each load.
  */
+using System.Collections.ObjectModel;
 namespace Galrobex.Platform.UI
 {
 	public class ScheduleRunVM: VMAdvancedBase

@@ -15,7 +15,6 @@ using Calcium;
 using Galrobex.Platform;
 using Galrobex.Platform.UI;
 using Galrobex.Shell.Commanding;
-using Galrobex.Shell.Compatibility;
 using Galrobex.Shell.Localizability;
 using Galrobex.Shell.Logging;
 

@@ -20,7 +20,6 @@ using Galrobex.Collections;
 using Galrobex.ComponentModel;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
-using Galrobex.Platform.EntityModel.InferenceModel;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.OperationsModel.RpcOperationsService;
 using Galrobex.Platform.RpcServiceModel.RpcMessages;

@@ -22,13 +22,11 @@ using Galrobex.Platform.Secrecy;
 using Galrobex.Platform.Secrecy.AlgorithmicSecrecy;
 using Galrobex.Platform.Secrecy.CollectionMessages;
 using Galrobex.Platform.Secrecy.Policies;
-using Galrobex.Platform.SecurityModel;
 using Galrobex.Platform.SpaceModel;
 using Galrobex.Shell;
 using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.ComponentModel.Composition;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UI.ExtensibleModel;
 
 namespace Galrobex.Platform.UI;
 

@@ -13,7 +13,6 @@ namespace Galrobex.Platform.UI
 
     using Calcium;
 
-    using Galrobex.Actions.UI;
     using Galrobex.Shell;
     using Galrobex.Shell.Commanding;
     using Galrobex.Shell.UI;

@@ -3,7 +3,6 @@
  */
 #nullable enable
 
-using Galrobex.Shell.SourceGeneration.MetadataTypes;
 
 namespace Galrobex.Platform.UI;
 

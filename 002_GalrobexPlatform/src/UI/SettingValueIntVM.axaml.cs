@@ -5,7 +5,6 @@
 #nullable enable
 
 using System;
-using Galrobex.Shell.SourceGeneration.MetadataTypes;
 
 namespace Galrobex.Platform.UI;
 

@@ -15,7 +15,7 @@ using Galrobex.Shell.SourceGeneration;
 
 namespace Galrobex.Platform.UI;
 
-public class SettingValueIntVM : ValidatingVMBase, ISettingValueVM {
+public partial class SettingValueIntVM : ValidatingVMBase, ISettingValueVM {
   private readonly SettingValueMemento memento;
   private readonly ISettingValidator validator;
 

@@ -78,7 +78,7 @@ public class SettingValueFloatVM : ValidatingVMBase, ISettingValueVM
 	}
 }
 
-public class SettingValueBoolVM : ValidatingVMBase, ISettingValueVM
+public partial class SettingValueBoolVM : ValidatingVMBase, ISettingValueVM
 {
 	readonly SettingValueMemento memento;
 	readonly ISettingValidator validator;
@@ -269,7 +269,7 @@ public class SettingValueLongVM : ValidatingVMBase, ISettingValueVM
 	}
 }
 
-public class SettingValueStringVM : ValidatingVMBase, ISettingValueVM
+public partial class SettingValueStringVM : ValidatingVMBase, ISettingValueVM
 {
 	readonly SettingValueMemento memento;
 	readonly ISettingValidator validator;

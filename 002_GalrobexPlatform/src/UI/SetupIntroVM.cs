@@ -6,10 +6,7 @@
  * other way.
  */
 using Galrobex.Platform.Localizability;
-using Galrobex.Platform.Model;
 using Galrobex.Shell.Localizability.LocalizedResources;
-using Galrobex.Shell.Portal;
-using Galrobex.Shell.UIModel.Dialogs;
 using Galrobex.Threading;
 using System;
 using System.Threading.Tasks;

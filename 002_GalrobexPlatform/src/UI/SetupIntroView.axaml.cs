@@ -7,8 +7,6 @@ using Avalonia.Markup.Xaml;
 using Galrobex.Platform.Localizability;
 using Galrobex.Shell;
 using Galrobex.Shell.Localizability;
-using Galrobex.Shell.Portal;
-using Galrobex.Shell.UIModel.Dialogs;
 
 namespace Galrobex.Platform.UI
 {

@@ -10,17 +10,14 @@ using Calcium;
 using Calcium.UIModel.Validation;
 using Galrobex.Platform.AnonymousUserModel;
 using Galrobex.Platform.Localizability;
-using Galrobex.Platform.Model;
 using Galrobex.Shell.Localizability.LocalizedResources;
-using Galrobex.Shell.Portal;
-using Galrobex.Shell.UIModel.Dialogs;
-using Galrobex.Shell.UIModel.Validation;
 using ReactiveUI;
 using System;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Threading.Tasks;
+using Galrobex.Threading;
 
 namespace Galrobex.Platform.UI
 {

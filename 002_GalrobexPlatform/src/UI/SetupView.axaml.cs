@@ -9,7 +9,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Galrobex.Platform.UI;
 
-public class SetupView : UserControl
+public partial class SetupView : UserControl
 {
 	public SetupView()
 	{
@@ -30,12 +30,4 @@ public class SetupView : UserControl
 			VM.InProgress = false;
 	}
 
-	[ExcludeFromCodeCoverage]
-	public void InitializeComponent(bool loadXaml = true)
-	{
-		if (loadXaml)
-		{
-			AvaloniaXamlLoader.Load(this);
-		}
-	}
 }

@@ -3,7 +3,6 @@
  * TEditor descendant whose TContent Id equals ContentId.
  */
 using Galrobex.ComponentModel;
-using Galrobex.Data;
 using Galrobex.Shell.UI;
 using System;
 using Galrobex.Shell.ComponentModel.Composition;

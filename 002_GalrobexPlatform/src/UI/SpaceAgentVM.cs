@@ -19,7 +19,6 @@ using Galrobex.Platform.PolicyModel;
 using Galrobex.Platform.PolicyModel.DynamicPolicies;
 using Galrobex.Platform.Policies;
 using Galrobex.Platform.SpaceModel;
-using Galrobex.Shell.Messaging;
 using Galrobex.Shell.UI;
 using System;
 using System.Collections.Generic;

@@ -21,6 +21,7 @@ using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using ProtoBuf.Grpc;
 using System.Diagnostics.CodeAnalysis;
+using Galrobex.ComponentModel;
 
 namespace Galrobex.Platform.UI;
 public class SpaceInvitationVM : ValidatingVMBase, IIdProvider<Guid>

@@ -10,7 +10,6 @@ using Calcium.UIModel.Validation;
 using Galrobex.Platform.IdentityManagement.Authentication;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.Security.PermissionsModel;
-using Galrobex.Platform.Security.PermissionsModel.Requirements;
 using Galrobex.Platform.UI;
 using Galrobex.Shell.Commanding.MenuModel;
 using Galrobex.Shell.Commanding.ToolbarModel;

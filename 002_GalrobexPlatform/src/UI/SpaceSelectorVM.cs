@@ -15,7 +15,6 @@ using Galrobex.Platform.IdentityManagement.Authentication;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.OrganizationModel.CollectionMessages;
 using Galrobex.Platform.Security.PermissionsModel;
-using Galrobex.Platform.Security.PermissionsModel.Requirements;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.SpaceModel;
 using Galrobex.Platform.SpaceModel.Policies;

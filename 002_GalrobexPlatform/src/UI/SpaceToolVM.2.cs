@@ -5,8 +5,6 @@
 using System;
 using Calcium.UIModel;
 using Galrobex.Platform.AssetStorage;
-using Galrobex.Platform.Database;
-using Galrobex.Platform.Source;
 using Galrobex.Platform.TypeSystem;
 using Galrobex.Platform.Tooling.CollectionMessages;
 

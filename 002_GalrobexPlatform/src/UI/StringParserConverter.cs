@@ -6,6 +6,7 @@ using Avalonia.Data.Converters;
 using Calcium;
 using Calcium.ResourcesModel;
 using Calcium.Services;
+using System.Globalization;
 
 namespace Galrobex.Platform.UI;
 

@@ -7,7 +7,6 @@ using Calcium;
 using Calcium.Messaging;
 using Material.Icons;
 using Galrobex.Platform.Localizability;
-using Galrobex.Shell.UI.ViewModels.Base;
 using Galrobex.Threading;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;

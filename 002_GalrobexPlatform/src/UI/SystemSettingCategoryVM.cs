@@ -3,7 +3,7 @@
  * required and fixed at construction.
  */
 using Galrobex.Platform.SystemModel;
-using Galrobex.Shell.UI.ViewModels.Base;
+using Galrobex.Platform.ConfigurationManagement;
 
 namespace Galrobex.Platform.UI;
 

@@ -12,7 +12,6 @@ using Calcium;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Material.Icons;
-using Galrobex.Messaging;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.Localizability.UILanguageModel;
@@ -24,7 +23,6 @@ using Galrobex.Platform.SystemModel.RpcMessages;
 using Galrobex.Shell;
 using Galrobex.Shell.Localizability;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UIModel;
 using Galrobex.Threading;
 
 namespace Galrobex.Platform.UI

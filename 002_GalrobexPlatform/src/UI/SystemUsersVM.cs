@@ -7,14 +7,12 @@
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Material.Icons;
-using Galrobex.Messaging;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.SystemModel;
 using Galrobex.Platform.SystemModel.RpcMessages;
 using Galrobex.Shell;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UIModel;
 using Galrobex.Threading;
 
 namespace Galrobex.Platform.UI

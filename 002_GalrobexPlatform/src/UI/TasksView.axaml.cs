@@ -3,6 +3,7 @@
  * TasksVM each time the control enters the visual tree.
  */
 using Avalonia.Controls;
+using Avalonia;
 
 namespace Galrobex.Platform.UI;
 

@@ -10,7 +10,6 @@ using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Security.PermissionsModel;
 using Galrobex.Platform.TeamModel.RpcTeamService;
-using Galrobex.Platform.UI.Navigation;
 using Galrobex.Shell.Localizability.LocalizedResources;
 using Galrobex.Shell.UI;
 using System;

@@ -5,12 +5,10 @@
  */
 using System.Collections;
 using System.ComponentModel;
-using Galrobex.Platform.Orb.Services;
 using Galrobex.Shell;
 using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.ComponentModel.Composition;
 using Galrobex.Shell.UI;
-using Galrobex.Shell.UI.Xaml;
 using Galrobex.Threading;
 
 namespace Galrobex.Platform.UI;

@@ -13,7 +13,6 @@ using System.Windows.Input;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
-using Galrobex.Platform.Calls;
 using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.Tooling;

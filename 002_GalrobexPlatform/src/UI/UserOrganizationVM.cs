@@ -7,6 +7,7 @@
  */
 using Galrobex.Platform.OrganizationModel.CollectionMessages;
 using Galrobex.Platform.Security.PermissionsModel;
+using System.Diagnostics.CodeAnalysis;
 
 namespace Galrobex.Platform.UI;
 

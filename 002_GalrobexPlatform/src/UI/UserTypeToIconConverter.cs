@@ -5,6 +5,7 @@
  */
 using Avalonia.Data.Converters;
 using Galrobex.Platform.EntityModel;
+using System.Globalization;
 
 namespace Galrobex.Platform.UI;
 

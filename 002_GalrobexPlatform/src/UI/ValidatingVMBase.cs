@@ -11,6 +11,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Threading.Tasks;
+using Calcium.Logging;
 
 namespace Galrobex.Platform.UI;
 

@@ -16,7 +16,6 @@ using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Inferencing.ExceptionHandling;
 using Galrobex.Platform;
 using Galrobex.Platform.Collections;
-using Galrobex.Platform.Inferencing.Execution;
 using Galrobex.Platform.Inferencing.Tooling;
 using Galrobex.Platform.Logging;
 using Galrobex.Platform.Text;

@@ -8,6 +8,7 @@
 using Calcium.Logging;
 using Galrobex.Platform.ComponentModel;
 using Galrobex.Platform.SettingsModel;
+using Galrobex.Platform.Services;
 
 namespace Galrobex.Platform.ApplicationModel.InstallationModel;
 

@@ -6,7 +6,6 @@
 using System;
 using System.IO;
 using Calcium;
-using Galrobex.Platform.ApplicationModel.DataModel;
 using Galrobex.Platform.Client;
 using Galrobex.Platform.Client.Desktop.ApplicationModel.LaunchProtocol;
 using Galrobex.Platform.IdentityManagement.Authentication;

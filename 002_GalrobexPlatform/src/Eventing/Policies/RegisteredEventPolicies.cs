@@ -2,6 +2,8 @@
  * Holds the validation rule for a registered event's name, built once from resourceResolver so
  * forms can check a name and show a localized pattern error.
  */
+using Galrobex.Platform.Localizability;
+using Galrobex.Platform.PolicyModel.DynamicPolicies;
 namespace Galrobex.Platform.Eventing.Policies;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using Galrobex.Platform.Tooling;
 namespace Galrobex.Platform.Eventing.RpcRegisteredEventsService;
 
 /// <summary>

@@ -23,10 +23,7 @@ using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Security.Authentication;
 using Galrobex.Platform.ServerConnectivity;
 using Galrobex.Platform.Services;
-using Galrobex.Platform.Services.SettingsModel;
-using Galrobex.Platform.Settings;
 using Galrobex.Platform.SettingsModel;
-using Galrobex.Platform.Setup.SystemModel;
 using Galrobex.Platform.SystemModel;
 using Galrobex.Platform.UI;
 using Galrobex.Shell.ApplicationModel;
@@ -140,7 +137,7 @@ internal class AuthenticationService : ServiceBase,
         // Notify the server so that we can track which refresh tokens are still in active use.
         try
         {
-            var service = await serviceResolver.Value.ResolveAsync<IRegisteredUserService>(takingOver: true);
+            var service = await serviceResolver.Value.ResolveAsync<IRegisteredUserService>(authenticationRequired: true);
             Guid installationPublicId = Dependency.Resolve<IInstallationService>().InstallationPublicId;
             var request = new Galrobex.Platform.RegisteredUserModel.RpcRegisteredUserService.SignOutRequest
             {
@@ -368,7 +365,7 @@ internal class AuthenticationService : ServiceBase,
     /// </summary>
     public async Task<(bool Success, UserActor? User)> TrySignInAsync(string usernameOrEmail, string password)
     {
-        var anonymousUserService = await serviceResolver.Value.ResolveAsync<IAnonymousUserService>(takingOver: false);
+        var anonymousUserService = await serviceResolver.Value.ResolveAsync<IAnonymousUserService>(authenticationRequired: false);
         Guid installationPublicId = Dependency.Resolve<IInstallationService>().InstallationPublicId;
 
         try
@@ -449,7 +446,7 @@ internal class AuthenticationService : ServiceBase,
         // Don't use service resolver during tests since it uses the singletons that the auth service is tied to.
         var anonymousUserService = TestingEnabled
             ? Dependency.Resolve<IAnonymousUserService>()
-            : await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IAnonymousUserService>(takingOver: false);
+            : await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IAnonymousUserService>(authenticationRequired: false);
 
         Guid installationPublicId = Dependency.Resolve<IInstallationService>().InstallationPublicId;
 

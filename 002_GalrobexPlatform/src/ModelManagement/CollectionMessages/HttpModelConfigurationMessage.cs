@@ -7,15 +7,9 @@ namespace Galrobex.Platform.ModelManagement.CollectionMessages;
 
 using Galrobex.ComponentModel;
 using Galrobex.Platform.Security;
-using Galrobex.Platform.Security.AccessRestrictor.Attributes.Fields;
-using Galrobex.Platform.Security.AccessRestrictor.Attributes.Messages;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.EntityModel.Entities;
-using Galrobex.Platform.EntityModel.SecurableDeliveryModel;
 using Galrobex.Platform.Security.PermissionsModel;
-using Galrobex.Platform.Security.ProfileModel;
-using Galrobex.Platform.Security.RolesModel;
-using Galrobex.Shell.SourceGeneration.Naming;
 using Galrobex.Shell.SourceGeneration;
 using ProtoBuf;
 

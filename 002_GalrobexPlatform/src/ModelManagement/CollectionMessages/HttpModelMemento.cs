@@ -7,7 +7,6 @@ namespace Galrobex.Platform.ModelManagement.CollectionMessages;
 using Galrobex.ComponentModel;
 using Galrobex.Platform.Inferencing.CompletionModel;
 using Galrobex.Platform.Security.PermissionsModel;
-using Galrobex.Shell.SourceGeneration.Naming;
 using Galrobex.Shell.SourceGeneration;
 using System;
 using System.Collections.Generic;

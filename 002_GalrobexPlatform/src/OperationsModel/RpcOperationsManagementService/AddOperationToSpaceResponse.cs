@@ -2,7 +2,6 @@
  * Reply to adding an operation, carrying the new operation as an OperationMessage.
  */
 using Galrobex.Platform.OperationsModel.CollectionMessages;
-using Galrobex.Platform.PluginModel.CollectionMessages;
 using ProtoBuf;
 
 namespace Galrobex.Platform.OperationsModel.RpcOperationsManagementService;

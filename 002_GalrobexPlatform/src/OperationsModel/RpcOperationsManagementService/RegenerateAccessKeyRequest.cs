@@ -3,6 +3,7 @@
  */
 using System;
 using ProtoBuf;
+using Galrobex.Platform.Tooling;
 
 namespace Galrobex.Platform.OperationsModel.RpcOperationsManagementService;
 

@@ -4,12 +4,9 @@
  */
 namespace Galrobex.Platform.OrganizationModel.Policies;
 
-using Galrobex.Compiler.DotNet.CSharp;
-using Galrobex.Compiler.Text;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.PolicyModel.DynamicPolicies;
 using Galrobex.Platform.Text;
-using Galrobex.Text;
 using System.Text.RegularExpressions;
 
 public class OrganizationPolicies

@@ -5,7 +5,6 @@
  */
 using System.Collections.Generic;
 using System.Linq;
-using Galrobex.Core;
 using Galrobex.Platform.Security;
 namespace Galrobex.Platform.Security.PermissionsModel
 {

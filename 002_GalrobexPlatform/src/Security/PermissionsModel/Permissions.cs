@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Galrobex.Platform.Security.PermissionSimulation;
 using Galrobex.Platform.Security.PermissionsModel;
 
 namespace Galrobex.Platform.Security.PermissionsModel;

@@ -5,6 +5,7 @@
  * its gate open. If the dictionary was never built, every view is denied. A view model type with
  * no registered evaluator is allowed.
  */
+using System.Collections.ObjectModel;
 namespace Galrobex.Platform.Security.ViewPresence;
 
 

@@ -4,7 +4,6 @@
  * serves as the error text, resolved through a lambda rather than in the constructor.
  */
 using Galrobex.Platform.Localizability;
-using Galrobex.Platform.Localizability.Policies;
 using Galrobex.Platform.PolicyModel.DynamicPolicies;
 using Galrobex.Platform.Text;
 

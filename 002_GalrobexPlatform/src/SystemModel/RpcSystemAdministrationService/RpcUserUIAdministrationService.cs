@@ -3,7 +3,6 @@
  * search contracts and the save response carry no fields, while the save request carries a
  * required map of setting values keyed by Guid.
  */
-using Galrobex.Platform.IdentityManagement.Users.RpcMessages;
 using Galrobex.Platform.SettingsModel.RpcMessages;
 using ProtoBuf;
 

@@ -1,7 +1,6 @@
 using Galrobex.Inferencing.PluginModel.ApiTokenReplacement;
 using Calcium;
 using Calcium.Logging;
-using Galrobex.Platform.Localization;
 using Calcium.ResourcesModel;
 
 namespace Galrobex.Inferencing.PluginModel.ApiTokenReplacement;

@@ -1,8 +1,6 @@
 using System.Text;
 using Calcium;
-using Galrobex.Inferencing.InferencingAdapter.OpenAi.FunctionCallingSchema;
 using Galrobex.Inferencing.SchemaGeneration.OpenApi;
-using Galrobex.Inferencing.SchemaGeneration.OpenApi.Serializers;
 using Galrobex.Platform.Text;
 
 namespace Galrobex.Inferencing.PluginModel.InstructionsModel;

@@ -4,7 +4,6 @@
  */
 using Calcium;
 using Galrobex.ComponentModel;
-using Galrobex.Inferencing.CompletionModel.AssistantCompletion.Http;
 using Galrobex.Platform.ComponentModel;
 using System.Text.Json.Serialization;
 

@@ -34,7 +34,7 @@ internal static class CSharpString
 		}
 
 		// At least three quotes are needed. A value that contains a run of four quotes gets five.
-		int quoteCount = Math.Max(3, maxRun + 1);
+		int quoteCount = System.Math.Max(3, maxRun + 1);
 		string q = new string('"', quoteCount);
 
 		return $"{q}{value}{q}";

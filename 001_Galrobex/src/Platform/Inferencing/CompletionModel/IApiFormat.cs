@@ -4,7 +4,6 @@
 using System.Collections.Immutable;
 using System.Text.Json;
 using Galrobex.Inferencing.ConversationModel;
-using Galrobex.Inferencing.InteropModel;
 using Galrobex.Inferencing.PluginModel;
 
 namespace Galrobex.Platform.Inferencing.CompletionModel;

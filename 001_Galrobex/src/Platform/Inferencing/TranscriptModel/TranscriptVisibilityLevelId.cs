@@ -7,6 +7,7 @@ namespace Galrobex.Platform.Inferencing.TranscriptModel;
 public enum TranscriptVisibilityLevelId : byte
 {
     SystemOnly = 0,
+    Public = (byte)SpaceModerationLevel.Public,
     ProductEngineer = (byte)SpaceModerationLevel.ProductEngineer,
     SpaceEditor = (byte)SpaceModerationLevel.Editor,
 }

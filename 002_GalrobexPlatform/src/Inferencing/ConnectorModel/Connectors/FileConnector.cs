@@ -4,7 +4,6 @@
  */
 using System.Reflection;
 using Galrobex.Platform.Validation;
-using Galrobex.Platform.Validation.Rules;
 
 namespace Galrobex.Platform.Inferencing.ConnectorModel.Connectors;
 

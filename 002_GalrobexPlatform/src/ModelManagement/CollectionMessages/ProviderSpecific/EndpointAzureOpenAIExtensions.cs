@@ -5,11 +5,8 @@
 namespace Galrobex.Platform.ModelManagement.CollectionMessages.ProviderSpecific;
 
 using Galrobex.ComponentModel;
-using Galrobex.ComponentModel.Parsing;
 using Galrobex.Platform.EntityModel.Entities;
-using Galrobex.Platform.EntityModel.SecurableDeliveryModel;
 using Galrobex.Platform.Security.PermissionsModel;
-using Galrobex.Platform.Security.ProfileModel;
 
 internal static class EndpointAzureOpenAIExtensions
 {

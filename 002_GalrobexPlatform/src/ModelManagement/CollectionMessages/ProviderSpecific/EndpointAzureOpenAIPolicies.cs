@@ -3,6 +3,8 @@
  * ApiKeyPolicy to check a key's length, presence and character pattern and get a localized message
  * when the pattern fails.
  */
+using Galrobex.Platform.Localizability;
+using Galrobex.Platform.PolicyModel.DynamicPolicies;
 namespace Galrobex.Platform.ModelManagement.CollectionMessages.ProviderSpecific;
 
 /// <summary>

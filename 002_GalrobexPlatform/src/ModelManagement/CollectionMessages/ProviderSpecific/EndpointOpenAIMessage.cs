@@ -7,11 +7,7 @@ namespace Galrobex.Platform.ModelManagement.CollectionMessages.ProviderSpecific;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.EntityModel.Entities;
 using Galrobex.Platform.Security;
-using Galrobex.Platform.Security.AccessRestrictor.Attributes.Fields;
-using Galrobex.Platform.Security.AccessRestrictor.Attributes.Messages;
 using Galrobex.Platform.Security.PermissionsModel;
-using Galrobex.Platform.Security.ProfileModel;
-using Galrobex.Platform.Security.RolesModel;
 using Galrobex.Shell.SourceGeneration;
 using ProtoBuf;
 

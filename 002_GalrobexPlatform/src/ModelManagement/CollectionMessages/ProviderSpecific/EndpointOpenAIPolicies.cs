@@ -5,6 +5,8 @@
  * model name are required. Each rule sits in its own brace block, which only limits the scope of
  * its regex local.
  */
+using Galrobex.Platform.Localizability;
+using Galrobex.Platform.PolicyModel.DynamicPolicies;
 namespace Galrobex.Platform.ModelManagement.CollectionMessages.ProviderSpecific;
 
 /// <summary>

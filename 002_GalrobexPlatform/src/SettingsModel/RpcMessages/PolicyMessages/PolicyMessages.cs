@@ -11,7 +11,6 @@ using Galrobex.Platform.Localizability;
 using Galrobex.Platform.PolicyModel;
 using Galrobex.Platform.PolicyModel.DynamicPolicies;
 using Galrobex.Platform.Policies;
-using Galrobex.Shell.SourceGeneration.MetadataTypes;
 using Calcium;
 using Calcium.Services;
 

@@ -7,12 +7,8 @@
  */
 using Calcium;
 using Galrobex.CodeExecution.AssemblyModel;
-using Galrobex.Inferencing.CustomFunctions.FunctionExecution;
 using Galrobex.Inferencing.PluginModel.ApiTokenReplacement;
 using Galrobex.Inferencing.PluginModel.InstructionsModel;
-using Galrobex.Inferencing.Providers;
-using Galrobex.Persistence;
-using Galrobex.Persistence.SchemaStores;
 using Galrobex.Platform.Text;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;

@@ -3,12 +3,7 @@
  * back. The request names the user, a subject and a body, and the response carries the user's
  * reply as plain text.
  */
-using Galrobex.Inferencing.CustomFunctions;
-using Galrobex.Inferencing.CustomFunctions.ApiCalling;
-using Galrobex.Inferencing.CustomFunctions.FunctionExecution.Core;
-using Galrobex.Inferencing.Messaging;
 using Galrobex.Inferencing.SchemaGeneration;
-using Galrobex.Inferencing.Users;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 

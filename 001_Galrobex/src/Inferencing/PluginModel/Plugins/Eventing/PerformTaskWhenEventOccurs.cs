@@ -4,13 +4,7 @@
  * strings become the guidance the model reads when it fills in the request, so changing their
  * wording changes what the model is told, not what is checked.
  */
-using Galrobex.CodeExecution.SandboxExecution;
-using Galrobex.Inferencing.CustomFunctions.ApiCalling;
-using Galrobex.Inferencing.CustomFunctions.FunctionExecution.Core;
-using Galrobex.Inferencing.Messaging;
 using Galrobex.Inferencing.SchemaGeneration;
-using Galrobex.Inferencing.Users;
-using Galrobex.Persistence;
 using Galrobex.Platform;
 using System.Text.Json;
 using System.Text.Json.Serialization;

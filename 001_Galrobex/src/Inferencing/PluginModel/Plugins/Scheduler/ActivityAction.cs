@@ -2,7 +2,6 @@
  * Pairs a title with natural-language instructions. ScheduleItem copies both strings out in its
  * constructor rather than keeping this object.
  */
-using Galrobex.Inferencing.PluginModel.Plugins.WebClient;
 using Galrobex.Inferencing.SchemaGeneration;
 using Galrobex.Platform.DataModel;
 using Galrobex.Platform.Scheduling;

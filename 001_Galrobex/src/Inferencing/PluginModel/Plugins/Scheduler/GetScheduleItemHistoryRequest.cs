@@ -3,7 +3,6 @@
  * excludes its end. The times are described as string date-time values in the schema but bind to
  * nullable DateTime.
  */
-using Galrobex.Inferencing.Extensions.OpenAI.Serialization;
 using Galrobex.Inferencing.SchemaGeneration;
 
 namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler

@@ -2,9 +2,6 @@
  * Lists every item in the shared storage. The request has no filter and the context is not read,
  * so all callers see the same items.
  */
-using Galrobex.Inferencing.Activities;
-using Galrobex.Inferencing.ChangeDetection;
-using Galrobex.Platform.Persistence;
 
 namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler
 {

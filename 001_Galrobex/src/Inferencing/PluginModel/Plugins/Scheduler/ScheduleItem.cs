@@ -6,7 +6,6 @@
  * field. JSON skips the message property, so each format sees only one of the two views of the
  * same schedule.
  */
-using Galrobex.Inferencing.PluginModel.Plugins.WebClient;
 using Galrobex.Inferencing.SchemaGeneration;
 using Galrobex.Platform.DataModel;
 using Galrobex.Platform.Scheduling;

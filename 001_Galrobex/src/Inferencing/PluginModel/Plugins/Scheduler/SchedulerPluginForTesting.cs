@@ -6,7 +6,6 @@
  * SchedulerPluginForTesting.StorageForTesting directly, not through that context.
  */
 using Calcium.Logging;
-using Galrobex.Inferencing.Scheduling.Serialization;
 using Galrobex.Platform.Entities;
 using Galrobex.Platform.Scheduling;
 using Galrobex.Platform.Text.Json.Serialization;

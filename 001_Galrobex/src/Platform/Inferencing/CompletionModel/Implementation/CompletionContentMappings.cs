@@ -5,7 +5,6 @@
  */
 using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Platform.Inferencing.CompletionModel.Formats.Gemini.GenerateContentFormat;
-using Galrobex.Platform.Inferencing.CompletionModel.Formats.OpenAI.ChatCompletionFormat;
 using Galrobex.Platform.Inferencing.CompletionModel.Formats.OpenAI.ResponsesFormat;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@
  * OpenAI reply types are returned as they are.
  */
 using Galrobex.Platform.Inferencing.CompletionModel.Formats.Gemini.GenerateContentFormat;
-using Galrobex.Platform.Inferencing.CompletionModel.Formats.OpenAI.ChatCompletionFormat;
 using Galrobex.Platform.Inferencing.CompletionModel.Formats.OpenAI.ResponsesFormat;
 using Galrobex.Platform.Text.Json;
 using System;

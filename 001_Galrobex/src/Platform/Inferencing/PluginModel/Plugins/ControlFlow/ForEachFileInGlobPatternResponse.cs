@@ -7,10 +7,7 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using Calcium;
 using Galrobex.Inferencing.ConversationModel;
-using Galrobex.Inferencing.InferenceModel;
-using Galrobex.Inferencing.InferenceModel.ActivityQueueCore;
 using Galrobex.Inferencing.PluginModel;
-using Galrobex.Inferencing.PluginModel.JsonModel;
 using Galrobex.Inferencing.SchemaGeneration;
 using Galrobex.Platform.Inferencing.PluginModel.Deferrability;
 

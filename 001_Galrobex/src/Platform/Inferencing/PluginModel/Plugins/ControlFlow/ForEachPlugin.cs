@@ -6,8 +6,6 @@
  */
 using System.Text.Json.Serialization;
 using Galrobex.Inferencing.ConversationModel;
-using Galrobex.Inferencing.InferenceModel;
-using Galrobex.Inferencing.InferenceModel.ActivityQueueCore;
 using Galrobex.Inferencing.PluginModel;
 using Galrobex.Inferencing.SchemaGeneration;
 using Galrobex.Platform.Inferencing.PluginModel.Deferrability;
