@@ -68,8 +68,8 @@ namespace Galrobex.Platform
 
             // Set current culture and update after settings are loaded.
             ISupportedCultures supportedCultures = Dependency.Resolve<ISupportedCultures>();
-            _ = supportedCultures.Clear();
-            _ = supportedCultures.AddSupportedCultures([ "en", "cs", "de", "fr", "it" ]);
+            supportedCultures.Clear();
+            supportedCultures.AddSupportedCultures([ "en", "cs", "de", "fr", "it" ]);
 
             ClientSettings clientSettings = ClientSettings.Instance;
             // Settings must finish loading before the preferred language can be read.

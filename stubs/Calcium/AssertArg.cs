@@ -112,6 +112,14 @@ public static class AssertArgExtensions
 
 	public static T AssertArgNotNull<T>(this T value, string? parameterName = null)
 		=> Calcium.AssertArg.IsNotNull(value, parameterName);
+
+	/// <summary>Returns the value, or throws ArgumentNullException when it is null.</summary>
+	public static T IsNotNull<T>(this T value, [CallerArgumentExpression(nameof(value))] string? parameterName = null) where T : class
+		=> Calcium.AssertArg.IsNotNull(value, parameterName);
+
+	/// <summary>Returns the id, or throws ArgumentException when it is Guid.Empty.</summary>
+	public static Guid IsNotEmpty(this Guid value, [CallerArgumentExpression(nameof(value))] string? parameterName = null)
+		=> value == Guid.Empty ? throw new ArgumentException("The id must not be empty.", parameterName) : value;
 }
 
 /// <summary>

@@ -8,6 +8,11 @@ using System.Collections.Specialized;
 
 namespace Calcium.Collections
 {
+	/// <summary>A list that announces its changes, as a chat's message list.</summary>
+	public class ObservableList<T> : ObservableCollection<T>
+	{
+	}
+
 	public static class CollectionExtensions
 	{
 		public static void AddRange<T>(this ICollection<T> collection, System.Collections.IEnumerable items)

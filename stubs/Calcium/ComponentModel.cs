@@ -26,14 +26,19 @@ namespace Calcium.ComponentModel
 		readonly bool enableEvents;
 		readonly bool suppressErrorOnInvalidNames;
 		readonly object? assignmentLock;
+		readonly bool isGuardedByDispatcher;
 
 		/// <param name="enableEvents">When false, no PropertyChanged event is raised.</param>
 		/// <param name="suppressErrorOnInvalidNames">When false, a change raised for a name that is no
 		/// property of this type is reported to the debug output.</param>
 		/// <param name="makeThreadSafe">When true, assignments through Set are made under a lock.</param>
-		protected ObservableBase(bool enableEvents = true, bool suppressErrorOnInvalidNames = false, bool makeThreadSafe = false)
+		/// <param name="isGuardedByDispatcher">When true, a change raised off the UI thread is raised
+		/// on the UI thread instead.</param>
+		protected ObservableBase(bool enableEvents = true, bool suppressErrorOnInvalidNames = false, bool makeThreadSafe = false,
+			bool isGuardedByDispatcher = true)
 		{
 			this.enableEvents = enableEvents;
+			this.isGuardedByDispatcher = isGuardedByDispatcher;
 			this.suppressErrorOnInvalidNames = suppressErrorOnInvalidNames;
 			assignmentLock = makeThreadSafe ? new object() : null;
 		}
@@ -78,7 +83,7 @@ namespace Calcium.ComponentModel
 				System.Diagnostics.Debug.WriteLine($"{GetType()} raised a change for '{propertyName}', which is no property.");
 
 			var args = new PropertyChangedEventArgs(propertyName);
-			if (Dependency.IsRegistered<ISynchronizationContext>()
+			if (isGuardedByDispatcher && Dependency.IsRegistered<ISynchronizationContext>()
 				&& Dependency.TryResolve<ISynchronizationContext>(out var context) && context.InvokeRequired)
 			{
 				context.Post(() => handler(this, args));

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the Calcium framework, which no registry serves; written from the project's callers.
- * Task helpers and the synchronization-context contract that UI code posts work through.
+ * Task helpers, the synchronization-context contract that UI code posts work through, and the
+ * caller's source file and line for code that forwards them.
  */
 using System.Runtime.CompilerServices;
 
@@ -17,6 +18,17 @@ namespace Calcium
 
 namespace Calcium.Concurrency
 {
+	public static class CodeFilePath
+	{
+		public static string GetPlatformRepoFile([CallerFilePath] string filePath = "") => filePath;
+	}
+
+	public static class SourceLine
+	{
+		/// <summary>The calling line, or 0 when no symbols are loaded.</summary>
+		public static int Number => new System.Diagnostics.StackFrame(1, true).GetFileLineNumber();
+	}
+
 	public interface ISynchronizationContext
 	{
 		bool InvokeRequired { get; }

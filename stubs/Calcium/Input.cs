@@ -116,10 +116,10 @@ namespace Calcium.UIModel.Input
 		Func<object?, Task<string>>? textFunc;
 		Func<object?, Task<bool>>? isVisibleFunc;
 
-		public AsyncUICommand(Func<object?, Task> execute, Func<object?, Task<bool>>? isEnabledAsync = null)
+		public AsyncUICommand(Func<object?, Task> execute, Func<object?, Task<bool>>? canExecute = null)
 		{
 			this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
-			this.isEnabledAsync = isEnabledAsync;
+			this.isEnabledAsync = canExecute;
 			Refresh();
 		}
 

@@ -1,8 +1,11 @@
 /*
  * Stand-in for the Calcium framework, which no registry serves; written from the project's callers.
- * Settings kept in a settings store, with a message for every change, and the clipboard contract.
+ * Settings kept in a settings store, or only in memory when set as transient, with a message for
+ * every change, and the clipboard contract.
  */
+using System.Collections.Concurrent;
 using Calcium.SettingsModel;
+using Calcium.UserOptionsModel.UserOptions;
 
 namespace Calcium.Services
 {
@@ -18,6 +21,8 @@ namespace Calcium.Services
 		T GetSetting<T>(string key, T defaultValue);
 
 		void SetSetting<T>(string key, T value);
+
+		void SetSetting<T>(string key, T value, StorageLocation storageLocation);
 
 		bool RemoveSetting(string key);
 
@@ -68,6 +73,7 @@ namespace Calcium.SettingsModel
 	public class SettingsService : Calcium.Services.ISettingsService
 	{
 		readonly ISettingsStore settingsStore;
+		readonly ConcurrentDictionary<string, object?> transientSettings = new();
 
 		public SettingsService(ISettingsStore settingsStore)
 		{
@@ -78,7 +84,11 @@ namespace Calcium.SettingsModel
 		{
 			ArgumentNullException.ThrowIfNull(key);
 
-			if (!settingsStore.TryGetValue(key, typeof(T), out var value) || value is null)
+			if (!transientSettings.TryGetValue(key, out var value)
+				&& !settingsStore.TryGetValue(key, typeof(T), out value))
+				return defaultValue;
+
+			if (value is null)
 				return defaultValue;
 
 			if (value is T typed)
@@ -106,9 +116,24 @@ namespace Calcium.SettingsModel
 			Announce(key, value);
 		}
 
+		/// <summary>A transient setting is kept in memory only, and hides a stored one until removed.</summary>
+		public void SetSetting<T>(string key, T value, StorageLocation storageLocation)
+		{
+			if (storageLocation != StorageLocation.Transient)
+			{
+				transientSettings.TryRemove(key, out _);
+				SetSetting(key, value);
+				return;
+			}
+
+			ArgumentNullException.ThrowIfNull(key);
+			transientSettings[key] = value;
+			Announce(key, value);
+		}
+
 		public bool RemoveSetting(string key)
 		{
-			bool removed = settingsStore.Remove(key);
+			bool removed = transientSettings.TryRemove(key, out _) | settingsStore.Remove(key);
 			if (removed)
 				Announce(key, null);
 

@@ -6,9 +6,24 @@
 using Calcium.ComponentModel;
 using Calcium.Concurrency;
 using Calcium.Services;
+using System.ComponentModel;
 
 namespace Calcium.UIModel
 {
+	/// <summary>A value that announces its changes through PropertyChanged.</summary>
+	public interface IObservableValue<out T> : INotifyPropertyChanged
+	{
+		T Value { get; }
+	}
+
+	/// <summary>A value that announces each change of its own.</summary>
+	public class Observable<T>(T value) : ObservableBase, IObservableValue<T>
+	{
+		T value = value;
+
+		public T Value { get => value; set => Set(ref this.value, value); }
+	}
+
 	public interface IViewModel
 	{
 	}

@@ -53,6 +53,12 @@ namespace Calcium.UIModel.Validation
 		Task<ValidationCompleteEventArgs> ValidateAsync(string propertyName, object? value);
 	}
 
+	/// <summary>Marks a property that the data error notifier validates with the others.</summary>
+	[AttributeUsage(AttributeTargets.Property)]
+	public class ValidateAttribute : Attribute
+	{
+	}
+
 	public class DataErrorNotifier
 	{
 		readonly IValidateData validator;
@@ -65,6 +71,12 @@ namespace Calcium.UIModel.Validation
 			ArgumentNullException.ThrowIfNull(owner);
 			this.validator = validator ?? throw new ArgumentNullException(nameof(validator));
 			owner.PropertyChanged += OnOwnerPropertyChanged;
+
+			foreach (var property in owner.GetType().GetProperties())
+			{
+				if (property.IsDefined(typeof(ValidateAttribute), true))
+					AddValidationProperty(property.Name, () => property.GetValue(owner));
+			}
 		}
 
 		public event EventHandler<DataErrorsChangedEventArgs>? ErrorsChanged;

@@ -83,10 +83,10 @@ internal class AppUpdateService : ServiceBase, IAppUpdateService
         // Rebuilds the result with no base release, no deltas and IsDowngrade false, so the
         // download always fetches the full package the server named.
         var synthesized = new UpdateInfo(
-            TargetFullRelease: update.TargetFullRelease,
-            IsDowngrade: false,
-            BaseRelease: null,
-            DeltasToTarget: null
+            targetRelease: update.TargetFullRelease,
+            isDowngrade: false,
+            deltaBaseRelease: null,
+            deltasToTarget: null
         );
 
         return synthesized;
@@ -191,7 +191,7 @@ internal sealed class ServerCuratedSource : Velopack.Sources.IUpdateSource
         }
 
         // Throws if the server's TargetVersion is not a valid semantic version.
-        var version = SemanticVersion.Parse(dto.TargetVersion);
+        var version = Velopack.SemanticVersion.Parse(dto.TargetVersion);
 
         // Always offered as a full package, and a null size becomes 0.
         var asset = new VelopackAsset

@@ -7,6 +7,8 @@
 using Calcium.Logging;
 using Galrobex.Platform.Diagnostics;
 using System.Diagnostics;
+using Galrobex.Platform.Logging;
+using System.Text;
 #nullable enable
 
 namespace Galrobex.Platform.Entities;

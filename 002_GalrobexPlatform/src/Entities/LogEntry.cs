@@ -13,7 +13,7 @@ namespace Galrobex.Platform.Entities;
 
 [TableName(Table)]
 [ProtoContract()]
-public class LogEntry: IUnsetPrimaryKeyAware
+public partial class LogEntry: IUnsetPrimaryKeyAware
 {
 	/// <summary>
 	/// The table to which this entity maps.

@@ -5,6 +5,7 @@
  */
 using System.ComponentModel.DataAnnotations;
 using ProtoBuf;
+using Galrobex.Platform.NotificationModel;
 
 namespace Galrobex.Platform.Entities
 {

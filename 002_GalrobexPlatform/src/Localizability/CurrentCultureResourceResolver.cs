@@ -12,7 +12,7 @@ class CurrentCultureResourceResolver : IResourceResolver
 {
     private readonly Dictionary<Type, ResourceManager> resourceManagers;
 
-    public CurrentCultureResourceResolver(IEnumerable<(Type designerType, ResourceManager resourceManager)> designerTypesAndManagers)
+    public CurrentCultureResourceResolver(params IEnumerable<(Type designerType, ResourceManager resourceManager)> designerTypesAndManagers)
     {
         AssertArg.IsNotNull(designerTypesAndManagers, nameof(designerTypesAndManagers));
 

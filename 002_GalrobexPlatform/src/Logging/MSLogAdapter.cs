@@ -8,6 +8,7 @@
 using System;
 using Calcium.Logging;
 using Microsoft.Extensions.Logging;
+using LogLevel = Microsoft.Extensions.Logging.LogLevel;
 
 namespace Galrobex.Platform.Logging;
 

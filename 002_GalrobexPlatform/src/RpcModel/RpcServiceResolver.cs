@@ -170,7 +170,7 @@ namespace Galrobex.Platform.RpcModel
 
 		Task IMessageSubscriber<SettingChangeEventArgs>.ReceiveMessageAsync(SettingChangeEventArgs message)
 		{
-			if (message.SettingName == nameof(ICommonSettings.ServerUrl))
+			if (message.SettingName == nameof(ClientSettings.CommonSettingsInternal.ServerUrl))
 			{
 				Boolean serverUrlChanged = false;
 

@@ -22,6 +22,7 @@ using global::ProtoBuf;
 using global::ProtoBuf.Grpc;
 using global::ProtoBuf.Grpc.Configuration;
 using __MethodType = global::Grpc.Core.MethodType;
+using Grpc.Core;
 namespace Galrobex.Platform.RpcServices
 {
     /// <summary>
@@ -33,7 +34,7 @@ namespace Galrobex.Platform.RpcServices
     [global::System.ComponentModel.Browsable(false)]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal sealed class EntityDeliveryServiceClient : Galrobex.Platform.EntityModel.DeliveryModel.IEntityDeliveryService
+    internal sealed class EntityDeliveryServiceClient : Galrobex.Platform.RpcServices.IEntityDeliveryService
     {
         /// <summary>
         /// The sole instance state: whatever channel, credentials or interceptors back this invoker
@@ -100,7 +101,7 @@ namespace Galrobex.Platform.RpcServices
             // the stream. The context's token is passed to every read, so cancelling it ends
             // enumeration, and a non-OK final status is thrown as an RpcException from the read
             // that reaches it.
-            return global::Grpc.Core.AsyncStreamReaderExtensions.ReadAllAsync(__call.ResponseStream, context.CancellationToken);
+            return __call.ResponseStream.ReadAllAsync(context.CancellationToken);
         }
         /// <summary>
         /// Built once per type; gRPC forms the full method name as slash, service string, slash and

@@ -3,6 +3,7 @@
  * sequence. The one method pairs the request with a static streaming descriptor, calls the shared
  * invoker, and wraps the response stream so callers read it with await foreach.
  */
+using Grpc.Core;
 namespace Galrobex.Platform.RpcServices
 {
     internal sealed class InferencingServiceClient : global::Galrobex.Platform.RpcServices.IInferencingService {
@@ -16,7 +17,7 @@ namespace Galrobex.Platform.RpcServices
             // caller enumerates, and ReadAllAsync ends when the server closes the stream. The
             // context's cancellation token stops the read loop, and a failed call surfaces as an
             // RpcException during enumeration.
-            return global::Grpc.Core.AsyncStreamReaderExtensions.ReadAllAsync(invoker.AsyncServerStreamingCall(__Method_ReceiveChatMessage, null, context.CallOptions, request).ResponseStream, context.CancellationToken);
+            return invoker.AsyncServerStreamingCall(__Method_ReceiveChatMessage, null, context.CallOptions, request).ResponseStream.ReadAllAsync(context.CancellationToken);
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Galrobex.Platform.RpcServices
             // ReadAllAsync reads ResponseStream one message at a time and receives the context's
             // cancellation token, so cancelling that token stops enumeration. A non-OK end status
             // is raised as an RpcException while the caller enumerates.
-            return global::Grpc.Core.AsyncStreamReaderExtensions.ReadAllAsync(this.invoker.AsyncServerStreamingCall(_m0, null, context.CallOptions, request).ResponseStream, context.CancellationToken);
+            return this.invoker.AsyncServerStreamingCall(_m0, null, context.CallOptions, request).ResponseStream.ReadAllAsync(context.CancellationToken);
         }
 
     }

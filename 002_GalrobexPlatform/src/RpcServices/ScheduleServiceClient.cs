@@ -21,6 +21,7 @@ using global::ProtoBuf;
 using global::ProtoBuf.Grpc;
 using global::ProtoBuf.Grpc.Configuration;
 using __MethodType = global::Grpc.Core.MethodType;
+using RpcScheduleService = Galrobex.Platform.Scheduling.RpcScheduleService;
 namespace Galrobex.Platform.RpcServices
 {
     /// <summary>
@@ -32,7 +33,7 @@ namespace Galrobex.Platform.RpcServices
     [global::System.ComponentModel.Browsable(false)]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal sealed class ScheduleServiceClient : Galrobex.Platform.Scheduling.IScheduleService
+    internal sealed class ScheduleServiceClient : Galrobex.Platform.RpcServices.IScheduleService
     {
         /// <summary>
         /// Shared by all four methods and never replaced after construction.

@@ -31,7 +31,7 @@ namespace Galrobex.Platform.RpcServices
     [global::System.ComponentModel.Browsable(false)]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal sealed class SecretsServiceClient : Galrobex.Platform.Secrecy.ISecretsService
+    internal sealed class SecretsServiceClient : Galrobex.Platform.RpcServices.ISecretsService
     {
         /// <summary>
         /// The only state; every secret operation goes through this invoker and whatever channel

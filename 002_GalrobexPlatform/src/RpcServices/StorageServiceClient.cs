@@ -134,7 +134,7 @@ namespace Galrobex.Platform.RpcServices
             // cancellation token is also passed to ReadAllAsync, so cancelling it stops the
             // enumeration. A non-OK status that ends the stream is thrown as an RpcException
             // during enumeration rather than from this method.
-            return global::Grpc.Core.AsyncStreamReaderExtensions.ReadAllAsync(this.invoker.AsyncServerStreamingCall(_m4, null, context.CallOptions, request).ResponseStream, context.CancellationToken);
+            return this.invoker.AsyncServerStreamingCall(_m4, null, context.CallOptions, request).ResponseStream.ReadAllAsync(context.CancellationToken);
         }
 
         /// <summary>

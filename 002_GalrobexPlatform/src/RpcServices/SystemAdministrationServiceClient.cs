@@ -29,7 +29,7 @@ namespace Galrobex.Platform.RpcServices
     [global::System.ComponentModel.Browsable(false)]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal sealed class SystemAdministrationServiceClient : Galrobex.Platform.SystemModel.ISystemAdministrationService
+    internal sealed class SystemAdministrationServiceClient : Galrobex.Platform.RpcServices.ISystemAdministrationService
     {
         /// <summary>
         /// Set once by the constructor and used by both methods.

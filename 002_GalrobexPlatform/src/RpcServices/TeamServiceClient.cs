@@ -31,7 +31,7 @@ namespace Galrobex.Platform.RpcServices
     [global::System.ComponentModel.Browsable(false)]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal sealed class TeamServiceClient : Galrobex.Platform.TeamModel.ITeamService
+    internal sealed class TeamServiceClient : Galrobex.Platform.RpcServices.ITeamService
     {
         /// <summary>
         /// The single shared invoker; its channel and interceptors apply to all three methods.

@@ -28,7 +28,7 @@ namespace Galrobex.Platform.RpcServices
     [global::System.ComponentModel.Browsable(false)]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal sealed class TelemetryServiceClient : Galrobex.Platform.Telemetry.ITelemetryService
+    internal sealed class TelemetryServiceClient : Galrobex.Platform.RpcServices.ITelemetryService
     {
         private readonly global::Grpc.Core.CallInvoker invoker;
 

@@ -36,6 +36,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ShellResources = Galrobex.Shell.Localizability.LocalizedResources.ShellResources;
+using SafeExecutor = Galrobex.Platform.ComponentModel.SafeExecutor;
 
 namespace Galrobex.Platform.SettingsModel;
 
@@ -905,9 +906,9 @@ internal class ClientSettings : ObservableBase, ICompositeSettings,
             // PreferredLanguage stores as its default. For example, supported ["en-US", "fr-FR"]
             // becomes ["", "en-US", "fr-FR"].
             options.Add(new ListOptionForLanguage(
-                displayNameFunc: () => ShellResources.Options_Language_Title,
-                settingsKey: LocalizationSettingsInternal.PreferredLanguageKey,
-                settingDefaultValueFunc: () => String.Empty,
+                titleFunc: () => ShellResources.Options_Language_Title,
+                settingKey: LocalizationSettingsInternal.PreferredLanguageKey,
+                defaultValueFunc: () => String.Empty,
                 Dependency.Resolve<ISupportedCultures>().GetCultureNames().ToList().Prepend(String.Empty).ToList())
             {
                 SaveSettingFunc = (setting) =>

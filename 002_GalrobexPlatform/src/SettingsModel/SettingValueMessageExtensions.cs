@@ -196,7 +196,7 @@ namespace Galrobex.Platform.SettingsModel
                     // test fails.
                     if (!left.FloatValue.HasValue || !right.FloatValue.HasValue) return false;
                     // Epsilon compare for doubles
-                    return Math.Abs(left.FloatValue.Value - right.FloatValue.Value) <= floatEpsilon;
+                    return System.Math.Abs(left.FloatValue.Value - right.FloatValue.Value) <= floatEpsilon;
 
                 case SettingTypeId.BoolValue:
                     return left.BoolValue == right.BoolValue;

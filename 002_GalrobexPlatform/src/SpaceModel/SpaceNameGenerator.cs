@@ -69,7 +69,7 @@ internal class SpaceNameGenerator
         if (slug.Length == 0)
         {
             // e.g. input was all punctuation / non-ASCII
-            slug = Guid.NewGuid().ToString("n").Substring(0, Math.Min(8, slugBudget));
+            slug = Guid.NewGuid().ToString("n").Substring(0, System.Math.Min(8, slugBudget));
         }
 
         return string.Format(formatString, slug);

@@ -15,6 +15,8 @@ using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Services;
 using Galrobex.Shell.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
+using RpcAnonymousUserService = Galrobex.Platform.AnonymousUserModel.RpcAnonymousUserService;
+using Galrobex.Platform.SettingsModel;
 
 namespace Galrobex.Platform.SystemModel;
 
@@ -102,7 +104,7 @@ internal class SystemConfigurationService : ServiceBase,
     async Task IMessageSubscriber<SettingChangeEventArgs>.ReceiveMessageAsync(SettingChangeEventArgs message)
     {
         // Only a ServerUrl change is acted on; other settings are ignored.
-        if (message.SettingName == nameof(ClientSettings.CommonDto.ServerUrl))
+        if (message.SettingName == nameof(ClientSettings.CommonSettingsInternal.ServerUrl))
         {
             // Drop the current identifier and fetch a fresh one async.
             await systemIdentifierLock.WaitAsync();

@@ -18,8 +18,8 @@ public partial class AgentEditor : UserControl
 
         if (UIEnvironment.DesignTime)
         {
-            AgentEditorVM vm = new AgentEditorVM(new SpaceIdentifier() { PublicId = Guid.NewGuid() });
-            vm.AgentVM = AgentsVM.DesignTimePopulation.GetAgentVMs().First();
+            AgentEditorVM vm = new AgentEditorVM(new SpaceIdentifier() { PublicId = Guid.NewGuid() })
+            { AgentVM = AgentsVM.DesignTimePopulation.GetAgentVMs().First() };
             DataContext = vm;
         }
     }

@@ -16,6 +16,7 @@ using Galrobex.Shell.Localizability;
 using ProtoBuf.Grpc;
 using System;
 using System.Threading.Tasks;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI
 {

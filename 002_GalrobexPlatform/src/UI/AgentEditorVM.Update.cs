@@ -15,6 +15,7 @@ using Galrobex.Shell.Localizability;
 using ProtoBuf.Grpc;
 using System;
 using System.Threading.Tasks;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI
 {
@@ -79,7 +80,7 @@ namespace Galrobex.Platform.UI
             }
 
             //Precision - This is fine for our purposes.
-            if (Math.Abs(startingState.TemperatureFloat - currentState.TemperatureFloat) > 0.000001f)
+            if (System.Math.Abs(startingState.TemperatureFloat - currentState.TemperatureFloat) > 0.000001f)
             {
                 spaceAgentPropertyFlags |= SpaceAgentPropertyFlags.TemperatureFloatBetween0And1Inclusive;
                 updateSpaceRequest.TemperatureFloatBetween0And1Inclusive = currentState.TemperatureFloat;

@@ -22,6 +22,8 @@ using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using Galrobex.Threading;
 using System.ComponentModel;
+using RpcPluginService = Galrobex.Platform.PluginManagement.RpcPluginService;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

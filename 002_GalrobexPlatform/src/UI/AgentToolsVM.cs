@@ -43,7 +43,7 @@ public partial class AgentToolsVM : VMBase
         });
         // Title and icon are passed as lambdas, so the header reads the localized title each time
         // it asks for it rather than once here.
-        Header = new RegionItemHeader(() => ClientResources.AgentTools_Title, () => MaterialIconKind.ToolBox);
+        Header = new RegionItemHeader(() => ClientResources.AgentTools_Title, () => MaterialIconKind.Toolbox);
         this.toolbarCommands = new ObservableCollection<IUICommand>();
         // The toolbar gets only a read-only wrapper, so commands added to toolbarCommands appear
         // there but the toolbar cannot change the list.

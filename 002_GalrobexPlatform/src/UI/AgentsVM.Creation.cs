@@ -20,6 +20,7 @@ using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using Galrobex.Validation;
 using ReactiveUI;
+using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI;
 

@@ -23,6 +23,8 @@ using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using ReactiveUI;
+using Galrobex.Shell;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 
@@ -144,7 +146,7 @@ public partial class AgentsVM : VMBase
                 HttpModel = new ModelManagement.CollectionMessages.HttpModelMessage
                 {
                     ModelName = EntityNameGenerator.GenerateUsingDateTime("NewModel"),
-                    EndpointProviderId = Inferencing.CompletionModel.EndpointProviderId.Custom,
+                    EndpointProviderId = Inferencing.CompletionModel.EndpointProviderId.None,
                     ApiFormatId = default,
                     LanguageModelPublicId = Guid.NewGuid(),
                     ModelSettings = []
@@ -228,10 +230,10 @@ public partial class AgentsVM : VMBase
                 HttpModel = new ModelManagement.CollectionMessages.HttpModelMessage
                 {
                     ModelName = EntityNameGenerator.GenerateUsingDateTime("NewModel"),
-                    ApiFormatId = Inferencing.CompletionModel.ApiFormatId.Custom,
+                    ApiFormatId = default,
                     LanguageModelPublicId = Guid.NewGuid(),
                     ModelSettings = [],
-                    EndpointProviderId = Inferencing.CompletionModel.EndpointProviderId.Custom
+                    EndpointProviderId = Inferencing.CompletionModel.EndpointProviderId.None
                 },
                 Persona = "A helpful assistant that is able to do translation.",
                 Instructions = "Some supplementary instructions.",

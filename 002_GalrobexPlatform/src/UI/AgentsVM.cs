@@ -26,6 +26,7 @@ using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.Localizability;
 using Galrobex.Threading;
 using ReactiveUI;
+using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI;
 

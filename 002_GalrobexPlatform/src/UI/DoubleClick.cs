@@ -18,10 +18,10 @@ namespace Galrobex.Platform.UI
 
 		// ReSharper disable InconsistentNaming
 		public static readonly AttachedProperty<ICommand> CommandProperty = AvaloniaProperty.RegisterAttached<Interactive, ICommand>(
-			"Command", typeof( Click ) );
+			"Command", typeof( DoubleClick ) );
 
 		public static readonly AttachedProperty<object?> CommandParameterProperty = AvaloniaProperty.RegisterAttached<Interactive, object>(
-			"CommandParameter", typeof( Click ) );
+			"CommandParameter", typeof( DoubleClick ) );
 		// ReSharper restore InconsistentNaming
 
 		public static void SetCommand( AvaloniaObject element, ICommand value ) => element.SetValue( CommandProperty, value );

@@ -36,6 +36,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
 using Galrobex.Threading;
+using Galrobex.Platform.Entities;
+using RpcEventWorkflowsService = Galrobex.Platform.Eventing.RpcEventWorkflowsService;
 
 namespace Galrobex.Platform.UI
 {
@@ -348,29 +350,41 @@ namespace Galrobex.Platform.UI
 			{
 				// Getting the service happens inside the try, so its failures are logged like any
 				// other.
-				IEventWorkflowsService service = await RpcServiceManager.Instance.GetEventWorkflowsService();
+				IEventWorkflowsService service = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IEventWorkflowsService>();
 
 				// Note hack: Time update as a hack to force the view to refresh its dirty status.
 				EventWorkflowVM.WorkflowCreationDate = DateTime.UtcNow;
 
-				if (this.EventWorkflowVM != null)
+				if (this.EventWorkflowVM.Saved)
 				{
 					// Update existing event workflow
-					var request = new RpcEventWorkflowsService.UpdateEventWorkflowRequest(this.EventWorkflowVM.BackingModel);
+					var request = new RpcEventWorkflowsService.UpdateEventWorkflowRequest
+					{
+						EventWorkflowPublicId = this.EventWorkflowVM.Id,
+						Title = this.EventWorkflowVM.WorkflowTitle,
+						Instructions = this.EventWorkflowVM.Instructions,
+						Enabled = this.EventWorkflowVM.Enabled,
+					};
 
-					RpcEventWorkflowsService.UpdateEventWorkflowResponse response = await service.UpdateAsync(request);
+					RpcEventWorkflowsService.UpdateEventWorkflowResponse response = await service.UpdateEventWorkflow(request);
 
-					// Saved mirrors the service's OK flag, so a rejected update leaves it false.
-					this.EventWorkflowVM.Saved = response.OK;
+					// A rejected update throws, so reaching here means the workflow is saved.
+					this.EventWorkflowVM.Saved = true;
 				}
 				else
 				{
 					// Create a new event workflow
-					var request = new RpcEventWorkflowsService.AddEventWorkflowRequest(new EventWorkflowMessage(EventWorkflowVM.BackingModel));
+					var request = new RpcEventWorkflowsService.AddEventWorkflowRequest
+					{
+						EventDefinitionPublicId = this.EventWorkflowVM.EventDefinitionPublicId,
+						Title = this.EventWorkflowVM.WorkflowTitle,
+						Instructions = this.EventWorkflowVM.Instructions,
+						Environment = this.EventWorkflowVM.Environment!,
+					};
 
-					RpcEventWorkflowsService.AddEventWorkflowResponse response = await service.AddAsync(request);
+					RpcEventWorkflowsService.AddEventWorkflowResponse response = await service.AddEventWorkflow(request);
 
-					if (response.Item != null)
+					if (response.EventWorkflow != null)
 					{
 						this.EventWorkflowVM.Saved = true;
 						// Captured before BackingModel is replaced, because Id reads through the
@@ -378,7 +392,7 @@ namespace Galrobex.Platform.UI
 						var unsavedId = this.EventWorkflowVM.Id;
 
 						// Update the VM Backing Model id because we're adding an event
-						this.EventWorkflowVM.BackingModel = new EventWorkflowMemento(response.Item);
+						this.EventWorkflowVM.BackingModel = new EventWorkflowMemento(response.EventWorkflow);
 
 						// Close the unsaved VM handle
 						this.RequestClose();

@@ -390,7 +390,7 @@ public class FileTreeNode : ObservableBaseEx
 		Add(map, MaterialIconKind.VideoOutline,
 			".mp4", ".mkv", ".mov", ".avi", ".wmv", ".webm");
 
-		Add(map, MaterialIconKind.MusicOutline,
+		Add(map, MaterialIconKind.MusicNoteOutline,
 			".mp3", ".wav", ".flac", ".aac", ".ogg");
 
 		Add(map, MaterialIconKind.ArchiveOutline,
@@ -429,7 +429,7 @@ public class FileTreeNode : ObservableBaseEx
 		Add(map, MaterialIconKind.MicrosoftPowerpoint,
 			".ppt", ".pptx", ".pptm", ".pps", ".ppsx", ".odp");
 
-		Add(map, MaterialIconKind.FilePdfOutline,
+		Add(map, MaterialIconKind.FilePdfBox,
 			".pdf");
 
 		Add(map, MaterialIconKind.Table,
@@ -444,7 +444,7 @@ public class FileTreeNode : ObservableBaseEx
 		Add(map, MaterialIconKind.Key, ".key", ".pem", ".pub", ".ppk", ".ssh");
 		Add(map, MaterialIconKind.DatabaseOutline, ".db", ".sqlite", ".sqlite3", ".mdb", ".accdb");
 		Add(map, MaterialIconKind.DatabaseExportOutline, ".bak", ".dump");
-		Add(map, MaterialIconKind.TerraformOutline, ".tf", ".tfvars");
+		Add(map, MaterialIconKind.Terraform, ".tf", ".tfvars");
 		Add(map, MaterialIconKind.CodeBrackets, ".bicep");
 		Add(map, MaterialIconKind.FileCodeOutline, ".ipynb");
 		Add(map, MaterialIconKind.TableLarge, ".parquet", ".arrow", ".avro");
@@ -454,8 +454,8 @@ public class FileTreeNode : ObservableBaseEx
 		Add(map, MaterialIconKind.VectorTriangle, ".stl", ".obj", ".fbx", ".dae", ".blend");
 		Add(map, MaterialIconKind.VectorPolylineEdit, ".dwg", ".dxf", ".step", ".stp");
 
-		Add(map, MaterialIconKind.DiscOutline, ".iso", ".img");
-		Add(map, MaterialIconKind.HardDiskPlus, ".vhd", ".vhdx", ".qcow2");
+		Add(map, MaterialIconKind.Disc, ".iso", ".img");
+		Add(map, MaterialIconKind.HarddiskPlus, ".vhd", ".vhdx", ".qcow2");
 
 		Add(map, MaterialIconKind.PackageVariant, ".deb", ".rpm", ".pkg", ".appimage", ".snap");
 
@@ -542,7 +542,7 @@ public class FileTreeNode : ObservableBaseEx
 		var lower = fileName.ToLowerInvariant();
 
 		if (lower == "dockerfile")
-			return MaterialIconKind.DockerOutline;
+			return MaterialIconKind.Docker;
 
 		if (lower == "readme" || lower == "license")
 			return MaterialIconKind.FileDocumentOutline;
@@ -588,7 +588,7 @@ public class FileTreeNode : ObservableBaseEx
 		switch (icon)
 		{
 			case MaterialIconKind.MicrosoftExcel:
-			case MaterialIconKind.FilePdfOutline:
+			case MaterialIconKind.FilePdfBox:
 			case MaterialIconKind.MicrosoftPowerpoint:
 			case MaterialIconKind.MicrosoftWord:
 				return FileIconCategory.Office;
@@ -601,7 +601,7 @@ public class FileTreeNode : ObservableBaseEx
 			case MaterialIconKind.VideoOutline:
 				return FileIconCategory.Video;
 
-			case MaterialIconKind.MusicOutline:
+			case MaterialIconKind.MusicNoteOutline:
 				return FileIconCategory.Audio;
 
 			case MaterialIconKind.CodeBrackets:

@@ -38,6 +38,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Loc = global::Galrobex.Platform.Localizability.ClientResources;
+using Galrobex.Shell.DialogModel.ToastModel;
 
 namespace Galrobex.Platform.UI;
 
@@ -378,6 +379,44 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
     }
 
     /// <summary>
+    /// Sends the model with the settings built from the option items: a new model is created in
+    /// the selected space's organization, and a saved one is updated there. Creating announces the
+    /// saved id through HttpModelSavedEvent.
+    /// </summary>
+    private async Task SaveAsync(object? arg)
+    {
+        await ValidateAllAsync();
+        if (HasErrors)
+            return;
+
+        using var busy = BusyTracker.EnterBusy();
+        httpModelVM.ModelSettings = new(BuildModelSettingsFromOptions());
+        var message = httpModelVM.ToMessage();
+        var organizationPublicId = Dependency.Resolve<IOrganizationIdentifier>().PublicId;
+        try
+        {
+            var service = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IModelService>();
+            if (httpModelVM.Saved)
+            {
+                await service.UpdateHttpModelForOrg(new() { HttpModel = message, OrganizationPublicId = organizationPublicId });
+            }
+            else
+            {
+                var response = await service.CreateHttpModelForOrg(new() { HttpModel = message, OrganizationPublicId = organizationPublicId });
+                httpModelVM.Saved = true;
+                Messenger.PublishOnThreadPool(new HttpModelSavedEvent { UnsavedId = httpModelVM.Id, SavedId = response.HttpModel.LanguageModelPublicId });
+            }
+
+            await DialogService.ShowToastAsync(ToastType.Success, Loc.Global_ItemSavedSuccessfully);
+        }
+        catch (Exception ex)
+        {
+            Log.Error("An error occurred while attempting to save a model.", ex);
+            await DialogService.ShowErrorAsync(Galrobex.Shell.Localizability.LocalizedResources.ShellResources.Global_ProblemCommunicatingWithServer);
+        }
+    }
+
+    /// <summary>
     /// The child's errors count too, so a fault in the model fields disables Save even when this
     /// view model has none of its own.
     /// </summary>
@@ -408,19 +447,19 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
         if (existingEdpt is not null)
         {
             EndpointProviderId matchingId;
-            // An OpenAI endpoint maps to OpenAI, an Azure endpoint to Azure, and any other
-            // configuration to CustomEndpoint.
+            // An OpenAI endpoint maps to Oai, an Azure endpoint to Azo, and any other
+            // configuration to None.
             if (existingEdpt is EndpointOpenAIVM)
             {
-                matchingId = EndpointProviderId.OpenAI;
+                matchingId = EndpointProviderId.Oai;
             }
             else if (existingEdpt is EndpointAzureVM)
             {
-                matchingId = EndpointProviderId.Azure;
+                matchingId = EndpointProviderId.Azo;
             }
             else
             {
-                matchingId = EndpointProviderId.CustomEndpoint;
+                matchingId = EndpointProviderId.None;
             }
 
             if (modelDictionary.TryGetValue(matchingId, out var current))
@@ -487,13 +526,13 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
     {
         // The design-time sample uses the first option of the OpenAI chat completion format and
         // gives it one string setting, with new ids on every call.
-        ProviderOption option = (ProviderOption)CompletionProviders.ProviderDictionary[EndpointProviderId.OpenAI].ApiDescriptors[ApiFormatId.OpenAIChatCompletion].Options.First();
+        ProviderOption option = (ProviderOption)CompletionProviders.ProviderDictionary[EndpointProviderId.Oai].ApiDescriptors[ApiFormatId.OaiC].Options.First();
 
         var mem = new HttpModelMemento(
             new HttpModelMessage()
             {
                 ModelName = EntityNameGenerator.GenerateUsingDateTime("TestModel"),
-                ApiFormatId = ApiFormatId.OpenAIChatCompletion,
+                ApiFormatId = ApiFormatId.OaiC,
                 ModelSettings = [new HttpModelSettingMessage()
                 {
                     PublicId = Guid.NewGuid(),
@@ -504,7 +543,7 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
                         StringValue = "Test value",
                     }
                 }],
-                EndpointProviderId = EndpointProviderId.OpenAI,
+                EndpointProviderId = EndpointProviderId.Oai,
                 LanguageModelPublicId = Guid.NewGuid()
             });
 

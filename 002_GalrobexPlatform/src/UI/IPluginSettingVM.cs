@@ -1,3 +1,4 @@
+using Galrobex.Platform.PluginManagement.CollectionMessages;
 namespace Galrobex.Platform.UI;
 
 /// <summary>

@@ -5,13 +5,14 @@ using Galrobex.Platform.SettingsModel.RpcMessages;
 
 namespace Galrobex.Platform.UI;
 
-public interface ISettingValueVM
+public interface ISettingValueVM : System.ComponentModel.INotifyPropertyChanged
 {
 	SettingValueMemento Memento { get; }
 
-	string? ValueAsString { get; set; }
+	/* Only the bool, int and string view models read and write their value as text. */
+	string? ValueAsString { get => null; set => throw new NotSupportedException(); }
 
-	string? SpecType { get; }
+	string? SpecType => null;
 
-	bool CanSetNull { get; }
+	bool CanSetNull => true;
 }

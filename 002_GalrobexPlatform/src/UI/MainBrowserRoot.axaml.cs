@@ -5,6 +5,7 @@
 using Avalonia;
 using Avalonia.Controls;
 using System.Diagnostics.CodeAnalysis;
+using Galrobex.Shell;
 
 
 namespace Galrobex.Platform.UI;

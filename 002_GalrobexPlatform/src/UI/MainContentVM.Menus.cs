@@ -4,6 +4,7 @@
  * sign-in and feedback toolbar. Menus builds a single overflow entry holding Help and Settings.
  * TabButtonsPopulator adds the new-conversation button once presence evaluation allows ChatVM.
  */
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 namespace Galrobex.Platform.UI;
 
 using Calcium;

@@ -177,7 +177,7 @@ public partial class MainContentVM
 
             if (regionManager.TryGetRegionItem(vmId, out var existing))
             {
-                existing!.Value.viewModel.RequestActivation();
+                existing!.Value.RegionItem.RequestActivation();
                 return;
             }
 
@@ -227,7 +227,7 @@ public partial class MainContentVM
 
             if (regionManager.TryGetRegionItem(viewModelId, out var existingItem))
             {
-                existingItem!.Value.viewModel.RequestActivation();
+                existingItem!.Value.RegionItem.RequestActivation();
                 return Task.CompletedTask;
             }
 

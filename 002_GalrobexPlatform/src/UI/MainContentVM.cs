@@ -6,6 +6,7 @@
  * the organization and space messages held in the dependency container. The other partial parts
  * handle the messages that show, activate and close views in those regions.
  */
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 namespace Galrobex.Platform.UI;
 
 using Calcium;
@@ -138,6 +139,15 @@ public partial class MainContentVM
     Task IMessageSubscriber<SetStatusBarMessage>.ReceiveMessageAsync(SetStatusBarMessage message)
     {
         this.StatusBar.SetStatus(message);
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// RootVM shows a new MainContentVM for the next space, so this one stops receiving messages.
+    /// </summary>
+    Task IMessageSubscriber<SpaceSelectionChangingMessage>.ReceiveMessageAsync(SpaceSelectionChangingMessage message)
+    {
+        this.CleanUp();
         return Task.CompletedTask;
     }
 

@@ -50,8 +50,8 @@ public partial class ModelsVM
             CreateViewModel = () =>
             {
                 // Get the HTTP metadata.
-                var httpMetadata = CompletionProviders.ProviderDictionary[EndpointProviderId.Http];
-                var apiMetadata = httpMetadata.ApiDescriptors[ApiFormatId.Chat];
+                var httpMetadata = CompletionProviders.ProviderDictionary[EndpointProviderId.Oai];
+                var apiMetadata = httpMetadata.ApiDescriptors[ApiFormatId.OaiC];
 
                 // Creating a new model.
                 var newModelMessage = new HttpModelMessage
@@ -59,11 +59,9 @@ public partial class ModelsVM
                     ModelName =
                         ClientResources.ModelManagement_NewModelDefaultName.GenerateUsingDateTime(),
                     LanguageModelPublicId = modelId,
-                    ApiFormatId = ApiFormatId.Chat,
-                    EndpointProviderId = EndpointProviderId.Http,
-                    ModelSettings = new()
-                    {
-                    }
+                    ApiFormatId = ApiFormatId.OaiC,
+                    EndpointProviderId = EndpointProviderId.Oai,
+                    ModelSettings = []
                 };
 
                 // Create a model memento (backing model).

@@ -15,6 +15,8 @@ using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.Localizability.LocalizedResources;
 using Calcium.UIModel.Input;
+using Calcium.Services;
+using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI;
 

@@ -26,6 +26,7 @@ using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Galrobex.Shell.Commanding.ToolbarModel;
 using Galrobex.Threading;
+using Galrobex.Shell.ComponentModel;
 
 namespace Galrobex.Platform.UI;
 
@@ -71,7 +72,7 @@ public partial class ModelsVM : VMBase, IMessageSubscriber<ChatExceptionEvent>
         toolbarCommands = [AddCommand, DeleteCommand];
 
         // Setup the toolbar.
-        Toolbar = new(new(toolbarCommands));
+        Toolbar = new(new ReadOnlyObservableCollection<IUICommand>(toolbarCommands));
 
         // OnViewShown returns early at design time, so the designer sample is loaded here instead.
         if (UIEnvironment.DesignTime)
@@ -169,7 +170,7 @@ public partial class ModelsVM : VMBase, IMessageSubscriber<ChatExceptionEvent>
             {
                 ModelName = "Test Model 1",
                 LanguageModelPublicId = Guid.NewGuid(),
-                ApiFormatId = ApiFormatId.Chat,
+                ApiFormatId = ApiFormatId.OaiC,
                 ModelSettings =
                 [
                     new HttpModelSettingMessage

@@ -34,7 +34,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
-using static Galrobex.Platform.NotificationModel.LocalizedResources.NotificationResources;
+using RpcNotificationManagementService = Galrobex.Platform.NotificationModel.RpcNotificationManagementService;
 
 namespace Galrobex.Platform.UI {
   public class NotificationsVM : VMBase {
@@ -186,8 +186,8 @@ namespace Galrobex.Platform.UI {
         }
         catch (Grpc.Core.RpcException exception) when (exception.StatusCode is Grpc.Core.StatusCode.PermissionDenied) {
           Log.Error(
-            LogMessage: "Attempt to delete an event resulted in permission denied.",
-            Exception: exception
+            message: "Attempt to delete an event resulted in permission denied.",
+            exception: exception
           );
           await Dependency.Resolve<IDialogService>().ShowErrorAsync(
             body: ShellResources.Permissions_PermissionRequired
@@ -195,8 +195,8 @@ namespace Galrobex.Platform.UI {
         }
         catch (Exception exception) {
           Log.Error(
-            LogMessage: "Error deleting notifications.",
-            Exception: exception
+            message: "Error deleting notifications.",
+            exception: exception
           );
           await DialogService.ShowErrorAsync(
             body: ShellResources.Global_ProblemCommunicatingWithServer
@@ -207,7 +207,7 @@ namespace Galrobex.Platform.UI {
         // returned set is null, ?.Count gives null, which also differs from 3.
         if (response != null && response.DeletedNotificationPublicIds?.Count != snapshot.Count) {
           await DialogService.ShowToastAsync(
-            message: ClientResources.NotificationsView_ErrorDeletingNotifications
+            caption: ClientResources.NotificationsView_ErrorDeletingNotifications
           );
         }
       }

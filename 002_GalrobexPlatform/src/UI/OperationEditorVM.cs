@@ -8,6 +8,9 @@
  * removal message naming this operation closes the view.
  */
 using Galrobex.Platform.Tooling;
+using Galrobex.Shell.DialogModel.ToastModel;
+using Galrobex.Platform.OperationsModel.RpcOperationsManagementService;
+using Galrobex.Platform.RpcServices;
 namespace Galrobex.Platform.UI;
 
 using Calcium;
@@ -447,6 +450,55 @@ public partial class OperationEditorVM :
 	{
 		// Save is enabled exactly when the validation notifier reports no errors.
 		return !DataErrorNotifier.HasErrors;
+	}
+
+	/// <summary>
+	/// A new operation is added to the space and a saved one is updated, each with the plugins
+	/// whose state differs from the default. Adding announces the saved id through
+	/// OperationSavedEvent.
+	/// </summary>
+	private async Task SaveAsync(object? arg)
+	{
+		await DataErrorNotifier.ValidateAllAsync();
+		if (DataErrorNotifier.HasErrors)
+			return;
+
+		using var busy = BusyTracker.EnterBusy();
+		try
+		{
+			var service = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IOperationsManagementService>();
+			if (OperationVM.Saved)
+			{
+				await service.UpdateOperation(new UpdateOperationRequest
+				{
+					OperationPublicId = OperationVM.OperationPublicId,
+					OperationName = OperationVM.OperationName,
+					Instructions = OperationVM.Instructions,
+					AgentPublicId = OperationVM.AgentPublicId,
+					PluginEnabledStates = GetPluginEnabledStates(),
+				});
+			}
+			else
+			{
+				var response = await service.AddOperationToSpace(new AddOperationToSpaceRequest
+				{
+					SpacePublicId = spaceIdentifier.PublicId,
+					OperationName = OperationVM.OperationName,
+					Instructions = OperationVM.Instructions,
+					AgentPublicId = OperationVM.AgentPublicId,
+					PluginEnabledStates = GetPluginEnabledStates(),
+				});
+				OperationVM.Saved = true;
+				Messenger.PublishOnThreadPool(new OperationSavedEvent { UnsavedId = OperationVM.Id, SavedId = response.Operation.OperationPublicId });
+			}
+
+			await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Global_ItemSavedSuccessfully);
+		}
+		catch (Exception ex)
+		{
+			Log.Error("An error occurred while attempting to save an operation.", ex);
+			await DialogService.ShowErrorAsync(ShellResources.Global_ProblemCommunicatingWithServer);
+		}
 	}
 
 	/// <summary>

@@ -23,7 +23,6 @@ using Galrobex.Platform.Scheduling;
 using Galrobex.Platform.UI;
 using Galrobex.Shell.UI;
 using UIEnvironment = Galrobex.Shell.UIEnvironment;
-using VMBase = Calcium.UIModel.VMBase;
 
 namespace Galrobex.Platform.UI;
 

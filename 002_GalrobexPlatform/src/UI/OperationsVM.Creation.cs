@@ -15,6 +15,7 @@ using Galrobex.Platform.OperationsModel.CollectionMessages;
 using Galrobex.Platform.PluginManagement.CollectionMessages;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.UI;
+using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI;
 

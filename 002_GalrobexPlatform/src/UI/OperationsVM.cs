@@ -25,6 +25,7 @@ using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.UI;
 using Galrobex.Threading;
+using Galrobex.Shell;
 
 namespace Galrobex.Platform.UI;
 
@@ -49,7 +50,7 @@ public partial class OperationsVM : VMBase, IInitializableViewModel
 
         shownGate = new OneTimeGate();
         Header = new RegionItemHeader(() => ClientResources.OperationsView_Title,
-            () => Material.Icons.MaterialIconKind.SearchRemote);
+            () => Material.Icons.MaterialIconKind.SearchWeb);
 
         // The order here is the toolbar order, and the Toolbar gets a read-only view over this
         // same list.

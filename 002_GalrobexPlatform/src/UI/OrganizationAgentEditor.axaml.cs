@@ -20,8 +20,8 @@ public partial class OrganizationAgentEditor : UserControl
 		new ViewModelAttacher().Attach<OrganizationAgentEditorVM>(this);
 		if (UIEnvironment.DesignTime)
 		{
-			OrganizationAgentEditorVM vm = new OrganizationAgentEditorVM(spaceIdentifier: new SpaceIdentifier() { PublicId = Guid.NewGuid() });
-			vm.AgentVM = AgentsVM.DesignTimePopulation.GetOrganizationAgentVMs().First();
+			OrganizationAgentEditorVM vm = new OrganizationAgentEditorVM(spaceIdentifier: new SpaceIdentifier() { PublicId = Guid.NewGuid() })
+			{ AgentVM = AgentsVM.DesignTimePopulation.GetOrganizationAgentVMs().First() };
 			this.DataContext = vm;
 		}
 	}

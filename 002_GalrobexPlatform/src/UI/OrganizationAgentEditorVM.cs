@@ -32,6 +32,8 @@ using Galrobex.Shell.Localizability;
 using Galrobex.Shell.UI;
 using Galrobex.Threading;
 using ShellResources = Galrobex.Shell.Localizability.LocalizedResources.ShellResources;
+using RpcAgentService = Galrobex.Platform.AgentsModel.RpcAgentService;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

@@ -124,7 +124,7 @@ public class OrganizationAgentVM : ValidatingVMBase, IIdProvider<Guid>
             // Compares within a tolerance so that float rounding does not count as a change:
             // setting 0.2000001 over 0.2 differs by about 1e-7, which is below 0.000001, so no
             // notification is raised.
-            if (Math.Abs(memento.TemperatureFloat - value) > tolerance)
+            if (System.Math.Abs(memento.TemperatureFloat - value) > tolerance)
             {
                 memento.TemperatureFloat = value;
                 OnPropertyChanged();

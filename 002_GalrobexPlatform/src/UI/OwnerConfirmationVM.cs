@@ -18,6 +18,7 @@ using Galrobex.Threading;
 
 using System;
 using System.Threading.Tasks;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

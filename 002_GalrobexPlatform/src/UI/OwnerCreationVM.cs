@@ -16,6 +16,7 @@ using Galrobex.Threading;
 
 using System;
 using System.Threading.Tasks;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 
@@ -129,8 +130,8 @@ public class OwnerCreationVM : VMBase, IInitializableViewModel, IWizardStep
         }
         catch (Exception e)
         {
-            Log.Error(m: "Error raised performing RegisterCoreAsync.",
-                      x: e);
+            Log.Error(message: "Error raised performing RegisterCoreAsync.",
+                      exception: e);
         }
         if (result?.Success is true)
         {

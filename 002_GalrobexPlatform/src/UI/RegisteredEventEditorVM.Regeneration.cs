@@ -35,6 +35,8 @@ using Galrobex.Shell.Localizability;
 using Galrobex.Shell.UI;
 using ProtoBuf.Grpc;
 using Galrobex.Platform.Tooling;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
+using RpcRegisteredEventsService = Galrobex.Platform.Eventing.RpcRegisteredEventsService;
 
 namespace Galrobex.Platform.UI;
 

@@ -33,6 +33,8 @@ using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using Galrobex.Shell.UI;
 using ProtoBuf.Grpc;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
+using RpcRegisteredEventsService = Galrobex.Platform.Eventing.RpcRegisteredEventsService;
 
 namespace Galrobex.Platform.UI;
 
@@ -79,17 +81,14 @@ public partial class RegisteredEventEditorVM
 
             try
             {
-               // A new event is sent in full through ToMessage, together with the PublicId of the
-               // owning space.
-               var message = RegisteredEventVM.ToMessage();
+               // A new event is sent by its name, together with the PublicId of the owning space.
                response = await rpcService.AddEventToSpace(
                   request: new()
                   {
-                     RegisteredEventMessage = message,
-                     SpaceIdentifierPublicId = spaceIdentifier.PublicId
+                     EventName = RegisteredEventVM.EventName,
+                     SpacePublicId = spaceIdentifier.PublicId
                   },
-                  context: new CallContext(
-                     cancellationToken: default));
+                  context: default);
             }
             catch (RpcException rex) when (rex.StatusCode == global::Grpc.Core.StatusCode.PermissionDenied)
             {
@@ -115,13 +114,12 @@ public partial class RegisteredEventEditorVM
 
             try
             {
-               // The update sends the message held by a memento taken from the event view model.
-               var memento = RegisteredEventVM.GetMemento();
-               var message = memento.Message;
+               // The update sends the event's id and its edited name.
                response = await rpcService.UpdateEvent(
                   request: new()
                   {
-                     RegisteredEventMessage = message
+                     RegisteredEventPublicId = RegisteredEventVM.PublicId,
+                     EventName = RegisteredEventVM.EventName
                   });
             }
             catch (RpcException rex) when (rex.StatusCode == global::Grpc.Core.StatusCode.PermissionDenied)
@@ -143,7 +141,7 @@ public partial class RegisteredEventEditorVM
             // appears only when the call returned.
             if (response != null)
             {
-               await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Global_SaveSuccessful);
+               await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Global_ItemSavedSuccessfully);
             }
          } // End busy
 

@@ -15,6 +15,8 @@ using Galrobex.Platform.RpcServices;
 using Galrobex.Shell.DialogModel;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
+using RpcEventWorkflowsService = Galrobex.Platform.Eventing.RpcEventWorkflowsService;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

@@ -102,7 +102,7 @@ public partial class RegisteredEventEditorVM
    /// </summary>
    private CollectionProxy<EventWorkflowVM, EventWorkflowMessage, Guid> EventWorkflowsProxy { get; } =
       new(
-         messageToEntity: (model) => new EventWorkflowVM(
+         adaptFunc: (model) => new EventWorkflowVM(
             new(model))
          {
             Saved = true

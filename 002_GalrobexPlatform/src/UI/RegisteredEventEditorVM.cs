@@ -85,8 +85,8 @@ public partial class RegisteredEventEditorVM : ValidatingVMBase, IInitializableV
                EventDefinitionPublicId = RegisteredEventVM.PublicId,
                Environment = new()
                {
-                  Plugins = new(),
-                  Tools = new()
+                  Plugins = [],
+                  Tools = []
                }
             }
          ));
@@ -100,7 +100,7 @@ public partial class RegisteredEventEditorVM : ValidatingVMBase, IInitializableV
       get
       {
          copyAccessKeyCommand ??= new CopyToClipboardCommandFactory(
-            value: "Event Access Key").CopyToClipboardCommand;
+            contentDescription: "Event Access Key").CopyToClipboardCommand;
 
          return copyAccessKeyCommand;
       }

@@ -86,7 +86,7 @@ namespace Galrobex.Platform.UI
                 },
                 DeleteCommand
             ];
-            Toolbar = new ToolbarVM(new(toolbarCommands));
+            Toolbar = new ToolbarVM(new ReadOnlyObservableCollection<IUICommand>(toolbarCommands));
             // At design time OnViewShown returns early, so sample data is loaded here instead.
             if (UIEnvironment.DesignTime)
                 Populate();

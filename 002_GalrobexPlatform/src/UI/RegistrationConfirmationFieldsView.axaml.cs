@@ -8,6 +8,7 @@ using Calcium;
 using Galrobex.Shell.ComponentModel;
 using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Input.Platform;
 
 namespace Galrobex.Platform.UI;
 
@@ -47,7 +48,7 @@ public partial class RegistrationConfirmationFieldsView : UserControl
 		var clipboard = TopLevel.GetTopLevel(this)?.Clipboard;
 		if (clipboard != null)
 		{
-			var text = await clipboard.GetTextAsync();
+			var text = await clipboard.TryGetTextAsync();
 			if (!string.IsNullOrWhiteSpace(text))
 			{
 				((IPastedTextHandler?)DataContext)?.HandleTextPasted(text);

@@ -17,6 +17,7 @@ using Galrobex.Shell.Localizability;
 using Galrobex.Platform.ExceptionHandling;
 using Galrobex.Platform.Localizability;
 using Galrobex.Shell.ComponentModel;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 
@@ -122,13 +123,12 @@ public class RegistrationConfirmationVM : ValidatingVMBase, INotifyDataErrorInfo
 		// restoring the same text within that pause fires nothing, because of
 		// DistinctUntilChanged. ABC123, with 6 chars, is dropped by the length filter.
 		confirmationCodeObservable =
-			this.WhenAnyValue(vm => vm.ConfirmationCode)
+			System.Reactive.Linq.Observable.Switch(this.WhenAnyValue(vm => vm.ConfirmationCode)
 				.Throttle(TimeSpan.FromMilliseconds(500))
 				.DistinctUntilChanged()
 				.Where(value => !string.IsNullOrEmpty(value) && value.Length >= shortCodeLengthMin) // Filter by minimum length
-				.Select(shortCode => System.Reactive.Linq.Observable.FromAsync(() => ValidateConfirmationAsync(shortCode)))
-				.Switch() // Ensure only the latest call to ValidateConfirmationAsync is used
-				.ObserveOn(RxApp.MainThreadScheduler)
+				.Select(shortCode => System.Reactive.Linq.Observable.FromAsync(() => ValidateConfirmationAsync(shortCode)))) // Switch ensures only the latest call to ValidateConfirmationAsync is used
+				.ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext())
 				.Subscribe(result =>
 				{
 					if (result.Success)

@@ -16,7 +16,7 @@ namespace Galrobex.Platform.UI
 		{
 			// Built on first access and cached, so every binding shares the same command instance.
 			get => sendInvitationCommand ??= new AsyncUICommand(
-				command: SendInvitationAsync,
+				execute: SendInvitationAsync,
 				canExecute: CanSendInvitationAsync)
 			{
 				TextFunc = _ => Task.FromResult(ClientResources.Team_SendInvitation)

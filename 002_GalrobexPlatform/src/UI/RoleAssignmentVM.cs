@@ -12,7 +12,6 @@ using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.Security.PermissionsModel;
-using Galrobex.Platform.System.Collections;
 using Galrobex.Shell;
 using Galrobex.Threading;
 using System;

@@ -59,7 +59,7 @@ namespace Galrobex.Platform.UI
                 .RetryWhen(errors =>
                     errors
                         .Scan(initialDelay, (delay, _) =>
-                            TimeSpan.FromSeconds(Math.Min(delay.TotalSeconds * 2, maxDelay.TotalSeconds))
+                            TimeSpan.FromSeconds(System.Math.Min(delay.TotalSeconds * 2, maxDelay.TotalSeconds))
                         )
                         .Select(delay =>
                         {

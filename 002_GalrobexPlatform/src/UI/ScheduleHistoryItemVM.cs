@@ -5,6 +5,11 @@
  * for this item.
  */
 using Calcium.UIModel.Input;
+using RpcScheduleService = Galrobex.Platform.Scheduling.RpcScheduleService;
+using Galrobex.Platform.Localizability;
+using Galrobex.Shell;
+using Galrobex.ComponentModel;
+using Material.Icons;
 namespace Galrobex.Platform.UI
 {
 	public class ScheduleHistoryItemVM: ViewModelBaseEx

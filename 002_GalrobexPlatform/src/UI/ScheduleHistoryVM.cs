@@ -21,6 +21,7 @@ using Galrobex.Platform.Scheduling;
 using Galrobex.Shell;
 using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability.LocalizedResources;
+using RpcScheduleService = Galrobex.Platform.Scheduling.RpcScheduleService;
 
 namespace Galrobex.Platform.UI
 {
@@ -179,7 +180,7 @@ namespace Galrobex.Platform.UI
 		/// Never less than 1, so an empty result still shows page 1 of 1. For example 60 items at
 		/// 25 per page gives Ceiling(2.4) = 3 pages.
 		/// </summary>
-		public int TotalPages => Math.Max(1, (int)Math.Ceiling(TotalItemCount / (double)PageSize));
+		public int TotalPages => System.Math.Max(1, (int)System.Math.Ceiling(TotalItemCount / (double)PageSize));
 
 		public bool CanGoPrevious => !Loading && PageNumber > 1;
 
@@ -199,7 +200,7 @@ namespace Galrobex.Platform.UI
 				}
 
 				var start = ((PageNumber - 1) * PageSize) + 1;
-				var end = Math.Min(PageNumber * PageSize, TotalItemCount);
+				var end = System.Math.Min(PageNumber * PageSize, TotalItemCount);
 				return $"{start}-{end} of {TotalItemCount}";
 			}
 		}
@@ -809,7 +810,7 @@ namespace Galrobex.Platform.UI
 
 				var totalCount = allItems.Count;
 				// Same rule as TotalPages, so an empty result still reports one page.
-				var totalPages = Math.Max(1, (int)Math.Ceiling(totalCount / (double)pageSize));
+				var totalPages = System.Math.Max(1, (int)System.Math.Ceiling(totalCount / (double)pageSize));
 
 				if (pageNumber < 1)
 				{

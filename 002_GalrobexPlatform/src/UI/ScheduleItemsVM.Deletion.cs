@@ -19,6 +19,8 @@ using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using System.Linq;
 using System.Threading.Tasks;
+using RpcScheduleService = Galrobex.Platform.Scheduling.RpcScheduleService;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 public partial class ScheduleItemsVM

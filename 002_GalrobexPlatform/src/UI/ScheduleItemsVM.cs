@@ -33,6 +33,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
+using RpcOperationsService = Galrobex.Platform.OperationsModel.RpcOperationsService;
 
 namespace Galrobex.Platform.UI;
 
@@ -47,7 +48,7 @@ public partial class ScheduleItemsVM : VMBase
     {
         shownGate = new OneTimeGate();
         selectedItems = new ObservableCollection<ScheduledWorkflowMessage>();
-        Header = new RegionItemHeader(() => ClientResources.Scheduling_ScheduleItems_Title, () => MaterialIconKind.List);
+        Header = new RegionItemHeader(() => ClientResources.Scheduling_ScheduleItems_Title, () => MaterialIconKind.CalendarClock);
 
         if (UIEnvironment.DesignTime)
         {
@@ -63,7 +64,7 @@ public partial class ScheduleItemsVM : VMBase
             DeleteCommand,
         ];
 
-        Toolbar = new ToolbarVM(new(toolbarCommands));
+        Toolbar = new ToolbarVM(new ReadOnlyObservableCollection<IUICommand>(toolbarCommands));
 
         // Any add, remove or clear in the selection re-runs the delete command's can-execute
         // check, which turns true only once at least one task is selected and the view model is
@@ -182,13 +183,13 @@ public partial class ScheduleItemsVM : VMBase
                 new ScheduledWorkflowMessage()
                 {
                     ScheduleEnabled = true,
-                    ScheduleItem = new Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new DailySchedule()
+                    ScheduleItem = new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new DailySchedule()
                     {
                         Id = 0,
                         TimeOfDay = TimeSpan.FromHours(9.5),
                     },
                     null,
-                    new Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
+                    new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
                         "Run to the Shop",
                         "Put on your shoes.\nOpen the door.\nRun\nBuy milk.")),
                     Environment = GetEnvironmentMessage()
@@ -197,7 +198,7 @@ public partial class ScheduleItemsVM : VMBase
                 new ScheduledWorkflowMessage()
                 {
                     ScheduleEnabled = true,
-                    ScheduleItem = new Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new MonthlySchedule()
+                    ScheduleItem = new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new MonthlySchedule()
                     {
                         Id = 0,
                         TimeOfDay = TimeSpan.FromHours(9.5),
@@ -208,7 +209,7 @@ public partial class ScheduleItemsVM : VMBase
                         RepetitionsMax = 1,
                         Repetitions = 1,
                     },
-                    new Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
+                    new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
                         "Get webpage summary",
                         "Download a webpage and send a summary.")),
                     Environment = GetEnvironmentMessage()
@@ -217,7 +218,7 @@ public partial class ScheduleItemsVM : VMBase
                 new ScheduledWorkflowMessage()
                 {
                     ScheduleEnabled = true,
-                    ScheduleItem = new Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new WeeklySchedule()
+                    ScheduleItem = new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new WeeklySchedule()
                     {
                         Id = 0,
                         TimeOfDay = TimeSpan.FromHours(11.5),
@@ -227,7 +228,7 @@ public partial class ScheduleItemsVM : VMBase
                         ],
                     },
                     null,
-                    new Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
+                    new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
                         "Go to the library",
                         """
                         Collect books.
@@ -242,7 +243,7 @@ public partial class ScheduleItemsVM : VMBase
                 new ScheduledWorkflowMessage()
                 {
                     ScheduleEnabled = true,
-                    ScheduleItem = new Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new YearlySchedule()
+                    ScheduleItem = new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new YearlySchedule()
                     {
                         Id = 0,
                         TimeOfDay = TimeSpan.FromHours(9.5),
@@ -254,7 +255,7 @@ public partial class ScheduleItemsVM : VMBase
                         RepetitionsMax = 1,
                         Repetitions = 1,
                     },
-                    new Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
+                    new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
                         "Celebrate anniversary",
                         "Go out to dinner.")),
                     Environment = GetEnvironmentMessage()
@@ -263,13 +264,13 @@ public partial class ScheduleItemsVM : VMBase
                 new ScheduledWorkflowMessage()
                 {
                     ScheduleEnabled = true,
-                    ScheduleItem = new Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new IntervalSchedule()
+                    ScheduleItem = new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ScheduleItem(new IntervalSchedule()
                     {
                         Id = 0,
                         Interval = TimeSpan.FromHours(new Random().Next(1, 100)),
                     },
                     null,
-                    new Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
+                    new Galrobex.Inferencing.PluginModel.Plugins.Scheduler.ActivityAction(
                         "Check credit card statement",
                         """
                         Log in to bank website.

@@ -7,6 +7,15 @@
  * the view its state during and after each load.
  */
 using System.Collections.ObjectModel;
+using RpcScheduleService = Galrobex.Platform.Scheduling.RpcScheduleService;
+using Galrobex.Platform.EntityModel;
+using Galrobex.Platform.Localizability;
+using Galrobex.Platform.RpcServices;
+using Galrobex.Shell;
+using Galrobex.Shell.Localizability.LocalizedResources;
+using TranscriptModel = Galrobex.Platform.Inferencing.TranscriptModel;
+using ToastModel = Galrobex.Shell.DialogModel.ToastModel;
+using Galrobex.Shell.DialogModel.ToastModel;
 namespace Galrobex.Platform.UI
 {
 	public class ScheduleRunVM: VMAdvancedBase
@@ -50,7 +59,7 @@ namespace Galrobex.Platform.UI
 					SequenceNumber = 1,
 					CreationDateUtc = DateTime.UtcNow.AddMinutes(-8),
 					AuthorPublicId = user.PublicId,
-					TranscriptItemTypeId = TranscriptModel.TranscriptItemTypeId.UserMessage,
+					TranscriptItemTypeId = TranscriptModel.TranscriptItemTypeId.StandardMessage,
 					TranscriptVisibilityLevelId = TranscriptModel.TranscriptVisibilityLevelId.Public,
 					StandardMessage = new TranscriptModel.TranscriptStandardMessageDto
 					{
@@ -75,7 +84,7 @@ namespace Galrobex.Platform.UI
 					SequenceNumber = 2,
 					CreationDateUtc = DateTime.UtcNow.AddMinutes(-7),
 					AuthorPublicId = agent.PublicId,
-					TranscriptItemTypeId = TranscriptModel.TranscriptItemTypeId.AssistantResponse,
+					TranscriptItemTypeId = TranscriptModel.TranscriptItemTypeId.StandardMessage,
 					TranscriptVisibilityLevelId = TranscriptModel.TranscriptVisibilityLevelId.Public,
 					AssistantResponse = new TranscriptModel.TranscriptAssistantResponseDto
 					{
@@ -110,7 +119,7 @@ namespace Galrobex.Platform.UI
 					SequenceNumber = 3,
 					CreationDateUtc = DateTime.UtcNow.AddMinutes(-6),
 					AuthorPublicId = agent.PublicId,
-					TranscriptItemTypeId = TranscriptModel.TranscriptItemTypeId.ApiCallStart,
+					TranscriptItemTypeId = TranscriptModel.TranscriptItemTypeId.ApiCall,
 					TranscriptVisibilityLevelId = TranscriptModel.TranscriptVisibilityLevelId.Public,
 					ApiCallStart = new TranscriptModel.TranscriptApiCallStartDto
 					{

@@ -2,15 +2,13 @@
  * Drives the secret editor form. It checks the entered value against the text-secret policy.
  * Saving either updates an already saved secret or adds a new one to the space through
  * ISecretsService. The title follows the SecretVM's token through its PropertyChanged events. A
- * successful add removes the SecretVM from the children, publishes SecretSavedEvent with the old
- * and new ids, and requests close. A duplicate-token RPC failure becomes a form validation error
+ * successful add publishes SecretSavedEvent with the old and new ids, and requests close. A duplicate-token RPC failure becomes a form validation error
  * rather than an exception.
  */
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using Calcium;
-using Calcium.Extras.Security;
 using Calcium.Messaging;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Validation;
@@ -19,7 +17,6 @@ using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Secrecy;
-using Galrobex.Platform.Secrecy.AlgorithmicSecrecy;
 using Galrobex.Platform.Secrecy.CollectionMessages;
 using Galrobex.Platform.Secrecy.Policies;
 using Galrobex.Platform.SpaceModel;
@@ -27,6 +24,7 @@ using Galrobex.Shell;
 using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.ComponentModel.Composition;
 using Galrobex.Shell.UI;
+using Galrobex.Platform.Secrecy.RpcSecretsService;
 
 namespace Galrobex.Platform.UI;
 
@@ -120,41 +118,21 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
 
     private async Task SaveAsync(object arg)
     {
-        var resourceResolver = this.resourceResolver.Value;
-        // The disposable is held for the whole save and released on every exit path, including the
-        // early return after an RPC failure.
-        using var token = this.SecretVM.ChangeToken.GetChangeCells().WaitForItemsToComplete();
-        
-        var algorithmicService = new AlgorithmicSecretsService();
-
-        ISecretsService service = Dependency.Resolve<ISecretsService>() ?? throw  new InvalidOperationException("Failed to resolve dependency: ISecretsService.");
-        // A saved secret is updated in place. An empty SecretValue keeps a value obtained from
-        // AlgorithmicSecretsService for the SourceId, so leaving the box blank does not clear the
-        // secret.
+        ISecretsService service = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<ISecretsService>();
+        // A saved secret keeps its value; an update changes only its token and description.
         if (this.SecretVM.Saved)
         {
-            var secretValue = this.SecretValue;
-            if (String.IsNullOrEmpty(secretValue))
-            {
-                secretValue = algorithmicService.GetSecret(this.SecretVM.SourceId);
-            }
             var request = new UpdateTextSecretRequest
             {
-                Id = this.SecretVM.SourceId.ToProtobufGuid(),
-                NewSecretValue = secretValue,
+                SecretPublicId = this.SecretVM.Id,
                 Token = this.SecretVM.Token,
+                Description = this.SecretVM.Description,
             };
-            // A policy is sent only when the user typed a new value; a kept value is updated
-            // without a policy.
-            if (!String.IsNullOrEmpty(this.SecretValue))
-            {
-                request.NewPolicy = new TextSecretPolicy(resourceResolver).ToProtobufMessage();
-            }
 
             try
             {
                 // On success the update path neither publishes an event nor closes the editor.
-                await service.UpdateTextSecretAsync(request);
+                await service.UpdateTextSecret(request);
             }
             catch (RpcException ex)
             {
@@ -170,16 +148,15 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
             
             var request = new AddTextSecretToSpaceRequest
             {
-                SourceId = this.SecretVM.SourceId.ToProtobufGuid(),
-                SpaceId = spaceIdentifier.ToProtobufGuid(),
-                Policy = new TextSecretPolicy(resourceResolver).ToProtobufMessage(),
+                SpacePublicId = spaceIdentifier.PublicId,
                 Token = this.secretVM.Token,
+                Description = this.secretVM.Description,
                 SecretValue = this.SecretValue
             };
             Galrobex.Platform.Secrecy.RpcSecretsService.AddTextSecretToSpaceResponse response;
             try
             {
-                response = await service.AddTextSecretToSpaceAsync(request);
+                response = await service.AddTextSecretToSpace(request);
             }
             catch (RpcException ex)
             {
@@ -189,11 +166,9 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
                 return;
             }
 
-            // The client-side Id is captured before the SecretVM is removed from the children. The
-            // event then pairs it with the identifier the service assigned in its response.
+            // The event pairs the client-side Id with the identifier the service assigned.
             var unsavedId = this.SecretVM.Id;
-            var savedId = new SecretMessage(response.Secret).SourceDescriptor.Identifier.ToGuidIdentifier();
-            this.childrenContainer.Children.Remove(this.SecretVM);
+            var savedId = response.Secret.Id;
             var message = new SecretSavedEvent { SavedId = savedId,  UnsavedId = unsavedId };
             await this.Messenger.PublishAsync(message);
             this.RequestClose();
@@ -205,8 +180,8 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
             // under the "__Validation__" key, and that key makes HasErrors true.
             if (String.Equals(ex.Status.Detail, "the secret exists in the space"))
             {
-                AddErrors("__Validation__", new[] { new ValidationError("__Validation__",
-                    InvalidValueReason.Exists, null, ClientResources.Validation_ValueExistsInSpace_Message, null) });
+                DataErrorNotifier.AddPropertyError("__Validation__", new DataValidationError(
+                    Guid.Parse("5f0e3b55-8f3a-4c1e-9d55-0f1b0a6c2e71"), ClientResources.Global_AlreadyExists));
                 return;
             }
             // NotFound is ignored without raising; any other status code is rethrown to the

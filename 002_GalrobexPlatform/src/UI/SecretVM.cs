@@ -39,6 +39,11 @@ public class SecretVM
 {
 	public static readonly Guid ViewModelKindId = Guid.Parse("334b2309-7fc2-4ed0-8d8f-99fea0f58fcb");
 
+	/// <summary>
+	/// The title of a secret that has no token yet.
+	/// </summary>
+	public static string CrudeDefaultTitle => ClientResources.Secrets_NewSecret_Title;
+
 	readonly Lazy<IResourceResolver> resourceResolver = new(() => Dependency.Resolve<IResourceResolver>());
 	int tokenLengthMax = 32;
 	int descriptionLengthMax = 128;

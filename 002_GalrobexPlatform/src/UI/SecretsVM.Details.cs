@@ -29,6 +29,7 @@ using Galrobex.Shell.Localizability;
 using Galrobex.Shell.UI;
 using Galrobex.Threading;
 using ProtoBuf.Grpc;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 
@@ -111,7 +112,7 @@ public class SecretsVM : VMBase
 			},
 			DeleteSecretsCommand
 		};
-		Toolbar = new(new(toolbarCommands));
+		Toolbar = new(new ReadOnlyObservableCollection<IUICommand>(toolbarCommands));
 
 		// At design time the list is filled with sample rows at once; otherwise Secrets stays null
 		// until OnViewShown calls Populate.

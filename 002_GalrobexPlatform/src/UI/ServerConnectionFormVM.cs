@@ -15,6 +15,7 @@ using Galrobex.Shell;
 using Galrobex.Shell.Localizability;
 using Galrobex.Shell.UI;
 using Galrobex.Threading;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

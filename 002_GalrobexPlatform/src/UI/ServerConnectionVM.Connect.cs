@@ -17,6 +17,7 @@ using Calcium.Services;
 using Calcium.UIModel.Input;
 using Material.Icons;
 using Galrobex.Platform.ApplicationModel.LaunchProtocol;
+using Galrobex.Platform.ClientVersioning;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.ServerConnectivity;
 using Galrobex.Platform.SettingsModel;
@@ -131,6 +132,13 @@ public partial class ServerConnectionVM : ValidatingVMBase, IInitializableViewMo
       await HandleConnected(url, token);
     }
   }
+  /// <summary>
+  /// The server counts as reachable once it answers the version query at serverUrl; a failure
+  /// throws to the caller, which retries or returns to the form.
+  /// </summary>
+  private async Task AttemptConnectionAsync(CancellationToken token) {
+    await Dependency.Resolve<IServerVersionResolver>().GetServerVersionAsync(new Uri(serverUrl), token);
+  }
   private async Task HandleConnected(string url, CancellationToken token) {
     var settings = ClientSettings.Instance;
     // The address is stored before the update check, so it is already in settings if an applied
@@ -180,7 +188,7 @@ public partial class ServerConnectionVM : ValidatingVMBase, IInitializableViewMo
           }
           // The delay grows 20% per retry from 3s and is capped at 15s. Count 1 waits 3s, count 2
           // waits 3.6s and count 3 waits 4.32s. Count 10 would be about 15.5s, so it waits 15s.
-          double delaySeconds = Math.Min(initialDelay.TotalSeconds * Math.Pow(1.2, pair.count - 1), maxDelay.TotalSeconds);
+          double delaySeconds = System.Math.Min(initialDelay.TotalSeconds * System.Math.Pow(1.2, pair.count - 1), maxDelay.TotalSeconds);
           TimeSpan retryDelay = TimeSpan.FromSeconds(delaySeconds);
           log.Value.Debug($"Retrying after {delaySeconds:F1}s (attempt {pair.count}/{retryCountMax})");
           return Observable.Timer(retryDelay)
@@ -208,7 +216,7 @@ public partial class ServerConnectionVM : ValidatingVMBase, IInitializableViewMo
     cancelConnectionCommand ??= new AsyncUICommand
       (CancelConnectionAsync, CanCancelConnectionAsync
       ) {
-        IconCharacter = MaterialIconKind.StarDotOutline.ToString(),
+        IconCharacter = MaterialIconKind.StarOutline.ToString(),
         TextFunc = _ => Task.FromResult(ClientResources.Connection_ChangeServer),
         IsVisibleFunc = IsCancelConnectionVisibleAsync,
       };

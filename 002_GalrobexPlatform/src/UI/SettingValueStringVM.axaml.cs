@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calcium;
-using Galrobex.Platform.SemanticKernel;
 
 namespace Galrobex.Platform.UI;
 

@@ -57,7 +57,7 @@ namespace Galrobex.Platform.UI
         /// The command is built on first access and cached, so every binding shares one instance,
         /// and its label is the shared Next text.
         /// </summary>
-        public Calcium.UIModel.Input.AsyncUICommand NextCommand => nextCommand ??= new Calcium.UIModel.Input.AsyncUICommand(NextAsync, isEnabledAsync: IsNextEnabledAsync) { TextFunc = arg => Task.FromResult(ShellResources.Global_Next) };
+        public Calcium.UIModel.Input.AsyncUICommand NextCommand => nextCommand ??= new Calcium.UIModel.Input.AsyncUICommand(NextAsync, canExecute: IsNextEnabledAsync) { TextFunc = arg => Task.FromResult(ShellResources.Global_Next) };
         private Task<bool> IsNextEnabledAsync(object arg) => Task.FromResult(true);
         /// <summary>
         /// The button is hidden even though the command is always enabled.

@@ -18,6 +18,7 @@ using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Threading.Tasks;
 using Galrobex.Threading;
+using RpcAnonymousUserService = Galrobex.Platform.AnonymousUserModel.RpcAnonymousUserService;
 
 namespace Galrobex.Platform.UI
 {
@@ -33,6 +34,20 @@ namespace Galrobex.Platform.UI
         public SetupKeyVM()
             : this((vm) => { })
         {
+        }
+
+        /// <summary>
+        /// The key is checked as it is typed; a valid key moves the wizard on through proceed.
+        /// </summary>
+        public SetupKeyVM(Action<IWizardStep> proceed)
+            : base(() => ClientResources.Setup_SetupKey_Title)
+        {
+            this.proceed = proceed ?? throw new ArgumentNullException(nameof(proceed));
+            serviceResolver = new(() => Dependency.Resolve<IRpcServiceResolver>());
+            DataErrorNotifier.AddValidationProperty(nameof(AccessKey), () => AccessKey);
+
+            if (!Galrobex.Shell.UIEnvironment.DesignTime)
+                SetupAccessKeyValidation();
         }
 
         /// <summary>
@@ -63,7 +78,7 @@ namespace Galrobex.Platform.UI
             return !DataErrorNotifier.HasErrors;
         }
 
-        public Calcium.UIModel.Input.AsyncUICommand NextCommand => nextCommand ??= new Calcium.UIModel.Input.AsyncUICommand(NextAsync, isEnabledAsync: IsNextEnabledAsync) { TextFunc = arg => Task.FromResult(ShellResources.Global_Next) };
+        public Calcium.UIModel.Input.AsyncUICommand NextCommand => nextCommand ??= new Calcium.UIModel.Input.AsyncUICommand(NextAsync, canExecute: IsNextEnabledAsync) { TextFunc = arg => Task.FromResult(ShellResources.Global_Next) };
         /// <summary>
         /// The error list is read each time this is queried, so the button becomes enabled again
         /// once a later check removes the Invalid error.
@@ -89,14 +104,13 @@ namespace Galrobex.Platform.UI
         /// marked invalid after the first pause.
         /// </summary>
         private void SetupAccessKeyValidation()
-            => accessKeyValidationSubscription = this
+            => accessKeyValidationSubscription = Observable.Switch(this
                 .WhenAnyValue(vm => vm.AccessKey)
                 .Throttle(TimeSpan.FromMilliseconds(500))
                 .DistinctUntilChanged()
                 .Select(text =>
-                    Observable.FromAsync(() => ValidateAccessKeyAsync(text)))
-                .Switch()
-                .ObserveOn(ReactiveUI.RxApp.MainThreadScheduler)
+                    Observable.FromAsync(() => ValidateAccessKeyAsync(text))))
+                .ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext())
                 .Subscribe(isValid =>
                 {
                     if (isValid)

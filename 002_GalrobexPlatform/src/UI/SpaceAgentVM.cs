@@ -153,7 +153,7 @@ public class SpaceAgentVM : ValidatingVMBase, IIdProvider<Guid>
 		set
 		{
 			// have to use tolerance for floats, which are imprecise
-			if (Math.Abs(this.memento.TemperatureFloat - value) > tolerance)
+			if (System.Math.Abs(this.memento.TemperatureFloat - value) > tolerance)
 			{
 				this.memento.TemperatureFloat = value;
 				this.OnPropertyChanged();

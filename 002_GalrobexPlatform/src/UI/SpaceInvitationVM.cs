@@ -22,6 +22,9 @@ using Galrobex.Shell.Localizability;
 using ProtoBuf.Grpc;
 using System.Diagnostics.CodeAnalysis;
 using Galrobex.ComponentModel;
+using Galrobex.Shell;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
+using RpcInvitationsService = Galrobex.Platform.InvitationsModel.RpcInvitationsService;
 
 namespace Galrobex.Platform.UI;
 public class SpaceInvitationVM : ValidatingVMBase, IIdProvider<Guid>

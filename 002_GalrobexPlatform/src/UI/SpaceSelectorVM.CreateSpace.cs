@@ -26,6 +26,7 @@ using Galrobex.Shell.DialogModel.ToastModel;
 using Galrobex.Shell.Localizability;
 using Material.Icons;
 using ProtoBuf.Grpc;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 
@@ -117,7 +118,7 @@ partial class SpaceSelectorVM
 						{
 							if (spaceNamePolicy.IsValid(arg, out IReadOnlySet<IDataValidationError>? errors))
 							{
-								return Task.FromResult(new PropertyValidationResult(true));
+								return Task.FromResult(new PropertyValidationResult(true, null));
 							}
 
 							return Task.FromResult(new PropertyValidationResult(false, errors));

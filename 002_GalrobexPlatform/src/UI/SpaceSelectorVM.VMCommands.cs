@@ -17,6 +17,7 @@ using Material.Icons;
 using Galrobex.Shell.LauncherModel.Launchers;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

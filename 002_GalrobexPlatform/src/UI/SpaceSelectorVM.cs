@@ -35,6 +35,7 @@ using Galrobex.Shell.LauncherModel.Launchers;
 using IOrganizationService = Galrobex.Platform.RpcServices.IOrganizationService;
 using Galrobex.Shell;
 using Galrobex.Threading;
+using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 

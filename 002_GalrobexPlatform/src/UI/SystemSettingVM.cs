@@ -27,6 +27,7 @@ using Galrobex.Shell.UI;
 using ProtoBuf.Grpc;
 using LocalizedResources = Galrobex.Shell.Localizability.LocalizedResources;
 using RpcException = Grpc.Core.RpcException;
+using RpcSystemAdministrationService = Galrobex.Platform.SystemModel.RpcSystemAdministrationService;
 
 namespace Galrobex.Platform.UI
 {

@@ -122,8 +122,8 @@ public class TeamVM
 				UserPublicId = Guid.NewGuid(),
 				Surname = "Turing",
 				GivenName = "Alan",
-				LanguageId = (int)LanguageId.English,
-				TimeZoneId = (int)TimeZoneId.Sydney,
+				LanguageId = PredefinedLanguageIds.EnglishUS,
+				TimeZoneId = PredefinedTimeZoneIds.Utc,
 				UserName = "EnigmaCracker",
 				CompetencyProfile = new CompetencyProfileMessage
 					{
@@ -137,8 +137,8 @@ public class TeamVM
 				UserPublicId = Guid.NewGuid(),
 				Surname = "Lovelace",
 				GivenName = "Ada",
-				LanguageId = (int)LanguageId.English,
-				TimeZoneId = (int)TimeZoneId.London,
+				LanguageId = PredefinedLanguageIds.EnglishUS,
+				TimeZoneId = PredefinedTimeZoneIds.Utc,
 				UserName = "CountessOfCode",
 				CompetencyProfile = new CompetencyProfileMessage
 					{
@@ -152,8 +152,8 @@ public class TeamVM
 				UserPublicId = Guid.NewGuid(),
 				Surname = "Holmes",
 				GivenName = "Oliver",
-				LanguageId = (int)LanguageId.English,
-				TimeZoneId = (int)TimeZoneId.Sydney,
+				LanguageId = PredefinedLanguageIds.EnglishUS,
+				TimeZoneId = PredefinedTimeZoneIds.Utc,
 				UserName = "BriefCaseAce",
 				CompetencyProfile = new CompetencyProfileMessage
 					{
@@ -167,8 +167,8 @@ public class TeamVM
 				UserPublicId = Guid.NewGuid(),
 				Surname = "Yamada",
 				GivenName = "Aiko",
-				LanguageId = (int)LanguageId.English,
-				TimeZoneId = (int)TimeZoneId.Sydney,
+				LanguageId = PredefinedLanguageIds.EnglishUS,
+				TimeZoneId = PredefinedTimeZoneIds.Utc,
 				UserName = "PixelPerfect",
 				CompetencyProfile = new CompetencyProfileMessage
 					{

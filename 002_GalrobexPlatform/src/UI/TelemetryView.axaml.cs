@@ -21,7 +21,7 @@ namespace Galrobex.Platform.UI {
         
         public TelemetryView() {
             this.InitializeComponent();
-            new Galrobex.Shell.UI.ViewModelAttacher().Attach<TelemetryVM>(this);
+            new Galrobex.Platform.UI.ViewModelAttacher().Attach<TelemetryVM>(this);
             if(Galrobex.Shell.UIEnvironment.DesignTime) {
                 this.DataContext = new TelemetryVM();
             }

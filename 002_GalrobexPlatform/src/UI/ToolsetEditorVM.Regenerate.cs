@@ -15,6 +15,7 @@ using Grpc.Core;
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Tooling;
+using RpcToolsManagementService = Galrobex.Platform.Tooling.RpcToolsManagementService;
 
 namespace Galrobex.Platform.UI;
 

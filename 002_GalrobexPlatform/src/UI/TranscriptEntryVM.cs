@@ -149,10 +149,8 @@ public class TranscriptEntryVM : ViewModelBaseEx
 			// value is undefined.
 			return TranscriptItemTypeId switch
 				{
-				Galrobex.Platform.Inferencing.TranscriptModel.TranscriptItemTypeId.UserMessage => "User message",
-				Galrobex.Platform.Inferencing.TranscriptModel.TranscriptItemTypeId.Status => "Status",
-				Galrobex.Platform.Inferencing.TranscriptModel.TranscriptItemTypeId.AssistantResponse => "Assistant response",
-				Galrobex.Platform.Inferencing.TranscriptModel.TranscriptItemTypeId.ApiCallStart => "API call start",
+				Galrobex.Platform.Inferencing.TranscriptModel.TranscriptItemTypeId.StandardMessage => "Message",
+				Galrobex.Platform.Inferencing.TranscriptModel.TranscriptItemTypeId.ApiCall => "API call start",
 				Galrobex.Platform.Inferencing.TranscriptModel.TranscriptItemTypeId.ApiCallResult => "API call result",
 				_ => TranscriptItemTypeId.ToString(),
 				};

@@ -48,7 +48,7 @@ public abstract class VMAdvancedBase : VMBase, IInitializableViewModel, INotifyD
     /// <summary>
     /// Initializes a new instance of the VMAdvancedBase class.
     /// </summary>
-    protected VMAdvancedBase() : this(null)
+    protected VMAdvancedBase() : this(titleFunc: null)
     {
     }
 
@@ -64,6 +64,15 @@ public abstract class VMAdvancedBase : VMBase, IInitializableViewModel, INotifyD
         // This view model is passed as both arguments, so the notifier works against this object's
         // own validation methods.
         errorNotifier = new Lazy<DataErrorNotifier>(() => new DataErrorNotifier(this, this));
+    }
+
+    /// <summary>
+    /// The title follows the observable: each change it announces is raised as a Title change.
+    /// </summary>
+    protected VMAdvancedBase(IObservableValue<string> titleObservable) : this(() => titleObservable.Value)
+    {
+        this.titleObservable = titleObservable;
+        titleObservable.PropertyChanged += OnTitleObservableChanged;
     }
 
     #endregion

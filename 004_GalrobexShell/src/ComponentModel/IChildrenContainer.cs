@@ -9,3 +9,10 @@ public interface IChildrenContainer
 {
     IEnumerable Children { get; }
 }
+
+/// <summary>
+/// The main window's content, registered so that others can walk its children.
+/// </summary>
+public interface IChildrenContainerMain : IChildrenContainer
+{
+}

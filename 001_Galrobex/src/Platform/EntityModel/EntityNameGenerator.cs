@@ -7,7 +7,7 @@ using Galrobex.Platform.Localizability;
 using System;
 
 namespace Galrobex.Platform.EntityModel;
-public class EntityNameGenerator
+public static class EntityNameGenerator
 {
     public static string GenerateUsingDateTime(DateTime? dateTime = null)
     {
@@ -16,7 +16,7 @@ public class EntityNameGenerator
         return SharedResources.EntityNameGenerator_NewItemPrefix + formatted;
     }
 
-    public static string GenerateUsingDateTime(string prefix, DateTime? dateTime = null)
+    public static string GenerateUsingDateTime(this string prefix, DateTime? dateTime = null)
     {
         var actualDateTime = dateTime ?? DateTime.Now;
         var formatted = actualDateTime.ToString("HHmmss");

@@ -1,6 +1,6 @@
 /*
- * The time zones that the platform names by a byte id, by that id, and the ids of the zones with
- * each base UTC offset, in id order.
+ * The time zones that the platform names by a byte id, by that id and by the system's zone id, and
+ * the ids of the zones with each base UTC offset, in id order.
  */
 using System.Collections.Frozen;
 
@@ -18,4 +18,7 @@ public static class TimeZoneLookup
         .OrderBy(pair => pair.Key)
         .GroupBy(pair => pair.Value.BaseUtcOffset, pair => pair.Key)
         .ToFrozenDictionary(group => group.Key, group => group.ToList());
+
+    public static FrozenDictionary<string, byte> TimeZoneIdByStringId { get; } = TimeZoneByByteId
+        .ToFrozenDictionary(pair => pair.Value.Id, pair => pair.Key);
 }

@@ -5,7 +5,7 @@ using Galrobex.Platform.Localizability;
 
 namespace Galrobex.Platform.Text
 {
-    public partial class RegexPredefined
+    public static partial class RegexPredefined
     {
         [GeneratedRegex("^[a-zA-Z0-9]+$")]
         public static partial Regex AlphaNumericNoSpaces();
@@ -90,7 +90,7 @@ namespace Galrobex.Platform.Text
             {PersonName(), resolver => GetStringFromSharedResources(nameof(SharedResources.Policy_MustBeAlphaNumericMayContainSpacesAndApostrophes), resolver)},
         };
 
-        public static string GetLocalizedDescription(Regex regex, IResourceResolver resolver)
+        public static string GetLocalizedDescription(this Regex regex, IResourceResolver resolver)
         {
             if (!regexDescriptionResolvers.TryGetValue(regex, out var descriptionResolver))
                 throw new ArgumentOutOfRangeException(nameof(regex));

@@ -186,9 +186,9 @@ internal class CollectionServiceController : ServiceBase,
             await listeningLock.WaitAsync(lockTimeoutMS).NoSync();
             try
             {
-                // Authenticated with no cause: clear the scope, stop listening and empty the
-                // collections, without starting again.
-                if (message.UserIsAuthenticated && message.Cause == UserAuthenticationMessage.NotificationCause.None)
+                // The signed-in user is about to change: clear the scope, stop listening and empty
+                // the collections, without starting again.
+                if (message.UserIsAuthenticated && message.Cause == UserAuthenticationMessage.NotificationCause.UserChanging)
                 {
                     await DeregisterFromOrgAndSpaceAsync();
                     await ExecuteSafely(this.collectionService.StopListeningAsync, nameof(this.collectionService.StopListeningAsync)).NoSync();
@@ -204,7 +204,7 @@ internal class CollectionServiceController : ServiceBase,
 
                     if (message.UserIsAuthenticated)
                     {
-                        await this.collectionService.StartListeningAsync(listenToSessionCollections: false);
+                        await this.collectionService.StartListeningAsync(restartIfListening: false);
                     }
                 }
                 else if (message.Cause == UserAuthenticationMessage.NotificationCause.ConnectedToServer)
@@ -217,7 +217,7 @@ internal class CollectionServiceController : ServiceBase,
 
                     if (message.UserIsAuthenticated)
                     {
-                        await collectionService.StartListeningAsync(listenToSessionCollections: false);
+                        await collectionService.StartListeningAsync(restartIfListening: false);
                     }
                 }
             }

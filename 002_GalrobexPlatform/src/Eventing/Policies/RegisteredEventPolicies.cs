@@ -4,6 +4,7 @@
  */
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.PolicyModel.DynamicPolicies;
+using Galrobex.Platform.Text;
 namespace Galrobex.Platform.Eventing.Policies;
 
 /// <summary>

@@ -31,6 +31,8 @@ using Galrobex.Shell.ComponentModel;
 using Galrobex.Shell.Security;
 using Galrobex.Threading;
 using System.Diagnostics.CodeAnalysis;
+using Calcium.Services;
+using RpcAnonymousUserService = Galrobex.Platform.AnonymousUserModel.RpcAnonymousUserService;
 
 namespace Galrobex.Platform.IdentityManagement.Authentication;
 

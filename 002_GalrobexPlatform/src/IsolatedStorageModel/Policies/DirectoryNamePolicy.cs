@@ -139,7 +139,7 @@ public partial class DirectoryNamePolicy : IPolicy<string>
 		{
 			// On failure errors holds the collected set, and on success the shared empty set, so
 			// the out value is non-null on both paths.
-			errors = errorsSet ?? noErrors;
+			errors = (IReadOnlySet<IDataValidationError>?)errorsSet ?? noErrors;
 			return false;
 		}
 		else

@@ -527,10 +527,10 @@ namespace Galrobex.Platform.Security.PermissionsModel
       permissionDictionary[SystemRoleId.IntegrationPartner] = integrationPartnerAllowed;
       permissionDictionary[SystemRoleId.Administrator] = administratorAllowed;
       permissionDictionary[SystemRoleId.Owner] = ownerAllowed;
-      // Service is set to true with no parameter controlling it, so every system permission in the
-      // table grants Service even when all three arguments are false, as with
+      // System is set to true with no parameter controlling it, so every system permission in the
+      // table grants the back-end System role even when all three arguments are false, as with
       // Development.AccessInternalTools.
-      permissionDictionary[SystemRoleId.Service] = true;
+      permissionDictionary[SystemRoleId.System] = true;
     }
   }
 

@@ -14,7 +14,7 @@ using System.Collections.ObjectModel;
 using Galrobex.Platform.UI.ViewPresence;
 
 public class PresenceCollection
-    : IPresenceCollection
+    : IPresenceCollection, IReadOnlyList<object>
 {
     /// <summary>
     /// Null until GetEvaluators first runs. After that it holds the map from view model type to

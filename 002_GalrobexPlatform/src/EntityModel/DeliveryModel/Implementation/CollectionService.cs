@@ -508,17 +508,17 @@ internal class CollectionService : ICollectionService
             var hadIncompleteOperation = false;
             try
             {
-                var deliveryStream = deliveryService.ReceiveDeliveriesInclusively(token);
+                var deliveryStream = deliveryService.ReceiveDeliveries(new() { ClientId = ClientId }, callOptions);
                 backoffMilliseconds = 0;
                 await foreach (var container in deliveryStream.WithCancellation(token))
                 {
                     hadIncompleteOperation = false;
                     try
                     {
-                        var ex = container.Exception;
+                        var ex = container.CollectionChangedMessage is null ? new InvalidDataException("A delivery carried no message.") : null;
                         if (ex != null)
                         {
-                            // A container that carries an exception is logged and skipped; it
+                            // A delivery without a message is logged and skipped; it
                             // leaves the error marker alone and does not end the stream.
                             log.Warn("Exception from delivery service container", ex);
                         }
@@ -531,7 +531,7 @@ internal class CollectionService : ICollectionService
                             // that call throws, the flag stays true, and the outer catch then does
                             // not log a stream failure that follows before the next item.
                             hadIncompleteOperation = true;
-                            HandleCollectionChangedMessage(container.Message);
+                            HandleCollectionChangedMessage(container.CollectionChangedMessage);
                             hadIncompleteOperation = false;
                         }
                     }
@@ -546,13 +546,13 @@ internal class CollectionService : ICollectionService
                             // backoffMilliseconds only marks that an error happened: it goes 1000,
                             // 2000, 4000 and so on, and the finally block only tests it against
                             // zero. The wait itself comes from backoffCounter.
-                            backoffMilliseconds = Math.Max(backoffMilliseconds * 2, 1000);
+                            backoffMilliseconds = System.Math.Max(backoffMilliseconds * 2, 1000);
                             LogWithoutSpamming("Collection service error.", ex);
                         }
                     }
                     catch (Exception ex)
                     {
-                        backoffMilliseconds = Math.Max(backoffMilliseconds * 2, 1000);
+                        backoffMilliseconds = System.Math.Max(backoffMilliseconds * 2, 1000);
                         LogWithoutSpamming("Collection service error.", ex);
                     }
                 }
@@ -583,14 +583,14 @@ internal class CollectionService : ICollectionService
                 }
                 else
                 {
-                    backoffMilliseconds = Math.Max(backoffMilliseconds * 2, 1000);
+                    backoffMilliseconds = System.Math.Max(backoffMilliseconds * 2, 1000);
                     log.Warn("Collection service error.", ex);
                     log.Warn("Collection service stopped.");
                 }
             }
             catch (Exception ex)
             {
-                backoffMilliseconds = Math.Max(backoffMilliseconds * 2, 1000);
+                backoffMilliseconds = System.Math.Max(backoffMilliseconds * 2, 1000);
 
                 if (!hadIncompleteOperation)
                 {

@@ -7,6 +7,7 @@
  */
 using Galrobex.Platform.Localizability;
 using Galrobex.Platform.PolicyModel.DynamicPolicies;
+using Galrobex.Platform.Text;
 namespace Galrobex.Platform.ModelManagement.CollectionMessages.ProviderSpecific;
 
 /// <summary>

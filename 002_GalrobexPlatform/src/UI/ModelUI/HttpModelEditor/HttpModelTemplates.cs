@@ -27,7 +27,7 @@ namespace Galrobex.Platform.UI.ModelUI.HttpModelEditor
             Templates.Add(new HttpModelTemplate
             {
                 EndpointConfiguration = CreateOpenAIVM(),
-                EndpointProviderId = EndpointProviderId.OpenAI
+                EndpointProviderId = EndpointProviderId.Oai
             });
         }
 

@@ -22,7 +22,7 @@ namespace Galrobex.Platform.UI.StorageUI.StorageView.TreeView
                 return "0 B";
             }
 
-            long absoluteByteCount = Math.Abs(byteCount);
+            long absoluteByteCount = System.Math.Abs(byteCount);
             int order = 0;
             double readableSize = absoluteByteCount;
             // Stops at PB, so larger counts keep growing in PB. For example, 1536 bytes is divided
@@ -35,7 +35,7 @@ namespace Galrobex.Platform.UI.StorageUI.StorageView.TreeView
 
             // Uses the current culture, so the decimal separator may be a comma. The F format pads
             // to the requested places, so 1.5 becomes 1.50.
-            string formattedSize = Math.Round(readableSize, decimalPlaces).ToString($"F{decimalPlaces}", System.Globalization.CultureInfo.CurrentCulture);
+            string formattedSize = System.Math.Round(readableSize, decimalPlaces).ToString($"F{decimalPlaces}", System.Globalization.CultureInfo.CurrentCulture);
             // Handle negative sizes
             if (byteCount < 0)
             {

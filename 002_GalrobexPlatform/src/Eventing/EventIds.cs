@@ -1,0 +1,10 @@
+/*
+ * Ids of the events written to the technical log.
+ */
+namespace Galrobex.Platform.Eventing;
+
+public enum EventIds
+{
+	MediaUploadServiceRpcError,
+	MediaUploadFatalError,
+}
