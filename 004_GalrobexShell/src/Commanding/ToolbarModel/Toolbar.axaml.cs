@@ -11,7 +11,9 @@ using Avalonia;
 using Avalonia.Controls;
 using Galrobex.Shell.Commanding;
 
-namespace Galrobex.Shell.Commanding.ToolbarModel;
+using Galrobex.Shell.Commanding.ToolbarModel;
+
+namespace Galrobex.Shell.UI;
 
 public partial class Toolbar : UserControl
 {
