@@ -15,7 +15,6 @@ using Galrobex.Platform.ApplicationModel.InstallationModel;
 using Galrobex.Shell.Logging;
 using Velopack;
 using Velopack.Logging;
-using NuGet.Versioning;
 using Task = System.Threading.Tasks.Task;
 
 namespace Galrobex.Platform.Client.Desktop;
@@ -106,7 +105,7 @@ class Program
             .UsePlatformDetect()
             .WithInterFont()
             .LogToTrace(level)
-            .UseReactiveUI();
+            .UseReactiveUI(_ => { });
     }
 
     /// <summary>

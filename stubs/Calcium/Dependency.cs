@@ -55,15 +55,17 @@ public static class Dependency
 
 	public static object Resolve(Type type)
 	{
-		if (TryResolve(type, out var result) && result != null)
+		if (TryResolve(type, out var result, constructConcrete: true) && result != null)
 			return result;
 
 		throw new ResolutionException($"No registration or default type for {type}.");
 	}
 
+	/// <summary>Gets a registered instance, or one of the interface's default type; it builds no
+	/// other class.</summary>
 	public static bool TryResolve<T>([System.Diagnostics.CodeAnalysis.MaybeNullWhen(false)] out T result)
 	{
-		if (TryResolve(typeof(T), out var value) && value is T typed)
+		if (TryResolve(typeof(T), out var value, constructConcrete: false) && value is T typed)
 		{
 			result = typed;
 			return true;
@@ -83,7 +85,7 @@ public static class Dependency
 		return created;
 	}
 
-	static bool TryResolve(Type type, out object? result)
+	static bool TryResolve(Type type, out object? result, bool constructConcrete)
 	{
 		if (entries.TryGetValue(type, out var entry))
 		{
@@ -114,7 +116,7 @@ public static class Dependency
 			return true;
 		}
 
-		if (IsConstructible(type))
+		if (constructConcrete && IsConstructible(type))
 		{
 			result = Create(type);
 			return true;
@@ -147,7 +149,26 @@ public static class Dependency
 	/// Builds an instance through its constructor with the most parameters that can all be resolved;
 	/// parameters with default values may be left to their defaults.
 	/// </summary>
+	[ThreadStatic]
+	static HashSet<Type>? typesUnderConstruction;
+
 	static object Create(Type type)
+	{
+		typesUnderConstruction ??= [];
+		if (!typesUnderConstruction.Add(type))
+			throw new ResolutionException($"{type} depends on itself.");
+
+		try
+		{
+			return CreateCore(type);
+		}
+		finally
+		{
+			typesUnderConstruction.Remove(type);
+		}
+	}
+
+	static object CreateCore(Type type)
 	{
 		var constructors = type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 			.Where(c => !c.IsPrivate)
@@ -177,7 +198,7 @@ public static class Dependency
 				{
 					try
 					{
-						if (TryResolve(parameterType, out var argument))
+						if (TryResolve(parameterType, out var argument, constructConcrete: true))
 						{
 							arguments[i] = argument;
 							continue;

@@ -29,8 +29,10 @@ namespace Calcium.Messaging
 
 	public class Messenger : Calcium.Services.IMessenger
 	{
-		readonly List<WeakReference<object>> subscribers = new();
-		readonly object sync = new();
+		// Shared by every instance: the process has one message bus, so a messenger resolved before
+		// the shell registers its own still reaches the same subscribers.
+		static readonly List<WeakReference<object>> subscribers = new();
+		static readonly object sync = new();
 
 		public void Subscribe(object subscriber)
 		{
@@ -131,6 +133,7 @@ namespace Calcium.Messaging
 
 namespace Calcium.Services
 {
+	[Calcium.InversionOfControl.DefaultType(typeof(Calcium.Messaging.Messenger), Singleton = true)]
 	public interface IMessenger
 	{
 		void Subscribe(object subscriber);

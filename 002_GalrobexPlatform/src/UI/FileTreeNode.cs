@@ -16,6 +16,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Calcium.ComponentModel;
 using Calcium.UIModel.Input;
+using Galrobex.Platform.UI.StorageUI.StorageView.TreeView;
 using Material.Icons;
 
 namespace Galrobex.Platform.UI;
@@ -227,8 +228,15 @@ public class FileTreeNode : ObservableBaseEx
 	public long Size
 	{
 		get => size;
-		set => Set(ref size, value);
+		set
+		{
+			if (Set(ref size, value) == AssignmentResult.Success)
+				OnPropertyChanged(nameof(SizeText));
+		}
 	}
+
+	/// <summary>Size with a unit suffix, such as "1.50 KB", for display.</summary>
+	public string SizeText => FileSizeFormatter.ToReadableSize(Size);
 	public string? Path
 	{
 		get => path;

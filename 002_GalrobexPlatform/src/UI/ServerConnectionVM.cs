@@ -16,6 +16,8 @@ using Galrobex.Platform.Localizability;
 using Galrobex.Shell;
 using Galrobex.Shell.Localizability;
 using Velopack;
+using Galrobex.Shell.UI;
+using Galrobex.Shell.Localizability.LocalizedResources;
 
 namespace Galrobex.Platform.UI;
 
@@ -60,6 +62,13 @@ public partial class ServerConnectionVM : ValidatingVMBase, IInitializableViewMo
     }
   }
   private INotifyPropertyChanged? contentVM;
+  /// <summary>
+  /// Opens the client options, such as the language and the server address, in a dialog.
+  /// </summary>
+  public UICommand OptionsCommand => optionsCommand ??= new UICommand(_ => DialogService.ShowDialogAsync(Dependency.Resolve<IOptionsVM>(), ShellResources.Settings_Title)) {
+    TextFunc = _ => ShellResources.Settings_Title,
+  };
+  private UICommand? optionsCommand;
   private void RefreshCommands() {
     CancelConnectionCommand.Refresh();
     SkipUpdatesCommand.Refresh();

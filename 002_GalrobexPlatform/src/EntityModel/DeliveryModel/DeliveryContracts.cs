@@ -9,6 +9,7 @@ using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
 
 namespace Galrobex.Platform.EntityModel.DeliveryModel
 {
+    [DefaultType(typeof(Implementation.CollectionService), Singleton = true)]
     public interface ICollectionService
     {
         void RegisterCollection<TKey, T>(string collectionName) where T : IEntity<TKey>;
