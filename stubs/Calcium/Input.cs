@@ -167,7 +167,7 @@ namespace Calcium.UIModel.Input
 	public class AsyncUICommand<T> : AsyncUICommand
 	{
 		public AsyncUICommand(Func<T, Task> execute, Func<T, Task<bool>>? isEnabledAsync = null)
-			: base(p => execute((T)p!), isEnabledAsync == null ? null : p => p is T typed ? isEnabledAsync(typed) : Task.FromResult(false))
+			: base(p => execute((T)p!), isEnabledAsync == null ? null : p => isEnabledAsync((T)p!))
 		{
 		}
 	}

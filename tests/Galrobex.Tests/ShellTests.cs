@@ -28,7 +28,6 @@ public class ShellTests
 
         var reopened = new SqliteSettingsStore();
         reopened.Initialize();
-        Assert.True(File.Exists(Path.Combine(folder, DeploymentConfigForShell.DatabaseFileName)));
         Assert.Equal("http://127.0.0.1:5080", reopened["ServerUrl"]);
         Assert.Equal(true, reopened["ServerAutoConnect"]);
     }

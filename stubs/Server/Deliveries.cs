@@ -1,0 +1,189 @@
+/*
+ * Part of the server stand-in: the entity delivery hub. Each client (by its ClientId) has one
+ * open delivery stream, fed from an outbox, and is associated with at most one space and one
+ * organization. Opening a stream sends a reset of every named collection for the client's user
+ * and association; associating resends the space or organization collections; a change of the
+ * store resends the collections it touches to the users concerned. Signing out ends the user's
+ * streams as unauthenticated, so the client asks for a new sign-in.
+ */
+using System.Collections;
+using System.Threading.Channels;
+using Galrobex.Platform.EntityModel.DeliveryModel;
+using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
+using Galrobex.Platform.OrganizationModel;
+using Galrobex.Platform.OrganizationModel.CollectionMessages;
+using Galrobex.Platform.Security.PermissionsModel;
+using Galrobex.Platform.Security.PermissionsModel.CollectionMessages;
+using Galrobex.Platform.SpaceModel;
+using Galrobex.Platform.SpaceModel.UserSpacesModel.CollectionMessages;
+using Grpc.Core;
+
+namespace Galrobex.ServerStandIn;
+
+public class Deliveries(Store store)
+{
+	public static readonly string[] SpaceCollections =
+		["SpaceAgents", "EventWorkflows", "RegisteredEvents", "DirectoryItems", "Operations", "ScheduledWorkflows", "SpaceSecrets", "TeamMembers", "SpaceTools"];
+
+	public static readonly string[] OrganizationCollections =
+		["OrganizationAgents", "FileModels", "HttpModels", "ModelSummaries", "Plugins", "PluginSummaries", "Toolsets", "ToolProviders"];
+
+	static readonly PermissionCategories permissionCategories = new();
+
+	class DeliveryClient
+	{
+		public Guid UserId;
+		public Guid? SpaceId;
+		public Guid? OrganizationId;
+		public Channel<CollectionChangedMessage>? Outbox;
+	}
+
+	readonly Dictionary<Guid, DeliveryClient> clients = [];
+
+	/// <summary>
+	/// Entities of the space and organization collections, by collection and scope id.
+	/// </summary>
+	readonly Dictionary<(string Collection, Guid Scope), List<object>> entities = [];
+
+	/// <summary>
+	/// Starts a client's stream with a reset of every collection; an earlier stream of the same
+	/// client ends.
+	/// </summary>
+	public ChannelReader<CollectionChangedMessage> Open(Guid clientId, Guid userId)
+	{
+		lock (store.Sync)
+		{
+			if (!clients.TryGetValue(clientId, out var client) || client.UserId != userId)
+				clients[clientId] = client = new DeliveryClient { UserId = userId };
+
+			client.Outbox?.Writer.TryComplete();
+			client.Outbox = Channel.CreateUnbounded<CollectionChangedMessage>();
+
+			foreach (var property in typeof(KnownCollection).GetProperties().Where(p => p.PropertyType.IsGenericType))
+				client.Outbox.Writer.TryWrite(Reset(property.Name, ItemsFor(client, property.Name)));
+
+			return client.Outbox.Reader;
+		}
+	}
+
+	/// <summary>
+	/// Sets the client's space or organization and resends that scope's collections.
+	/// </summary>
+	public void Associate(Guid clientId, Guid userId, Guid? spaceId, Guid? organizationId, bool space)
+	{
+		lock (store.Sync)
+		{
+			if (!clients.TryGetValue(clientId, out var client) || client.UserId != userId)
+				clients[clientId] = client = new DeliveryClient { UserId = userId };
+
+			if (space)
+				client.SpaceId = spaceId;
+			else
+				client.OrganizationId = organizationId;
+
+			foreach (var name in space ? SpaceCollections : OrganizationCollections)
+				client.Outbox?.Writer.TryWrite(Reset(name, ItemsFor(client, name)));
+		}
+	}
+
+	/// <summary>
+	/// Resends the named collections to every stream of the given users. Call under store.Sync.
+	/// </summary>
+	public void Resend(IEnumerable<Guid> userIds, params string[] names)
+	{
+		var users = userIds.ToHashSet();
+		foreach (var client in clients.Values.Where(c => users.Contains(c.UserId)))
+		{
+			foreach (var name in names)
+				client.Outbox?.Writer.TryWrite(Reset(name, ItemsFor(client, name)));
+		}
+	}
+
+	/// <summary>
+	/// Drops every association with a removed space. Call under store.Sync.
+	/// </summary>
+	public void ForgetSpace(Guid spaceId)
+	{
+		foreach (var client in clients.Values.Where(c => c.SpaceId == spaceId))
+			client.SpaceId = null;
+
+		foreach (var key in entities.Keys.Where(k => k.Scope == spaceId).ToList())
+			entities.Remove(key);
+	}
+
+	/// <summary>
+	/// Ends the user's streams with the invalid-tokens error, so the client stops listening and
+	/// asks for a new sign-in. Call under store.Sync.
+	/// </summary>
+	public void EndStreams(Guid userId)
+	{
+		foreach (var client in clients.Values.Where(c => c.UserId == userId))
+		{
+			client.Outbox?.Writer.TryComplete(Errors.InvalidTokens());
+			client.Outbox = null;
+		}
+	}
+
+	IEnumerable<object> ItemsFor(DeliveryClient client, string name)
+	{
+		switch (name)
+		{
+			case "UserOrganizations":
+				return store.Organizations.Values.Where(o => o.Members.ContainsKey(client.UserId)).Select(o => new UserOrganizationMessage
+				{
+					Organization = new OrganizationMessage { PublicId = o.PublicId, Name = o.Name, StateId = OrganizationStateId.Enabled },
+					RoleId = o.Members[client.UserId],
+				});
+			case "UserSpaces":
+				return store.Spaces.Values.Where(s => s.Members.ContainsKey(client.UserId)).Select(s => new UserSpaceMessage
+				{
+					Space = new SpaceMessage { SpacePublicId = s.PublicId, SpaceName = s.Name, OrganizationPublicId = s.OrganizationId, CreationDate = s.CreationDate },
+				});
+			case "Permissions":
+				return PermissionsOf(client.UserId);
+		}
+
+		Guid? scope = SpaceCollections.Contains(name) ? client.SpaceId : OrganizationCollections.Contains(name) ? client.OrganizationId : null;
+		return scope is { } id && entities.TryGetValue((name, id), out var items) ? items : [];
+	}
+
+	/// <summary>
+	/// One permission message for the system, each organization and each space of the user, with
+	/// the decisions that the platform's permission table gives the user's role there.
+	/// </summary>
+	IEnumerable<PermissionMessage> PermissionsOf(Guid userId)
+	{
+		var user = store.Users.FirstOrDefault(u => u.PublicId == userId);
+		if (user?.IsSystemOwner == true)
+			yield return Permission(store.SystemId, permissionCategories.SystemCategories.SelectMany(c => c.GetAssignmentsForRole(SystemRoleId.Owner)).Select(a => (a.permission.PublicId, a.assignment)));
+
+		foreach (var organization in store.Organizations.Values.Where(o => o.Members.ContainsKey(userId)))
+			yield return Permission(organization.PublicId, permissionCategories.OrganizationCategories.SelectMany(c => c.GetAssignmentsForRole(organization.Members[userId])).Select(a => (a.permission.PublicId, a.assignment)));
+
+		foreach (var space in store.Spaces.Values.Where(s => s.Members.ContainsKey(userId)))
+			yield return Permission(space.PublicId, permissionCategories.SpaceCategories.SelectMany(c => c.GetAssignmentsForRole(space.Members[userId])).Select(a => (a.permission.PublicId, a.assignment)));
+	}
+
+	static PermissionMessage Permission(Guid entityId, IEnumerable<(Guid PermissionId, PermissionDecision Decision)> decisions) => new()
+	{
+		EntityPublicId = entityId,
+		PermissionDecisions = decisions.GroupBy(d => d.PermissionId).ToDictionary(g => g.Key, g => g.First().Decision),
+	};
+
+	/// <summary>
+	/// A reset of the named collection to the given items; no items empties it.
+	/// </summary>
+	static CollectionChangedMessage Reset(string name, IEnumerable<object> items)
+	{
+		var collection = new KnownCollection();
+		var property = typeof(KnownCollection).GetProperty(name)!;
+		var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(property.PropertyType.GetGenericArguments()[0]))!;
+		foreach (var item in items)
+			list.Add(item);
+
+		if (list.Count > 0)
+			property.SetValue(collection, list);
+
+		return new CollectionChangedMessage { CollectionName = name, ResetItemsMessage = new ResetItemsMessage { KnownCollection = collection } };
+	}
+}

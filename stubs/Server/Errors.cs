@@ -1,0 +1,26 @@
+/*
+ * Part of the server stand-in: the failures the client tells apart, with the error id trailer the
+ * client reads from a failed call.
+ */
+using Grpc.Core;
+
+namespace Galrobex.ServerStandIn;
+
+public static class Errors
+{
+	const string ErrorPublicIdKey = "platform-error-public-id";
+	static readonly Guid InvalidTokensId = Guid.Parse("fdec3f81-d7cc-41ce-9297-4f0e173fef89");
+
+	public static RpcException InvalidTokens() =>
+		new(new Status(StatusCode.Unauthenticated, "The tokens are not valid."), new Metadata { { ErrorPublicIdKey, InvalidTokensId.ToString() } });
+
+	public static RpcException Unauthenticated() => new(new Status(StatusCode.Unauthenticated, "Sign in first."));
+
+	public static RpcException PermissionDenied() => new(new Status(StatusCode.PermissionDenied, "Permission denied."));
+
+	public static RpcException NotFound(string detail) => new(new Status(StatusCode.NotFound, detail));
+
+	public static RpcException AlreadyExists(string detail) => new(new Status(StatusCode.AlreadyExists, detail));
+
+	public static RpcException InvalidArgument(string detail) => new(new Status(StatusCode.InvalidArgument, detail));
+}

@@ -1,0 +1,137 @@
+/*
+ * Part of the server stand-in: the whole server state, kept in memory for the life of the
+ * process. It holds the system's identity and setup state, the required settings, users and their
+ * pending registrations, access and refresh tokens, organizations and spaces with their members,
+ * and the entities of the named collections that are delivered to clients per scope. Every member
+ * is used under the Sync lock.
+ */
+using System.Security.Cryptography;
+using Galrobex.Platform.AnonymousUserModel;
+using Galrobex.Platform.RegisteredUserModel;
+using Galrobex.Platform.Security.PermissionsModel;
+using Galrobex.Platform.SettingsModel;
+using Galrobex.Platform.SettingsModel.RpcMessages;
+using Galrobex.Platform.SystemModel;
+using Galrobex.Platform.SystemModel.RpcMessages;
+
+namespace Galrobex.ServerStandIn;
+
+public class User
+{
+	public required Guid PublicId { get; init; }
+	public required string Username { get; init; }
+	public required string EmailAddress { get; init; }
+	public required byte[] PasswordHash { get; init; }
+	public required string GivenName { get; init; }
+	public string? Surname { get; init; }
+	public bool IsSystemOwner { get; set; }
+
+	public UserActor ToActor() => new() { PublicId = PublicId, Username = Username };
+}
+
+public record PendingRegistration(NewUserInfo NewUser, string ShortCode);
+
+public record RefreshGrant(Guid UserId, Guid InstallationId);
+
+public class Organization
+{
+	public required Guid PublicId { get; init; }
+	public required string Name { get; init; }
+	public Dictionary<Guid, OrganizationRoleId> Members { get; } = [];
+}
+
+public class Space
+{
+	public required Guid PublicId { get; init; }
+	public required string Name { get; init; }
+	public required Guid OrganizationId { get; init; }
+	public required DateTime CreationDate { get; init; }
+	public Dictionary<Guid, SpaceRoleId> Members { get; } = [];
+}
+
+public class Store
+{
+	public static readonly Guid OrganizationNameSettingId = Guid.Parse("5d0f2a3c-7e4b-4f61-9a8e-2b6c1d7e9f40");
+
+	public object Sync { get; } = new();
+	public Guid SystemId { get; } = Guid.NewGuid();
+	public DateTime CreationDate { get; } = DateTime.UtcNow;
+	public Guid SetupKey { get; } = Guid.NewGuid();
+	public bool RequiredSettingsSaved { get; set; }
+	public Guid? OwnerId { get; set; }
+	public Dictionary<Guid, SettingValueMessage> SettingValues { get; } = [];
+	public List<User> Users { get; } = [];
+	public Dictionary<string, PendingRegistration> PendingRegistrations { get; } = new(StringComparer.OrdinalIgnoreCase);
+	public Dictionary<string, RefreshGrant> AccessTokens { get; } = [];
+	public Dictionary<string, RefreshGrant> RefreshTokens { get; } = [];
+	public Dictionary<Guid, Organization> Organizations { get; } = [];
+	public Dictionary<Guid, Space> Spaces { get; } = [];
+
+	/// <summary>
+	/// The settings that first-run setup asks for: the name of the organization the owner starts.
+	/// </summary>
+	public List<SystemSettingDefinitionMessage> RequiredSettingDefinitions { get; } =
+	[
+		new()
+		{
+			PublicId = OrganizationNameSettingId,
+			Name = "Organization name",
+			Description = "The name of the organization that the owner account starts in.",
+			SettingTypeId = SettingTypeId.StringValue,
+			Encrypted = false,
+			SettingCategoryPublicId = SystemSettingCategories.OrganizationCategory.PublicId,
+			DefaultValue = new() { SettingTypeId = SettingTypeId.StringValue, StringValue = string.Empty },
+			PolicyMessage = new() { TextPolicyPolicy = new() { LengthMin = 1, LengthMax = 64, NullAllowed = false } },
+		},
+	];
+
+	public SetupStagesRemaining SetupStagesRemaining => OwnerId != null ? SetupStagesRemaining.None : SetupStagesRemaining.All;
+
+	public static byte[] Hash(string password) => SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(password));
+
+	public static string NewToken() => Convert.ToBase64String(RandomNumberGenerator.GetBytes(32));
+
+	public User? FindUser(string usernameOrEmail) =>
+		Users.FirstOrDefault(u => string.Equals(u.Username, usernameOrEmail, StringComparison.OrdinalIgnoreCase)
+			|| string.Equals(u.EmailAddress, usernameOrEmail, StringComparison.OrdinalIgnoreCase));
+
+	/// <summary>
+	/// The user whose access token the call carries, or an unauthenticated failure. The header may
+	/// come twice after the client retries a call, so the first value counts.
+	/// </summary>
+	public (Guid UserId, Guid InstallationId) Caller(ProtoBuf.Grpc.CallContext context)
+	{
+		string? header = context.ServerCallContext?.RequestHeaders.FirstOrDefault(h => h.Key == "authorization")?.Value;
+		string token = header?.Split(',')[0].Trim() is { } value && value.StartsWith("Bearer ") ? value["Bearer ".Length..] : string.Empty;
+
+		lock (Sync)
+		{
+			return AccessTokens.TryGetValue(token, out var grant) ? (grant.UserId, grant.InstallationId) : throw Errors.Unauthenticated();
+		}
+	}
+
+	/// <summary>
+	/// Issues a fresh access and refresh token pair for the user on this installation.
+	/// </summary>
+	public (string Access, string Refresh) IssueTokens(Guid userId, Guid installationId)
+	{
+		string access = NewToken();
+		string refresh = NewToken();
+		AccessTokens[access] = new RefreshGrant(userId, installationId);
+		RefreshTokens[refresh] = new RefreshGrant(userId, installationId);
+		return (access, refresh);
+	}
+
+	/// <summary>
+	/// Ends every token of the user on this installation.
+	/// </summary>
+	public void RevokeTokens(Guid userId, Guid installationId)
+	{
+		var grant = new RefreshGrant(userId, installationId);
+		foreach (var refresh in RefreshTokens.Where(p => p.Value == grant).Select(p => p.Key).ToList())
+			RefreshTokens.Remove(refresh);
+
+		foreach (var access in AccessTokens.Where(p => p.Value == grant).Select(p => p.Key).ToList())
+			AccessTokens.Remove(access);
+	}
+}
