@@ -13,7 +13,7 @@ namespace Galrobex.Tests;
 public class ShellTests
 {
     [Fact]
-    public async Task BootstrapperRegistersServicesAndSettingsPersist()
+    public Task BootstrapperRegistersServicesAndSettingsPersist() => Client.OnUIThread(async () =>
     {
         var folder = Directory.CreateTempSubdirectory("galrobex-shell-").FullName;
         DeploymentConfigForShell.LocalFolderPathFunc = () => folder;
@@ -30,5 +30,5 @@ public class ShellTests
         reopened.Initialize();
         Assert.Equal("http://127.0.0.1:5080", reopened["ServerUrl"]);
         Assert.Equal(true, reopened["ServerAutoConnect"]);
-    }
+    });
 }

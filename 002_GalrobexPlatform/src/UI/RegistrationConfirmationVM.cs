@@ -128,7 +128,7 @@ public class RegistrationConfirmationVM : ValidatingVMBase, INotifyDataErrorInfo
 				.DistinctUntilChanged()
 				.Where(value => !string.IsNullOrEmpty(value) && value.Length >= shortCodeLengthMin) // Filter by minimum length
 				.Select(shortCode => System.Reactive.Linq.Observable.FromAsync(() => ValidateConfirmationAsync(shortCode)))) // Switch ensures only the latest call to ValidateConfirmationAsync is used
-				.ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext())
+				.ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext(Avalonia.Threading.Dispatcher.UIThread, Avalonia.Threading.DispatcherPriority.Normal))
 				.Subscribe(result =>
 				{
 					if (result.Success)

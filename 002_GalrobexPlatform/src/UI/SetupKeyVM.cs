@@ -110,7 +110,7 @@ namespace Galrobex.Platform.UI
                 .DistinctUntilChanged()
                 .Select(text =>
                     Observable.FromAsync(() => ValidateAccessKeyAsync(text))))
-                .ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext())
+                .ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext(Avalonia.Threading.Dispatcher.UIThread, Avalonia.Threading.DispatcherPriority.Normal))
                 .Subscribe(isValid =>
                 {
                     if (isValid)

@@ -462,9 +462,11 @@ internal class CollectionService : ICollectionService
         if (listeningTask != null)
         {
             log.Debug("Collection service stopping.");
-            // Cancelling first lets the loop's token checks and the stream's cancellation end it;
-            // the await below then waits for that exit before the source is swapped.
+            // Cancelling first lets the loop's token checks and the stream's cancellation end it.
+            // The source is swapped before the await below, which rethrows the cancellation when
+            // the loop was waiting out a backoff, so a later start never begins cancelled.
             await cancellationTokenSource.CancelAsync().NoSync();
+            cancellationTokenSource = new CancellationTokenSource();
             // The loop's own finally can null the field while CancelAsync runs, so the field is
             // checked again before awaiting it.
             if (listeningTask != null)
@@ -472,7 +474,6 @@ internal class CollectionService : ICollectionService
                 await listeningTask.NoSync();
                 listeningTask = null;
             }
-            cancellationTokenSource = new CancellationTokenSource();
             log.Debug("Collection service stopped.");
         }
     }
