@@ -1,10 +1,10 @@
 /*
  * Part of the server stand-in: the entity delivery hub. Each client (by its ClientId) has one
- * open delivery stream, fed from an outbox, and is associated with at most one space and one
- * organization. Opening a stream sends a reset of every named collection for the client's user
- * and association; associating resends the space or organization collections; a change of the
- * store resends the collections it touches to the users concerned. Signing out ends the user's
- * streams as unauthenticated, so the client asks for a new sign-in.
+ * open delivery stream, fed from an outbox. Opening a stream sends a reset of every named
+ * collection for the client's user; associating with a space or an organization resends that
+ * scope's collections; a change of the store resends the collections it touches to the users
+ * concerned. Signing out ends the user's streams as unauthenticated, so the client asks for a new
+ * sign-in.
  */
 using System.Collections;
 using System.Threading.Channels;
@@ -33,17 +33,10 @@ public class Deliveries(Store store)
 	class DeliveryClient
 	{
 		public Guid UserId;
-		public Guid? SpaceId;
-		public Guid? OrganizationId;
 		public Channel<CollectionChangedMessage>? Outbox;
 	}
 
 	readonly Dictionary<Guid, DeliveryClient> clients = [];
-
-	/// <summary>
-	/// Entities of the space and organization collections, by collection and scope id.
-	/// </summary>
-	readonly Dictionary<(string Collection, Guid Scope), List<object>> entities = [];
 
 	/// <summary>
 	/// Starts a client's stream with a reset of every collection; an earlier stream of the same
@@ -53,36 +46,22 @@ public class Deliveries(Store store)
 	{
 		lock (store.Sync)
 		{
-			if (!clients.TryGetValue(clientId, out var client) || client.UserId != userId)
-				clients[clientId] = client = new DeliveryClient { UserId = userId };
-
+			var client = ClientFor(clientId, userId);
 			client.Outbox?.Writer.TryComplete();
 			client.Outbox = Channel.CreateUnbounded<CollectionChangedMessage>();
-
-			foreach (var property in typeof(KnownCollection).GetProperties().Where(p => p.PropertyType.IsGenericType))
-				client.Outbox.Writer.TryWrite(Reset(property.Name, ItemsFor(client, property.Name)));
-
+			Send(client, typeof(KnownCollection).GetProperties().Where(p => p.PropertyType.IsGenericType).Select(p => p.Name));
 			return client.Outbox.Reader;
 		}
 	}
 
 	/// <summary>
-	/// Sets the client's space or organization and resends that scope's collections.
+	/// Resends the space's or the organization's collections after the client changes scope.
 	/// </summary>
-	public void Associate(Guid clientId, Guid userId, Guid? spaceId, Guid? organizationId, bool space)
+	public void Associate(Guid clientId, Guid userId, bool space)
 	{
 		lock (store.Sync)
 		{
-			if (!clients.TryGetValue(clientId, out var client) || client.UserId != userId)
-				clients[clientId] = client = new DeliveryClient { UserId = userId };
-
-			if (space)
-				client.SpaceId = spaceId;
-			else
-				client.OrganizationId = organizationId;
-
-			foreach (var name in space ? SpaceCollections : OrganizationCollections)
-				client.Outbox?.Writer.TryWrite(Reset(name, ItemsFor(client, name)));
+			Send(ClientFor(clientId, userId), space ? SpaceCollections : OrganizationCollections);
 		}
 	}
 
@@ -93,22 +72,7 @@ public class Deliveries(Store store)
 	{
 		var users = userIds.ToHashSet();
 		foreach (var client in clients.Values.Where(c => users.Contains(c.UserId)))
-		{
-			foreach (var name in names)
-				client.Outbox?.Writer.TryWrite(Reset(name, ItemsFor(client, name)));
-		}
-	}
-
-	/// <summary>
-	/// Drops every association with a removed space. Call under store.Sync.
-	/// </summary>
-	public void ForgetSpace(Guid spaceId)
-	{
-		foreach (var client in clients.Values.Where(c => c.SpaceId == spaceId))
-			client.SpaceId = null;
-
-		foreach (var key in entities.Keys.Where(k => k.Scope == spaceId).ToList())
-			entities.Remove(key);
+			Send(client, names);
 	}
 
 	/// <summary>
@@ -124,6 +88,26 @@ public class Deliveries(Store store)
 		}
 	}
 
+	/// <summary>
+	/// The client's entry, made afresh when the client id is new or now signed in as another user.
+	/// </summary>
+	DeliveryClient ClientFor(Guid clientId, Guid userId)
+	{
+		if (!clients.TryGetValue(clientId, out var client) || client.UserId != userId)
+			clients[clientId] = client = new DeliveryClient { UserId = userId };
+		return client;
+	}
+
+	void Send(DeliveryClient client, IEnumerable<string> names)
+	{
+		foreach (var name in names)
+			client.Outbox?.Writer.TryWrite(Reset(name, ItemsFor(client, name)));
+	}
+
+	/// <summary>
+	/// The user's organizations, spaces and permissions. This server keeps no entities of the
+	/// space and organization collections, so those are sent empty.
+	/// </summary>
 	IEnumerable<object> ItemsFor(DeliveryClient client, string name)
 	{
 		switch (name)
@@ -143,8 +127,7 @@ public class Deliveries(Store store)
 				return PermissionsOf(client.UserId);
 		}
 
-		Guid? scope = SpaceCollections.Contains(name) ? client.SpaceId : OrganizationCollections.Contains(name) ? client.OrganizationId : null;
-		return scope is { } id && entities.TryGetValue((name, id), out var items) ? items : [];
+		return [];
 	}
 
 	/// <summary>

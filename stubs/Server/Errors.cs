@@ -2,6 +2,7 @@
  * Part of the server stand-in: the failures the client tells apart, with the error id trailer the
  * client reads from a failed call.
  */
+using Galrobex.Platform.Inferencing.Exceptions;
 using Grpc.Core;
 
 namespace Galrobex.ServerStandIn;
@@ -9,10 +10,9 @@ namespace Galrobex.ServerStandIn;
 public static class Errors
 {
 	const string ErrorPublicIdKey = "platform-error-public-id";
-	static readonly Guid InvalidTokensId = Guid.Parse("fdec3f81-d7cc-41ce-9297-4f0e173fef89");
 
 	public static RpcException InvalidTokens() =>
-		new(new Status(StatusCode.Unauthenticated, "The tokens are not valid."), new Metadata { { ErrorPublicIdKey, InvalidTokensId.ToString() } });
+		new(new Status(StatusCode.Unauthenticated, "The tokens are not valid."), new Metadata { { ErrorPublicIdKey, InvalidTokensException.ErrorPublicId.ToString() } });
 
 	public static RpcException Unauthenticated() => new(new Status(StatusCode.Unauthenticated, "Sign in first."));
 

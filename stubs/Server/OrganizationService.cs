@@ -48,7 +48,6 @@ public class OrganizationService(Store store, Deliveries deliveries) : IOrganiza
 				throw Errors.PermissionDenied();
 
 			store.Spaces.Remove(space.PublicId);
-			deliveries.ForgetSpace(space.PublicId);
 			deliveries.Resend(space.Members.Keys, "UserSpaces", "Permissions");
 		}
 

@@ -33,7 +33,7 @@ app.MapGrpcService<OrganizationService>();
 app.MapGrpcService<EntityDeliveryService>();
 
 // The server's own version; clients compare it with theirs.
-app.MapGet("/api/v1/server-version/semantic", () => new { Major = 1, Minor = 0, Patch = 0, PreRelease = (string?)null });
+app.MapGet("/api/v1/server-version/semantic", () => new SemanticVersionDto { Major = 1, Minor = 0, Patch = 0 });
 // This server holds no client builds, so no update is offered: the decision has no download.
 app.MapGet("/api/v1/server-version/decision", (string appId, string channel) => new UpdateDecisionDto { AppId = appId, Channel = channel });
 app.MapGet("/api/updates/decision", (string appId, string channel) => new UpdateDecisionDto { AppId = appId, Channel = channel });

@@ -1,9 +1,8 @@
 /*
  * Part of the server stand-in: the whole server state, kept in memory for the life of the
  * process. It holds the system's identity and setup state, the required settings, users and their
- * pending registrations, access and refresh tokens, organizations and spaces with their members,
- * and the entities of the named collections that are delivered to clients per scope. Every member
- * is used under the Sync lock.
+ * pending registrations, access and refresh tokens, and organizations and spaces with their
+ * members. Every member is used under the Sync lock.
  */
 using System.Security.Cryptography;
 using Galrobex.Platform.AnonymousUserModel;
