@@ -10,7 +10,6 @@ using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Security.Authentication;
 using Galrobex.Platform.Security.PermissionsModel;
 using Galrobex.Platform.SystemModel.RpcMessages;
-using Grpc.Core;
 using ProtoBuf.Grpc;
 
 namespace Galrobex.ServerStandIn;
@@ -129,6 +128,7 @@ public class AnonymousUserService(Store store, Deliveries deliveries, ILogger<An
 			};
 			organization.Members[user.PublicId] = OrganizationRoleId.Owner;
 			store.Organizations[organization.PublicId] = organization;
+			store.StartOrganization(organization);
 			deliveries.Resend([user.PublicId], "UserOrganizations", "Permissions");
 
 			return Task.FromResult(new CompleteOwnerRegistrationResponse { CompleteRegistrationResponse = response });
@@ -161,22 +161,18 @@ public class AnonymousUserService(Store store, Deliveries deliveries, ILogger<An
 		}
 	}
 
-	public Task<RegisterUserAfterInvitationResponse> RegisterUserAfterInvitation(RegisterUserAfterInvitationRequest request, CallContext context = default) => throw Unimplemented();
+	// The client has no screen for these calls, so this server does not serve them.
+	public Task<RegisterUserAfterInvitationResponse> RegisterUserAfterInvitation(RegisterUserAfterInvitationRequest request, CallContext context = default) => throw Errors.Unimplemented();
 
-	public Task<ResetPasswordResponse> ResetPassword(ResetPasswordRequest request, CallContext context = default) => throw Unimplemented();
+	public Task<ResetPasswordResponse> ResetPassword(ResetPasswordRequest request, CallContext context = default) => throw Errors.Unimplemented();
 
-	public Task<SendPasswordResetEmailResponse> SendPasswordResetEmail(SendPasswordResetEmailRequest request, CallContext context = default) => throw Unimplemented();
+	public Task<SendPasswordResetEmailResponse> SendPasswordResetEmail(SendPasswordResetEmailRequest request, CallContext context = default) => throw Errors.Unimplemented();
 
-	public Task<ValidateInvitationResponse> ValidateInvitation(ValidateInvitationRequest request, CallContext context = default) => throw Unimplemented();
+	public Task<ValidateInvitationResponse> ValidateInvitation(ValidateInvitationRequest request, CallContext context = default) => throw Errors.Unimplemented();
 
-	public Task<ValidatePasswordResponse> ValidatePassword(ValidatePasswordRequest request, CallContext context = default) => throw Unimplemented();
+	public Task<ValidatePasswordResponse> ValidatePassword(ValidatePasswordRequest request, CallContext context = default) => throw Errors.Unimplemented();
 
-	public Task<ValidatePasswordResetResponse> ValidatePasswordReset(ValidatePasswordResetRequest request, CallContext context = default) => throw Unimplemented();
-
-	/// <summary>
-	/// The client has no screen for these calls, so this server does not serve them.
-	/// </summary>
-	static RpcException Unimplemented() => new(new Status(StatusCode.Unimplemented, "Not served by this server."));
+	public Task<ValidatePasswordResetResponse> ValidatePasswordReset(ValidatePasswordResetRequest request, CallContext context = default) => throw Errors.Unimplemented();
 
 	void CheckSetupKey(Guid setupKey)
 	{

@@ -3,7 +3,7 @@
  * open delivery stream, fed from an outbox. Opening a stream sends a reset of every named
  * collection for the client's user; associating with a space or an organization resends that
  * scope's collections; a change of the store resends the collections it touches to the users
- * concerned. Signing out ends the user's streams as unauthenticated, so the client asks for a new
+ * concerned, or to the clients associated with the space or organization it belongs to. Signing out ends the user's streams as unauthenticated, so the client asks for a new
  * sign-in.
  */
 using System.Collections;
@@ -33,6 +33,8 @@ public class Deliveries(Store store)
 	class DeliveryClient
 	{
 		public Guid UserId;
+		public Guid? SpaceId;
+		public Guid? OrganizationId;
 		public Channel<CollectionChangedMessage>? Outbox;
 	}
 
@@ -55,14 +57,30 @@ public class Deliveries(Store store)
 	}
 
 	/// <summary>
-	/// Resends the space's or the organization's collections after the client changes scope.
+	/// Resends the space's or the organization's collections after the client changes scope; no
+	/// scope empties them.
 	/// </summary>
-	public void Associate(Guid clientId, Guid userId, bool space)
+	public void Associate(Guid clientId, Guid userId, bool space, Guid? scopeId)
 	{
 		lock (store.Sync)
 		{
-			Send(ClientFor(clientId, userId), space ? SpaceCollections : OrganizationCollections);
+			var client = ClientFor(clientId, userId);
+			if (space)
+				client.SpaceId = scopeId;
+			else
+				client.OrganizationId = scopeId;
+			Send(client, space ? SpaceCollections : OrganizationCollections);
 		}
+	}
+
+	/// <summary>
+	/// Resends the named collections of a space or an organization to the clients associated with
+	/// it. Call under store.Sync.
+	/// </summary>
+	public void Changed(Guid scopeId, params string[] names)
+	{
+		foreach (var client in clients.Values.Where(c => c.SpaceId == scopeId || c.OrganizationId == scopeId))
+			Send(client, names);
 	}
 
 	/// <summary>
@@ -105,8 +123,8 @@ public class Deliveries(Store store)
 	}
 
 	/// <summary>
-	/// The user's organizations, spaces and permissions. This server keeps no entities of the
-	/// space and organization collections, so those are sent empty.
+	/// The user's organizations, spaces and permissions, and the entities of the space or the
+	/// organization the client is associated with.
 	/// </summary>
 	IEnumerable<object> ItemsFor(DeliveryClient client, string name)
 	{
@@ -127,7 +145,8 @@ public class Deliveries(Store store)
 				return PermissionsOf(client.UserId);
 		}
 
-		return [];
+		Guid? scopeId = SpaceCollections.Contains(name) ? client.SpaceId : OrganizationCollections.Contains(name) ? client.OrganizationId : null;
+		return scopeId is { } id ? store.Items(name, id).Values : [];
 	}
 
 	/// <summary>

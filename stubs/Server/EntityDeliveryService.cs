@@ -28,14 +28,14 @@ public class EntityDeliveryService(Store store, Deliveries deliveries) : IEntity
 				throw Errors.PermissionDenied();
 		}
 
-		deliveries.Associate(request.ClientId, userId, space: true);
+		deliveries.Associate(request.ClientId, userId, space: true, request.SpacePublicId);
 		return Task.FromResult(new AssociateClientWithSpaceResponse());
 	}
 
 	public Task<DissociateClientFromSpaceResponse> DissociateClientFromSpace(DissociateClientFromSpaceRequest request, CallContext context = default)
 	{
 		var (userId, _) = store.Caller(context);
-		deliveries.Associate(request.ClientId, userId, space: true);
+		deliveries.Associate(request.ClientId, userId, space: true, null);
 		return Task.FromResult(new DissociateClientFromSpaceResponse());
 	}
 
@@ -48,14 +48,14 @@ public class EntityDeliveryService(Store store, Deliveries deliveries) : IEntity
 				throw Errors.PermissionDenied();
 		}
 
-		deliveries.Associate(request.ClientId, userId, space: false);
+		deliveries.Associate(request.ClientId, userId, space: false, request.OrgPublicId);
 		return Task.FromResult(new AssociateClientWithOrgResponse());
 	}
 
 	public Task<DissociateClientFromOrgResponse> DissociateClientFromOrg(DissociateClientFromOrgRequest request, CallContext context = default)
 	{
 		var (userId, _) = store.Caller(context);
-		deliveries.Associate(request.ClientId, userId, space: false);
+		deliveries.Associate(request.ClientId, userId, space: false, null);
 		return Task.FromResult(new DissociateClientFromOrgResponse());
 	}
 }

@@ -22,5 +22,7 @@ public static class Errors
 
 	public static RpcException AlreadyExists(string detail) => new(new Status(StatusCode.AlreadyExists, detail));
 
+	public static RpcException Unimplemented() => new(new Status(StatusCode.Unimplemented, "Not served by this server."));
+
 	public static RpcException InvalidArgument(string detail) => new(new Status(StatusCode.InvalidArgument, detail));
 }

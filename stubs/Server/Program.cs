@@ -31,6 +31,10 @@ app.MapGrpcService<AnonymousUserService>();
 app.MapGrpcService<RegisteredUserService>();
 app.MapGrpcService<OrganizationService>();
 app.MapGrpcService<EntityDeliveryService>();
+app.MapGrpcService<ModelService>();
+app.MapGrpcService<AgentService>();
+app.MapGrpcService<PluginService>();
+app.MapGrpcService<ToolsManagementService>();
 
 // The server's own version; clients compare it with theirs.
 app.MapGet("/api/v1/server-version/semantic", () => new SemanticVersionDto { Major = 1, Minor = 0, Patch = 0 });

@@ -1,10 +1,12 @@
 /*
  * Part of the server stand-in: the whole server state, kept in memory for the life of the
  * process. It holds the system's identity and setup state, the required settings, users and their
- * pending registrations, access and refresh tokens, and organizations and spaces with their
- * members. Every member is used under the Sync lock.
+ * pending registrations, access and refresh tokens, organizations and spaces with their members,
+ * and the entities of their collections (models, agents, plugins, toolsets...) as the messages the
+ * client reads. Every member is used under the Sync lock.
  */
 using System.Security.Cryptography;
+using Galrobex.Platform.AgentsModel;
 using Galrobex.Platform.AnonymousUserModel;
 using Galrobex.Platform.RegisteredUserModel;
 using Galrobex.Platform.Security.PermissionsModel;
@@ -12,6 +14,8 @@ using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.SettingsModel.RpcMessages;
 using Galrobex.Platform.SystemModel;
 using Galrobex.Platform.SystemModel.RpcMessages;
+using Galrobex.Platform.PluginManagement.CollectionMessages;
+using Galrobex.Platform.Tooling.CollectionMessages;
 
 namespace Galrobex.ServerStandIn;
 
@@ -67,6 +71,12 @@ public class Store
 	public Dictionary<Guid, Space> Spaces { get; } = [];
 
 	/// <summary>
+	/// The messages of each collection of each space or organization, by their ids, in the order
+	/// they were added.
+	/// </summary>
+	public Dictionary<(string Collection, Guid ScopeId), Dictionary<Guid, object>> Entities { get; } = [];
+
+	/// <summary>
 	/// The settings that first-run setup asks for: the name of the organization the owner starts.
 	/// </summary>
 	public List<SystemSettingDefinitionMessage> RequiredSettingDefinitions { get; } =
@@ -108,6 +118,63 @@ public class Store
 			return AccessTokens.TryGetValue(token, out var grant) ? (grant.UserId, grant.InstallationId) : throw Errors.Unauthenticated();
 		}
 	}
+
+	/// <summary>
+	/// The entities of a space's or an organization's collection, made empty on first use.
+	/// </summary>
+	public Dictionary<Guid, object> Items(string collection, Guid scopeId)
+	{
+		if (!Entities.TryGetValue((collection, scopeId), out var items))
+			Entities[(collection, scopeId)] = items = [];
+		return items;
+	}
+
+	/// <summary>
+	/// Gives a new organization what its members cannot create themselves: its agent, named after
+	/// it and on no model yet, its toolset with two access keys, and the plugins.
+	/// </summary>
+	public void StartOrganization(Organization organization)
+	{
+		var agent = new OrganizationAgentMessage
+		{
+			PublicId = Guid.NewGuid(),
+			Username = organization.Name + "Agent",
+			TemperatureFloat = 0,
+			Persona = $"The agent of {organization.Name}.",
+			Instructions = string.Empty,
+			CompetencyProfile = new CompetencyProfileMessage { Summary = string.Empty },
+		};
+		Items("OrganizationAgents", organization.PublicId)[agent.PublicId] = agent;
+
+		var toolset = new ToolsetMessage { ToolsetExternalId = Guid.NewGuid(), AccessKey1 = Guid.NewGuid(), AccessKey2 = Guid.NewGuid(), Tools = [] };
+		Items("Toolsets", organization.PublicId)[toolset.ToolsetExternalId] = toolset;
+
+		foreach (var plugin in PluginService.Catalog())
+		{
+			Items("Plugins", organization.PublicId)[plugin.PluginPublicId] = plugin;
+			Items("PluginSummaries", organization.PublicId)[plugin.PluginPublicId] = new PluginSummaryMessage
+			{
+				PluginPublicId = plugin.PluginPublicId,
+				PluginName = plugin.PluginName,
+				PluginNameForStringParser = plugin.PluginNameForStringParser,
+				Description = plugin.Description,
+			};
+		}
+	}
+
+	/// <summary>
+	/// The organization, when the user is one of its members; else a permission failure.
+	/// </summary>
+	public Organization OrganizationOf(Guid userId, Guid organizationId) =>
+		Organizations.TryGetValue(organizationId, out var organization) && organization.Members.ContainsKey(userId)
+			? organization : throw Errors.PermissionDenied();
+
+	/// <summary>
+	/// The space, when the user is one of its members; else a permission failure.
+	/// </summary>
+	public Space SpaceOf(Guid userId, Guid spaceId) =>
+		Spaces.TryGetValue(spaceId, out var space) && space.Members.ContainsKey(userId)
+			? space : throw Errors.PermissionDenied();
 
 	/// <summary>
 	/// Issues a fresh access and refresh token pair for the user on this installation.

@@ -8,6 +8,7 @@ using Calcium.Services;
 using Galrobex.Platform;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.IdentityManagement.Authentication;
+using Galrobex.Platform.Security.PermissionsModel.CollectionMessages;
 using Galrobex.Platform.ServerConnectivity;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.UI;
@@ -15,7 +16,7 @@ using Galrobex.Shell;
 
 namespace Galrobex.Tests;
 
-public class ClientJobTests : IAsyncLifetime
+public partial class ClientJobTests : IAsyncLifetime
 {
     StandInServer server = null!;
     MainWindowVM window = null!;
@@ -227,8 +228,8 @@ public class ClientJobTests : IAsyncLifetime
         await Client.Until(() => names().SequenceEqual(["alpha-one"]));
     });
 
-    [Fact]
-    public Task OpeningASpaceShowsItsPanelsTitleAndWebLink() => Client.OnUIThread(async () =>
+    /// <summary>A new space of the owner's organization, opened on its main content.</summary>
+    async Task<MainContentVM> OpenSpaceAsync()
     {
         await ConnectAsync();
         await SetUpAsync();
@@ -236,14 +237,24 @@ public class ClientJobTests : IAsyncLifetime
         user.Answers.Enqueue("alpha-one");
         await selector.CreateSpaceCommand.ExecuteAsync(null);
         await Client.Until(() => selector.UserSpacesProxy.Items is { Count: 1 });
+        // The user opens it once the permissions of the system, the organization and the space
+        // have come.
+        await Client.Until(() => Dependency.Resolve<ICollectionService>().GetReadOnlyCollection<Guid, PermissionMessage>("Permissions").Count == 3);
 
         selector.SelectedSpace = selector.UserSpacesProxy.Items[0];
         selector.HandleSpaceClick();
         await Client.Until(() => Root.ContentVM is MainContentVM);
         var main = (MainContentVM)Root.ContentVM!;
         main.OnViewShown();
-
         await Client.Until(() => main.Regions.LeftRegion.Items.Count == 11 && main.Regions.CenterRegion.Items.Count == 1);
+        return main;
+    }
+
+    [Fact]
+    public Task OpeningASpaceShowsItsPanelsTitleAndWebLink() => Client.OnUIThread(async () =>
+    {
+        var main = await OpenSpaceAsync();
+
         Assert.Equal("Acme/alpha-one", main.ContentTitle);
         Assert.Equal(new Uri(server.Url + "/web/Acme/alpha-one"), main.WebDirectoryUri);
     });

@@ -33,6 +33,12 @@ internal class SystemConfigurationService : ServiceBase,
     private ISystemIdentifier? systemIdentifier;
     private RpcAnonymousUserService.GetSystemInformationResponse? systemInformationResponse;
 
+    public SystemConfigurationService()
+    {
+        // Hears of a stale identifier and of a new server address.
+        Messenger.Subscribe(this);
+    }
+
     /// <summary>
     /// Fetches a new identifier and registers it as the ISystemIdentifier dependency; a fetch error
     /// propagates out of this handler.

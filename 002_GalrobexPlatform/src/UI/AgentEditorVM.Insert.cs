@@ -120,6 +120,8 @@ namespace Galrobex.Platform.UI
                     SavedId = agentMessage.Id,
                     UnsavedId = agentVM.Id
                 });
+                // Later saves of this editor update the agent under the id the server gave it.
+                agentVM.Memento.PublicId = agentMessage.PublicId;
 
                 SetTitle();
 
