@@ -21,6 +21,7 @@ public enum ApplicationLifeCycleState
     Restarting,
 }
 
+[DefaultType(typeof(DataDirectoryResolver), Singleton = true)]
 public interface IDataDirectoryResolver
 {
     string GetAppDataDirectory();
