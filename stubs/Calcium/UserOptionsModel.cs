@@ -133,10 +133,10 @@ namespace Calcium.UserOptionsModel.UserOptions
 			try
 			{
 				if (SaveSettingFunc != null)
-					LastSaveResult = await SaveSettingFunc(value);
+					LastSaveResult = await SaveSettingFunc(Value);
 				else
 				{
-					Dependency.Resolve<ISettingsService>().SetSetting(SettingsKey!, value);
+					Dependency.Resolve<ISettingsService>().SetSetting(SettingsKey!, Value);
 					LastSaveResult = new SaveOptionResult(SaveOptionResultValue.Success);
 				}
 			}

@@ -109,7 +109,7 @@ public partial class MainContentVM
 
         private static void ShowFeedbackView(object? arg)
             => Dependency.Resolve<IUriOpener>()
-                .GetResultAsync(new Uri("https://feedback.example/issues"));
+                .GetResultAsync(new Uri(ClientConstants.FeedbackUrl));
     }
 
     private class ContentCommands

@@ -134,6 +134,7 @@ public partial class MainContentVM
 
     private void ViewLog(object arg)
     {
+        this.ShowView(Dependency.Resolve<LogVM>(), this.Regions.CenterRegion.Id);
     }
 
     Task IMessageSubscriber<SetStatusBarMessage>.ReceiveMessageAsync(SetStatusBarMessage message)

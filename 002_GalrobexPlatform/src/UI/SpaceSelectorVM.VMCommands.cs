@@ -77,7 +77,7 @@ partial class SpaceSelectorVM
 		{
 			var uriOpenerTaskRunner = Dependency.Resolve<IUriOpener>();
 			var uriOpenerTask = uriOpenerTaskRunner.GetResultAsync(
-				new Uri("https://github.com/Galrobex/Feedback/issues"));
+				new Uri(ClientConstants.FeedbackUrl));
 		}
 	}
 }
