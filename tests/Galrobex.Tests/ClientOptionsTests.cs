@@ -70,7 +70,8 @@ public class ClientOptionsTests
         }
         finally
         {
-            Dependency.Register<DeepLink>(null!);
+            // The tests that follow start without a launch link.
+            Dependency.Register<DeepLink>(() => null!);
         }
     });
 }
