@@ -15,7 +15,7 @@ internal static class AssertArg
 	[DebuggerStepThrough]
 	public static string IsNotNullOrWhiteSpace(
 		string value,
-		string parameterName,
+		[CallerArgumentExpression(nameof(value))] string parameterName = null!,
 		[CallerMemberName] string memberName = null!,
 		[CallerFilePath] string filePath = null!,
 		[CallerLineNumber] int lineNumber = 0)
@@ -39,7 +39,7 @@ internal static class AssertArg
 	[DebuggerStepThrough]
 	public static T IsNotNull<T>(
 		T value,
-		string parameterName,
+		[CallerArgumentExpression(nameof(value))] string parameterName = null!,
 		[CallerMemberName] string memberName = null!,
 		[CallerFilePath] string filePath = null!,
 		[CallerLineNumber] int lineNumber = 0)

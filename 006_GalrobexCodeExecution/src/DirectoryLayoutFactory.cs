@@ -20,7 +20,7 @@ public sealed class DirectoryLayoutFactory
 
 		var directorySet = new PreOpenedDirectorySet
 		{
-			PreOpenedDirectories = new()
+			PreOpenedDirectories = new HashSet<PreOpenedDirectory>()
 			{
 				rootDirectory,
 				homeDirectors,

@@ -103,8 +103,7 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
             var res = new PreopenedDirectorySpecification(
                 physicalPath: directory.PhysicalPath,
                 virtualPath: directory.VirtualPath,
-                directoryPermissions: WasiDirectoryPermissions.Read | WasiDirectoryPermissions.Write,
-                filePermissions: WasiFilePermissions.Read | WasiFilePermissions.Write
+                mutable: true
                 );
             return res;
         }

@@ -37,8 +37,8 @@ public class StringCompiler
 			Path.GetRandomFileName(),
 			new[] { syntaxTree },
 			references: this.references,
-			options: new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary)
-		).WithOptimizationLevel(OptimizationLevel.Debug);
+			options: new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary).WithOptimizationLevel(OptimizationLevel.Debug)
+		);
 
 		using var assemblyStream = new System.IO.MemoryStream();
 		using var pdbStream = new MemoryStream();

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Calcium framework, which no registry serves; written from the project's callers.
  * Dependency is the process-wide container: instances and factories by type, constructor injection
- * for concrete classes, and [DefaultType] on an interface naming the class that serves it.
+ * for concrete classes, and [DefaultType] (or [DefaultValue(typeof(...))], as 006 writes it) on an
+ * interface naming the class that serves it.
  */
 using System.Collections.Concurrent;
 using System.Reflection;
@@ -93,7 +94,7 @@ public static class Dependency
 			return result != null;
 		}
 
-		var defaultType = type.GetCustomAttribute<DefaultTypeAttribute>(false);
+		var defaultType = GetDefaultType(type);
 		if (defaultType != null)
 		{
 			if (defaultType.Singleton)
@@ -125,6 +126,11 @@ public static class Dependency
 		result = null;
 		return false;
 	}
+
+	static DefaultTypeAttribute? GetDefaultType(Type type) =>
+		type.GetCustomAttribute<DefaultTypeAttribute>(false)
+		?? (type.IsInterface && type.GetCustomAttribute<System.ComponentModel.DefaultValueAttribute>(false)?.Value is Type valueType
+			? new DefaultTypeAttribute(valueType) : null);
 
 	static bool IsConstructible(Type type) =>
 		type.IsClass && !type.IsAbstract && type != typeof(string) && !type.IsGenericTypeDefinition
@@ -186,7 +192,7 @@ public static class Dependency
 			{
 				var parameter = parameters[i];
 				var parameterType = parameter.ParameterType;
-				bool known = IsRegistered(parameterType) || parameterType.IsDefined(typeof(DefaultTypeAttribute), false);
+				bool known = IsRegistered(parameterType) || GetDefaultType(parameterType) != null;
 
 				if (!known && parameter.HasDefaultValue)
 				{

@@ -211,8 +211,7 @@ public sealed class IsolatedRuntimeManager
             wasiConfiguration = wasiConfiguration.WithPreopenedDirectory(
                 directory.PhysicalPath
                 , directory.VirtualPath
-                , directory.DirectoryPermissions
-                , directory.FilePermissions
+                , directory.Mutable
             );
         }
 

@@ -1,9 +1,7 @@
 /*
- * Describes one host directory exposed to a guest runtime at a virtual path, together with the
- * WASI permissions for the directory and its files.
+ * Describes one host directory exposed to a guest runtime at a virtual path, together with
+ * whether the guest may change the directory and its files.
  */
-using Wasmtime;
-
 namespace Galrobex.CodeExecution.RuntimeHostSpecifications;
 
 public sealed class PreopenedDirectorySpecification
@@ -11,8 +9,7 @@ public sealed class PreopenedDirectorySpecification
     public PreopenedDirectorySpecification(
         string physicalPath
         , string virtualPath
-        , WasiDirectoryPermissions directoryPermissions
-        , WasiFilePermissions filePermissions
+        , bool mutable
     )
     {
         AssertArg.IsNotNullOrWhiteSpace(physicalPath, nameof(physicalPath));
@@ -22,15 +19,12 @@ public sealed class PreopenedDirectorySpecification
         // given.
         PhysicalPath = Path.GetFullPath(physicalPath);
         VirtualPath = virtualPath;
-        DirectoryPermissions = directoryPermissions;
-        FilePermissions = filePermissions;
+        Mutable = mutable;
     }
 
     public string PhysicalPath { get; }
 
     public string VirtualPath { get; }
 
-    public WasiDirectoryPermissions DirectoryPermissions { get; }
-
-    public WasiFilePermissions FilePermissions { get; }
+    public bool Mutable { get; }
 }

@@ -110,7 +110,7 @@ public class CustomHttpClient : IDisposable
 
     public Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken = default)
     {
-        var sendRequestState = new HttpRequestMessageState(request);
+        var sendRequestState = new HttpRequestMessageState(request, BaseAddress, DefaultRequestHeaders);
         // The delegate finishes before this returns, so the task is already complete, and delegate
         // exceptions are thrown by SendAsync itself, not stored in the task.
         return Task.FromResult(this.sendRequestState(sendRequestState));
@@ -140,6 +140,8 @@ public class CustomHttpClient : IDisposable
     }
 
     public Uri? BaseAddress { get; set; }
+
+    public System.Net.Http.Headers.HttpRequestHeaders DefaultRequestHeaders { get; } = new HttpRequestMessage().Headers;
 
     public void CancelPendingRequests()
     {
