@@ -35,6 +35,10 @@ app.MapGrpcService<ModelService>();
 app.MapGrpcService<AgentService>();
 app.MapGrpcService<PluginService>();
 app.MapGrpcService<ToolsManagementService>();
+app.MapGrpcService<OperationsManagementService>();
+app.MapGrpcService<SecretsService>();
+app.MapGrpcService<RegisteredEventsService>();
+app.MapGrpcService<EventWorkflowsService>();
 
 // The server's own version; clients compare it with theirs.
 app.MapGet("/api/v1/server-version/semantic", () => new SemanticVersionDto { Major = 1, Minor = 0, Patch = 0 });

@@ -77,6 +77,11 @@ public class Store
 	public Dictionary<(string Collection, Guid ScopeId), Dictionary<Guid, object>> Entities { get; } = [];
 
 	/// <summary>
+	/// The values of the spaces' text secrets, by secret id; the client never reads them back.
+	/// </summary>
+	public Dictionary<Guid, string> SecretValues { get; } = [];
+
+	/// <summary>
 	/// The settings that first-run setup asks for: the name of the organization the owner starts.
 	/// </summary>
 	public List<SystemSettingDefinitionMessage> RequiredSettingDefinitions { get; } =
@@ -175,6 +180,16 @@ public class Store
 	public Space SpaceOf(Guid userId, Guid spaceId) =>
 		Spaces.TryGetValue(spaceId, out var space) && space.Members.ContainsKey(userId)
 			? space : throw Errors.PermissionDenied();
+
+	/// <summary>
+	/// An entity of a space's collection with the space, when the user is a member of that space;
+	/// else a not-found failure.
+	/// </summary>
+	public (Space Space, T Item) InSpaceOf<T>(Guid userId, string collection, Guid id) where T : class =>
+		Spaces.Values.Where(s => s.Members.ContainsKey(userId))
+			.Select(s => (s, Items(collection, s.PublicId).GetValueOrDefault(id) as T))
+			.FirstOrDefault(p => p.Item2 != null) is ({ } space, { } item)
+			? (space, item) : throw Errors.NotFound("The item does not exist.");
 
 	/// <summary>
 	/// Issues a fresh access and refresh token pair for the user on this installation.

@@ -679,6 +679,15 @@ namespace Galrobex.Platform.Localizability {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Saved successfully..
+        /// </summary>
+        public static string Global_SaveSuccessful {
+            get {
+                return ResourceManager.GetString("Global_SaveSuccessful", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Item updated successfully..
         /// </summary>
         public static string Global_ItemUpdatedSuccessfully {
@@ -1872,6 +1881,15 @@ namespace Galrobex.Platform.Localizability {
         public static string Workflow_ActivityDetailsView_Title {
             get {
                 return ResourceManager.GetString("Workflow_ActivityDetailsView_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A value with that name already exists in the space..
+        /// </summary>
+        public static string Validation_ValueExistsInSpace_Message {
+            get {
+                return ResourceManager.GetString("Validation_ValueExistsInSpace_Message", resourceCulture);
             }
         }
     }

@@ -488,8 +488,11 @@ public partial class OperationEditorVM :
 					AgentPublicId = OperationVM.AgentPublicId,
 					PluginEnabledStates = GetPluginEnabledStates(),
 				});
+				var unsavedId = OperationVM.Id;
+				// The editor goes on with the operation the server made: its id, external id and keys.
+				OperationVM.BackingModel = new OperationMemento(response.Operation);
 				OperationVM.Saved = true;
-				Messenger.PublishOnThreadPool(new OperationSavedEvent { UnsavedId = OperationVM.Id, SavedId = response.Operation.OperationPublicId });
+				Messenger.PublishOnThreadPool(new OperationSavedEvent { UnsavedId = unsavedId, SavedId = response.Operation.OperationPublicId });
 			}
 
 			await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Global_ItemSavedSuccessfully);

@@ -104,7 +104,17 @@ public partial class RegisteredEventEditorVM
                   ex);
                await DialogService.ShowErrorAsync(LocalizedResources.ShellResources.Global_ProblemCommunicatingWithServer);
             }
+
+            // The editor goes on with the event the server made: its id and access keys.
+            if (response != null)
+            {
+               RegisteredEventVM.BackingModel = new RegisteredEventMemento(response.RegisteredEvent);
+               RegisteredEventVM.Saved = true;
+               await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Global_SaveSuccessful);
+            }
          } // End busy
+
+         RefreshCommands();
       }
       else //Update::
       {
@@ -141,7 +151,7 @@ public partial class RegisteredEventEditorVM
             // appears only when the call returned.
             if (response != null)
             {
-               await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Global_ItemSavedSuccessfully);
+               await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Global_SaveSuccessful);
             }
          } // End busy
 

@@ -181,7 +181,7 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
             if (String.Equals(ex.Status.Detail, "the secret exists in the space"))
             {
                 DataErrorNotifier.AddPropertyError("__Validation__", new DataValidationError(
-                    Guid.Parse("5f0e3b55-8f3a-4c1e-9d55-0f1b0a6c2e71"), ClientResources.Global_AlreadyExists));
+                    Guid.Parse("5f0e3b55-8f3a-4c1e-9d55-0f1b0a6c2e71"), ClientResources.Validation_ValueExistsInSpace_Message));
                 return;
             }
             // NotFound is ignored without raising; any other status code is rethrown to the
