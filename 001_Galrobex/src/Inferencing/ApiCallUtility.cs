@@ -89,7 +89,7 @@ public class ApiCallUtility
 
         // The full response, including Success and Payload, is serialized compactly and becomes
         // the system message text in both branches below.
-        var apiResultJson = serializer.Serialize(apiResponse, pretty: false)!;
+        var apiResultJson = serializer.Serialize(apiResponse)!;
 
         ConversationMessage systemMessage;
         ConversationMessage? userMessage = null;

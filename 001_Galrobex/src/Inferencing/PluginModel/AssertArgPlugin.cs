@@ -15,7 +15,7 @@ public class AssertArgPlugin
 {
 	private static readonly IArgumentGuardForPlatform guard = new ArgumentGuardForPlugins();
 
-	public static T IsNotNull<T>(T? arg, string argName)
+	public static T IsNotNull<T>(T? arg, [CallerArgumentExpression(nameof(arg))] string argName = null!)
 		where T : class
 	{
 		return guard.IsNotNull(arg, argName);

@@ -30,7 +30,7 @@ public class PluginProxy : IPluginContainer
 	/// <summary>
 	/// Keys ignore case, so "Search" and "search" name the same plugin.
 	/// </summary>
-	private readonly ReadMostlyDictionary<string, PluginRegistration> pluginDictionary = new ReadMostlyDictionary<string, PluginRegistration>(StringComparer.OrdinalIgnoreCase);
+	private readonly ReadMostlyDictionary<string, PluginRegistration> pluginDictionary = new ReadMostlyDictionary<string, PluginRegistration>(StringComparer.OrdinalIgnoreCase, null);
 	/// <summary>
 	/// This Lazy overload takes the value itself, so the log is resolved when the proxy is
 	/// constructed, not on first use.

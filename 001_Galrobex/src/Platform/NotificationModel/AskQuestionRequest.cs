@@ -5,6 +5,7 @@
  * answer comes back wrapped in a DeferrableResult.
  */
 using Calcium.InversionOfControl;
+using Calcium.Logging;
 
 using Galrobex.Inferencing.PluginModel.Plugins.Dialog;
 using Galrobex.Platform.DataModel.Caching;

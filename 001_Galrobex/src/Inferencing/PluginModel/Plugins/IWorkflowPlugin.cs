@@ -10,7 +10,7 @@ namespace Galrobex.Inferencing.PluginModel.Plugins;
 
 [GenerateSchema(Name = PluginName)]
 [DefaultType(typeof(WorkflowPlugin))]
-public interface IWorkflowPlugin 
+public interface IWorkflowPlugin : IPlugin
 {
     public const string PluginName = "Workflow";
     

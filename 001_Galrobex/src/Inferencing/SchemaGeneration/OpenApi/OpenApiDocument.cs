@@ -242,7 +242,7 @@ public class SkipEmptyObjectGraphVisitor : ChainedObjectGraphVisitor
     {
     }
 
-    public override bool EnterMapping(IPropertyDescriptor key, IObjectDescriptor value, IEmitter context)
+    public override bool EnterMapping(IPropertyDescriptor key, IObjectDescriptor value, IEmitter context, ObjectSerializer serializer)
     {
         // Skip writing properties that have null value or are empty collections
         if (value.Value == null)
@@ -264,6 +264,6 @@ public class SkipEmptyObjectGraphVisitor : ChainedObjectGraphVisitor
         }
 
         // Non-empty values pass to the next visitor in the chain, which writes them.
-        return base.EnterMapping(key, value, context);
+        return base.EnterMapping(key, value, context, serializer);
     }
 }

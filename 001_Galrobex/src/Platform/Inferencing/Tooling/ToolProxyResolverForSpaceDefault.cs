@@ -11,6 +11,6 @@ internal class ToolProxyResolverForSpaceDefault : IToolProxyResolverForSpace
 {
     public Task<IToolProxy?> Resolve(int spaceId, string pluginName, PluginCompositeContext pluginCompositeContext)
     {
-        return default!;
+        return Task.FromResult<IToolProxy?>(null);
     }
 }

@@ -9,7 +9,6 @@ using Calcium.Logging;
 using Galrobex.Platform.Entities;
 using Galrobex.Platform.Scheduling;
 using Galrobex.Platform.Text.Json.Serialization;
-using Galrobex.Platform.Web.Http;
 using System.Collections.ObjectModel;
 
 namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler

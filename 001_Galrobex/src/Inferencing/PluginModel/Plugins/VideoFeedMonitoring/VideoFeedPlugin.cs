@@ -10,6 +10,7 @@ using Calcium.Concurrency;
 using Calcium.Logging;
 using Galrobex.Inferencing.PluginModel.ApiTokenReplacement;
 using Galrobex.Inferencing.PluginModel.Plugins.CodeExecution;
+using Galrobex.Platform;
 using Galrobex.Platform.IO;
 using Galrobex.Platform.IsolatedStorageModel;
 using Galrobex.Platform.MediaModel.VideoFeedSupport;

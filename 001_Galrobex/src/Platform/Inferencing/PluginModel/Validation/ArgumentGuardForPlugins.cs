@@ -156,6 +156,23 @@ internal sealed class ArgumentGuardForPlugins : IArgumentGuardForPlatform
 	}
 
 	/// <inheritdoc />
+	public T IsGreaterThan<T>(T expected, T arg, string? argName = null) where T : System.Numerics.INumber<T>
+	{
+		if (arg <= expected)
+		{
+			throw new InvalidApiRequestException($"'{argName}' must be greater than {expected}.");
+		}
+
+		return arg;
+	}
+
+	/// <inheritdoc />
+	public T IsGreaterThanZero<T>(T arg, string? argName = null) where T : System.Numerics.INumber<T>
+	{
+		return IsGreaterThan(T.Zero, arg, argName);
+	}
+
+	/// <inheritdoc />
 	public T IsValid<T>(T value, IPolicy<T> policy, string argName)
 	{
 		// Wraps the name in a lambda so both overloads share one validation path.
