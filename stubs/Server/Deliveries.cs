@@ -143,6 +143,8 @@ public class Deliveries(Store store)
 				});
 			case "Permissions":
 				return PermissionsOf(client.UserId);
+			case "Notifications":
+				return store.Items("Notifications", client.UserId).Values;
 		}
 
 		Guid? scopeId = SpaceCollections.Contains(name) ? client.SpaceId : OrganizationCollections.Contains(name) ? client.OrganizationId : null;

@@ -25,4 +25,10 @@ public static class Errors
 	public static RpcException Unimplemented() => new(new Status(StatusCode.Unimplemented, "Not served by this server."));
 
 	public static RpcException InvalidArgument(string detail) => new(new Status(StatusCode.InvalidArgument, detail));
+
+	/// <summary>
+	/// A failed precondition that the client tells apart by the error's public id.
+	/// </summary>
+	public static RpcException FailedPrecondition(Guid errorPublicId, string detail) =>
+		new(new Status(StatusCode.FailedPrecondition, detail), new Metadata { { ErrorPublicIdKey, errorPublicId.ToString() } });
 }

@@ -35,6 +35,9 @@ app.MapGrpcService<ModelService>();
 app.MapGrpcService<AgentService>();
 app.MapGrpcService<PluginService>();
 app.MapGrpcService<ToolsManagementService>();
+app.MapGrpcService<InferencingService>();
+ChatPlugins.Start(store, app.Services.GetRequiredService<Deliveries>(), app.Logger);
+LanguageModelStandIn.Map(app);
 
 // The server's own version; clients compare it with theirs.
 app.MapGet("/api/v1/server-version/semantic", () => new SemanticVersionDto { Major = 1, Minor = 0, Patch = 0 });

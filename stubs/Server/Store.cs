@@ -71,6 +71,24 @@ public class Store
 	public Dictionary<Guid, Space> Spaces { get; } = [];
 
 	/// <summary>
+	/// The chat conversations by their ids, each with the space it belongs to.
+	/// </summary>
+	public Dictionary<Guid, (Guid SpaceId, Galrobex.Inferencing.ConversationModel.Conversation Conversation)> Conversations { get; } = [];
+
+	/// <summary>
+	/// The spaces in the order they were first given a number; a space's number (from 1) is the
+	/// int id the plugins know it by.
+	/// </summary>
+	public List<Guid> SpaceNumbers { get; } = [];
+
+	public int SpaceNumber(Guid spaceId)
+	{
+		if (!SpaceNumbers.Contains(spaceId))
+			SpaceNumbers.Add(spaceId);
+		return SpaceNumbers.IndexOf(spaceId) + 1;
+	}
+
+	/// <summary>
 	/// The messages of each collection of each space or organization, by their ids, in the order
 	/// they were added.
 	/// </summary>

@@ -5,7 +5,7 @@
  * command re-evaluates whether it can run. Data loads through Populate, either from the collection
  * service's "HttpModels" collection when the view is first shown, or from a one-item sample at
  * design time. As a ChatExceptionEvent subscriber it opens the new-model editor when a chat fails
- * with the agent-model-not-defined error.
+ * with the agent-model-not-defined error or a failed model call.
  */
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
@@ -136,7 +136,8 @@ public partial class ModelsVM : VMBase, IMessageSubscriber<ChatExceptionEvent>
             // definition interface.
 
             if (message.ErrorPublicId is not null &&
-                message.ErrorPublicId == AgentModelNotDefinedException.ErrorPublicId)
+                (message.ErrorPublicId == AgentModelNotDefinedException.ErrorPublicId
+                 || message.ErrorPublicId == ModelCallException.ErrorPublicId))
             {
                 // The editor request is queued on the thread pool, so this handler returns without
                 // waiting for it.
