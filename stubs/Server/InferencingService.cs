@@ -38,6 +38,8 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 	/// </summary>
 	const int MaxRounds = 10;
 
+	static readonly JsonSerializerOptions Readable = new() { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
 	public IAsyncEnumerable<ReceiveChatMessageResponse> ReceiveChatMessage(ReceiveChatMessageRequest request, CallContext context = default)
 	{
 		var (userId, _) = store.Caller(context);
@@ -124,7 +126,7 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 
 			foreach (var call in calls)
 			{
-				await replies.WriteAsync(Reply(conversationId, system: $"Calling {call.PluginName} {call.Endpoint} {JsonSerializer.Serialize(call.RequestBody)}", call: call));
+				await replies.WriteAsync(Reply(conversationId, system: $"Calling {call.PluginName} {call.Endpoint} {JsonSerializer.Serialize(call.RequestBody, Readable)}", call: call));
 				ApiResponse result;
 				try
 				{

@@ -18,6 +18,8 @@ public static class LanguageModelStandIn
 {
 	record Message(string Role, string Text, List<string> Images);
 
+	static readonly JsonSerializerOptions Readable = new() { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
 	public static void Map(WebApplication app)
 	{
 		app.MapPost("/v1/chat/completions", (JsonObject request) =>
@@ -127,8 +129,8 @@ public static class LanguageModelStandIn
 		if (results.Count > 0)
 		{
 			var lines = results.Select(r => (bool?)r["success"] == true
-				? $"The call succeeded and returned: {Shorten(r["payload"]?.ToJsonString() ?? "nothing")}"
-				: $"The call failed ({r["statusCode"]}): {Shorten(r["errors"]?.ToJsonString() ?? "no reason given")}");
+				? $"The call succeeded and returned: {Shorten(r["payload"]?.ToJsonString(Readable) ?? "nothing")}"
+				: $"The call failed ({r["statusCode"]}): {Shorten(r["errors"]?.ToJsonString(Readable) ?? "no reason given")}");
 			lines = lines.Concat(images.Select(i => $"I can see the picture that came with it ({i})."));
 			reply = new JsonObject { ["message"] = string.Join("\n", lines) };
 		}
@@ -147,7 +149,7 @@ public static class LanguageModelStandIn
 			reply = new JsonObject { ["message"] = $"Message {position} of this conversation: you wrote \"{user.Trim()}\" ({words} words)." };
 		}
 
-		string text = reply.ToJsonString(new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
+		string text = reply.ToJsonString(Readable);
 		return (text, messages.Sum(m => Words(m.Text)), Words(text));
 	}
 

@@ -2,7 +2,7 @@
  * Reads and writes objects whose concrete type is named in the JSON, and leaves building the
  * object to an IJsonTypeFactory<T>. Reading finds a type name, either in an objectType property or
  * as the only property name. It then passes the factory the raw JSON text and that name. Writing
- * puts an objectType property ahead of the value, which is serialized as its runtime type.
+ * puts an objectType property ahead of the value's properties, serialized as its runtime type.
  */
 using System.Reflection;
 using System.Text.Json;
@@ -88,7 +88,9 @@ public class PolymorphicConverter<T> : JsonConverter<T> where T : class
 
 		writer.WriteStartObject();
 		writer.WriteString("objectType", typeName);
-		JsonSerializer.Serialize(writer, value, type, options);
+		// The value's own properties follow objectType in the same object.
+		foreach (var property in JsonSerializer.SerializeToElement(value, type, options).EnumerateObject())
+			property.WriteTo(writer);
 		writer.WriteEndObject();
 
 	}
