@@ -80,6 +80,7 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 
 		var plugins = ChatPlugins.Create(store, space.OrganizationId);
 		var log = Dependency.Resolve<ILog>();
+		log.Info($"Chat of @{user.Username} (user id {user.PublicId:N}) with @{agent.Name} in {space.Name}.");
 		var pluginContext = new PluginCompositeContext
 		{
 			HostContext = new EmptyHostContext(),
