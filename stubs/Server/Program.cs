@@ -39,6 +39,9 @@ app.MapGrpcService<OperationsManagementService>();
 app.MapGrpcService<SecretsService>();
 app.MapGrpcService<RegisteredEventsService>();
 app.MapGrpcService<EventWorkflowsService>();
+app.MapGrpcService<InferencingService>();
+ChatPlugins.Start(store, app.Services.GetRequiredService<Deliveries>(), app.Logger);
+LanguageModelStandIn.Map(app);
 
 // The server's own version; clients compare it with theirs.
 app.MapGet("/api/v1/server-version/semantic", () => new SemanticVersionDto { Major = 1, Minor = 0, Patch = 0 });
