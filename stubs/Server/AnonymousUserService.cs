@@ -2,14 +2,17 @@
  * Part of the server stand-in: the calls made before signing in. First-run setup checks the setup
  * access key printed at start, takes the required settings and registers the owner, who starts
  * the organization named in those settings. Registration keeps the new user pending until the
- * confirmation code, which this server prints in place of an email, comes back. Sign-in and token
- * refresh issue and rotate tokens per installation.
+ * confirmation code, which this server prints in place of an email, comes back; a user who
+ * registers starts an organization of his own, named after him, where he makes his spaces and
+ * sees the invitations that come to him. Sign-in and token refresh issue and rotate tokens per
+ * installation. Registrations begun and users made are recorded as telemetry events.
  */
 using Galrobex.Platform.AnonymousUserModel.RpcAnonymousUserService;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Security.Authentication;
 using Galrobex.Platform.Security.PermissionsModel;
 using Galrobex.Platform.SystemModel.RpcMessages;
+using Galrobex.Platform.Telemetry;
 using ProtoBuf.Grpc;
 
 namespace Galrobex.ServerStandIn;
@@ -80,6 +83,7 @@ public class AnonymousUserService(Store store, Deliveries deliveries, ILogger<An
 
 			string shortCode = Random.Shared.Next(10_000_000, 100_000_000).ToString();
 			store.PendingRegistrations[newUser.EmailAddress] = new PendingRegistration(newUser, shortCode);
+			store.Record(TelemetryDefinitionId.UserRegistrationCommenced, null, newUser.Username);
 			log.LogWarning("Confirmation code for {EmailAddress}: {ShortCode}", newUser.EmailAddress, shortCode);
 
 			return Task.FromResult(new CommenceRegistrationResponse
@@ -104,7 +108,9 @@ public class AnonymousUserService(Store store, Deliveries deliveries, ILogger<An
 	{
 		lock (store.Sync)
 		{
-			return Task.FromResult(Complete(request).Response);
+			var (user, response) = Complete(request);
+			StartOrganization(user, user.Username);
+			return Task.FromResult(response);
 		}
 	}
 
@@ -121,15 +127,7 @@ public class AnonymousUserService(Store store, Deliveries deliveries, ILogger<An
 			store.OwnerId = user.PublicId;
 
 			string? organizationName = store.SettingValues.GetValueOrDefault(Store.OrganizationNameSettingId)?.StringValue;
-			var organization = new Organization
-			{
-				PublicId = Guid.NewGuid(),
-				Name = string.IsNullOrWhiteSpace(organizationName) ? user.Username : organizationName,
-			};
-			organization.Members[user.PublicId] = OrganizationRoleId.Owner;
-			store.Organizations[organization.PublicId] = organization;
-			store.StartOrganization(organization);
-			deliveries.Resend([user.PublicId], "UserOrganizations", "Permissions");
+			StartOrganization(user, string.IsNullOrWhiteSpace(organizationName) ? user.Username : organizationName);
 
 			return Task.FromResult(new CompleteOwnerRegistrationResponse { CompleteRegistrationResponse = response });
 		}
@@ -174,6 +172,18 @@ public class AnonymousUserService(Store store, Deliveries deliveries, ILogger<An
 
 	public Task<ValidatePasswordResetResponse> ValidatePasswordReset(ValidatePasswordResetRequest request, CallContext context = default) => throw Errors.Unimplemented();
 
+	/// <summary>
+	/// A new organization with the user as its owner.
+	/// </summary>
+	void StartOrganization(User user, string name)
+	{
+		var organization = new Organization { PublicId = Guid.NewGuid(), Name = name };
+		organization.Members[user.PublicId] = OrganizationRoleId.Owner;
+		store.Organizations[organization.PublicId] = organization;
+		store.StartOrganization(organization);
+		deliveries.Resend([user.PublicId], "UserOrganizations", "Permissions");
+	}
+
 	void CheckSetupKey(Guid setupKey)
 	{
 		if (store.OwnerId != null || setupKey != store.SetupKey)
@@ -200,6 +210,7 @@ public class AnonymousUserService(Store store, Deliveries deliveries, ILogger<An
 			Surname = pending.NewUser.Surname,
 		};
 		store.Users.Add(user);
+		store.Record(TelemetryDefinitionId.HumanCreated, user.PublicId, user.Username);
 
 		return (user, new CompleteRegistrationResponse { User = user.ToActor(), Tokens = Issue(user, request.InstallationPublicId) });
 	}

@@ -3,19 +3,22 @@
  * open delivery stream, fed from an outbox. Opening a stream sends a reset of every named
  * collection for the client's user; associating with a space or an organization resends that
  * scope's collections; a change of the store resends the collections it touches to the users
- * concerned, or to the clients associated with the space or organization it belongs to. Signing out ends the user's streams as unauthenticated, so the client asks for a new
- * sign-in.
+ * concerned, or to the clients associated with the space or organization it belongs to; items
+ * taken away are sent as removed, so screens that show them close. Signing out ends the user's
+ * streams as unauthenticated, so the client asks for a new sign-in.
  */
 using System.Collections;
 using System.Threading.Channels;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.EntityModel.DeliveryModel.CollectionMessages;
+using Galrobex.Platform.IsolatedStorageModel;
 using Galrobex.Platform.OrganizationModel;
 using Galrobex.Platform.OrganizationModel.CollectionMessages;
 using Galrobex.Platform.Security.PermissionsModel;
 using Galrobex.Platform.Security.PermissionsModel.CollectionMessages;
 using Galrobex.Platform.SpaceModel;
 using Galrobex.Platform.SpaceModel.UserSpacesModel.CollectionMessages;
+using Galrobex.Platform.TeamModel.CollectionMessages;
 using Grpc.Core;
 
 namespace Galrobex.ServerStandIn;
@@ -33,6 +36,7 @@ public class Deliveries(Store store)
 	class DeliveryClient
 	{
 		public Guid UserId;
+		public Guid InstallationId;
 		public Guid? SpaceId;
 		public Guid? OrganizationId;
 		public Channel<CollectionChangedMessage>? Outbox;
@@ -44,11 +48,11 @@ public class Deliveries(Store store)
 	/// Starts a client's stream with a reset of every collection; an earlier stream of the same
 	/// client ends.
 	/// </summary>
-	public ChannelReader<CollectionChangedMessage> Open(Guid clientId, Guid userId)
+	public ChannelReader<CollectionChangedMessage> Open(Guid clientId, (Guid UserId, Guid InstallationId) caller)
 	{
 		lock (store.Sync)
 		{
-			var client = ClientFor(clientId, userId);
+			var client = ClientFor(clientId, caller);
 			client.Outbox?.Writer.TryComplete();
 			client.Outbox = Channel.CreateUnbounded<CollectionChangedMessage>();
 			Send(client, typeof(KnownCollection).GetProperties().Where(p => p.PropertyType.IsGenericType).Select(p => p.Name));
@@ -60,11 +64,11 @@ public class Deliveries(Store store)
 	/// Resends the space's or the organization's collections after the client changes scope; no
 	/// scope empties them.
 	/// </summary>
-	public void Associate(Guid clientId, Guid userId, bool space, Guid? scopeId)
+	public void Associate(Guid clientId, (Guid UserId, Guid InstallationId) caller, bool space, Guid? scopeId)
 	{
 		lock (store.Sync)
 		{
-			var client = ClientFor(clientId, userId);
+			var client = ClientFor(clientId, caller);
 			if (space)
 				client.SpaceId = scopeId;
 			else
@@ -94,6 +98,24 @@ public class Deliveries(Store store)
 	}
 
 	/// <summary>
+	/// Tells every stream of the given users that the items of the named collection are gone.
+	/// Call under store.Sync.
+	/// </summary>
+	public void Removed(IEnumerable<Guid> userIds, string name, HashSet<Guid> ids)
+	{
+		var users = userIds.ToHashSet();
+		foreach (var client in clients.Values.Where(c => users.Contains(c.UserId)))
+			client.Outbox?.Writer.TryWrite(new CollectionChangedMessage { CollectionName = name, RemoveItemsMessage = new RemoveItemsMessage { Ids = new IdsMessage(ids) } });
+	}
+
+	/// <summary>
+	/// The space that the user's client on the installation is associated with, for the calls
+	/// that name no space. Call under store.Sync.
+	/// </summary>
+	public Guid? SpaceOf(Guid userId, Guid installationId) =>
+		clients.Values.LastOrDefault(c => c.UserId == userId && c.InstallationId == installationId && c.SpaceId != null)?.SpaceId;
+
+	/// <summary>
 	/// Ends the user's streams with the invalid-tokens error, so the client stops listening and
 	/// asks for a new sign-in. Call under store.Sync.
 	/// </summary>
@@ -109,10 +131,10 @@ public class Deliveries(Store store)
 	/// <summary>
 	/// The client's entry, made afresh when the client id is new or now signed in as another user.
 	/// </summary>
-	DeliveryClient ClientFor(Guid clientId, Guid userId)
+	DeliveryClient ClientFor(Guid clientId, (Guid UserId, Guid InstallationId) caller)
 	{
-		if (!clients.TryGetValue(clientId, out var client) || client.UserId != userId)
-			clients[clientId] = client = new DeliveryClient { UserId = userId };
+		if (!clients.TryGetValue(clientId, out var client) || client.UserId != caller.UserId)
+			clients[clientId] = client = new DeliveryClient { UserId = caller.UserId, InstallationId = caller.InstallationId };
 		return client;
 	}
 
@@ -123,8 +145,9 @@ public class Deliveries(Store store)
 	}
 
 	/// <summary>
-	/// The user's organizations, spaces and permissions, and the entities of the space or the
-	/// organization the client is associated with.
+	/// The user's organizations, spaces, permissions, notifications and invitations, the system
+	/// settings for the system's owner, and the entities of the space or the organization the
+	/// client is associated with: its members and the files of its storage folder among them.
 	/// </summary>
 	IEnumerable<object> ItemsFor(DeliveryClient client, string name)
 	{
@@ -143,6 +166,25 @@ public class Deliveries(Store store)
 				});
 			case "Permissions":
 				return PermissionsOf(client.UserId);
+			case "Notifications" or "SpaceInvitations":
+				return store.Items(name, client.UserId).Values;
+			case "SystemSettings":
+				return store.Users.Any(u => u.PublicId == client.UserId && u.IsSystemOwner) ? store.SystemSettings() : [];
+			case "TeamMembers" when client.SpaceId is { } spaceId && store.Spaces.TryGetValue(spaceId, out var space):
+				return store.Users.Where(u => space.Members.ContainsKey(u.PublicId)).Select(u => new TeamMemberMessage
+				{
+					UserPublicId = u.PublicId,
+					UserName = u.Username,
+					GivenName = u.GivenName,
+					Surname = u.Surname ?? string.Empty,
+					LanguageId = null,
+					TimeZoneId = null,
+					CompetencyProfile = new CompetencyProfileMessage { GlobalCompetencySummary = string.Empty, SpaceCompetencySummary = string.Empty, OverridesGlobalProfile = false },
+				});
+			case "DirectoryItems" when client.SpaceId is { } spaceId && Directory.Exists(store.SpaceFolder(spaceId)):
+				string folder = store.SpaceFolder(spaceId);
+				return new DirectoryInfo(folder).EnumerateFileSystemInfos("*", SearchOption.AllDirectories).OrderBy(i => i.FullName, StringComparer.Ordinal)
+					.Select(i => i is FileInfo file ? file.ToDirectoryItemMessage(folder) : ((DirectoryInfo)i).ToDirectoryItemMessage(folder));
 		}
 
 		Guid? scopeId = SpaceCollections.Contains(name) ? client.SpaceId : OrganizationCollections.Contains(name) ? client.OrganizationId : null;

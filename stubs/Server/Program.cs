@@ -2,7 +2,9 @@
  * Stand-in for the platform server, which is not in the repository: an ASP.NET Core program that
  * hosts the client's code-first gRPC services with protobuf-net.Grpc, keeps its state in memory
  * and serves the plain HTTP endpoints the client asks for its server version and update decision.
- * Start it with --urls http://127.0.0.1:<port>; it prints the setup access key at start.
+ * Start it with --urls http://127.0.0.1:<port>; it prints the setup access key at start. The
+ * spaces' files are kept under the folder given with --storage <folder>, else under a folder of
+ * its own in the temporary folder.
  */
 using System.Net;
 using Galrobex.Platform.ClientVersioning;
@@ -25,6 +27,7 @@ builder.Services.AddCodeFirstGrpc();
 
 var app = builder.Build();
 var store = app.Services.GetRequiredService<Store>();
+store.StorageFolder = app.Configuration["storage"] ?? Path.Combine(Path.GetTempPath(), "galrobex-stand-in", store.SystemId.ToString("N"));
 app.Logger.LogWarning("Setup access key: {SetupKey}", store.SetupKey);
 
 app.MapGrpcService<AnonymousUserService>();
@@ -35,6 +38,12 @@ app.MapGrpcService<ModelService>();
 app.MapGrpcService<AgentService>();
 app.MapGrpcService<PluginService>();
 app.MapGrpcService<ToolsManagementService>();
+app.MapGrpcService<NotificationManagementService>();
+app.MapGrpcService<InvitationsService>();
+app.MapGrpcService<TeamService>();
+app.MapGrpcService<SystemAdministrationService>();
+app.MapGrpcService<TelemetryService>();
+app.MapGrpcService<StorageService>();
 
 // The server's own version; clients compare it with theirs.
 app.MapGet("/api/v1/server-version/semantic", () => new SemanticVersionDto { Major = 1, Minor = 0, Patch = 0 });

@@ -2,18 +2,27 @@
  * Part of the server stand-in: the whole server state, kept in memory for the life of the
  * process. It holds the system's identity and setup state, the required settings, users and their
  * pending registrations, access and refresh tokens, organizations and spaces with their members,
- * and the entities of their collections (models, agents, plugins, toolsets...) as the messages the
- * client reads. Every member is used under the Sync lock.
+ * the entities of their collections (models, agents, plugins, toolsets...) as the messages the
+ * client reads, each user's notifications and space invitations (kept the same way, with the
+ * user's id as their scope), the system settings, the telemetry events recorded from the calls
+ * served and the folder that holds the spaces' files. Every member is used under the Sync lock.
  */
 using System.Security.Cryptography;
 using Galrobex.Platform.AgentsModel;
 using Galrobex.Platform.AnonymousUserModel;
+using Galrobex.Platform.ConfigurationManagement;
+using Galrobex.Platform.EntityModel;
+using Galrobex.Platform.Localizability;
+using Galrobex.Platform.NotificationModel;
+using Galrobex.Platform.NotificationModel.CollectionMessages;
 using Galrobex.Platform.RegisteredUserModel;
 using Galrobex.Platform.Security.PermissionsModel;
 using Galrobex.Platform.SettingsModel;
 using Galrobex.Platform.SettingsModel.RpcMessages;
 using Galrobex.Platform.SystemModel;
 using Galrobex.Platform.SystemModel.RpcMessages;
+using Galrobex.Platform.Telemetry;
+using Galrobex.Platform.Telemetry.RpcTelemetryService;
 using Galrobex.Platform.PluginManagement.CollectionMessages;
 using Galrobex.Platform.Tooling.CollectionMessages;
 
@@ -69,6 +78,14 @@ public class Store
 	public Dictionary<string, RefreshGrant> RefreshTokens { get; } = [];
 	public Dictionary<Guid, Organization> Organizations { get; } = [];
 	public Dictionary<Guid, Space> Spaces { get; } = [];
+	public List<TelemetryEventMessage> TelemetryEvents { get; } = [];
+
+	/// <summary>
+	/// The folder under which each space's files are kept, in a folder named after the space.
+	/// </summary>
+	public string StorageFolder { get; set; } = string.Empty;
+
+	public string SpaceFolder(Guid spaceId) => Path.Combine(StorageFolder, spaceId.ToString("N"));
 
 	/// <summary>
 	/// The messages of each collection of each space or organization, by their ids, in the order
@@ -93,6 +110,41 @@ public class Store
 			PolicyMessage = new() { TextPolicyPolicy = new() { LengthMin = 1, LengthMax = 64, NullAllowed = false } },
 		},
 	];
+
+	/// <summary>
+	/// The settings that the system's owner changes later, beside the required ones.
+	/// </summary>
+	public List<SystemSettingDefinitionMessage> SystemSettingDefinitions { get; } =
+	[
+		IntSetting("3c4f1a8e-52d7-4b0e-9f3a-6e1d2c7b8a90", SharedResources.SystemSetting_Application_ApplicationHeartbeatIntervalMS_Name,
+			SharedResources.SystemSetting_Application_ApplicationHeartbeatIntervalMS_Description, SystemSettingCategories.ApplicationCategory, 30000, 1000, 600000),
+		IntSetting("8a2d6c4e-1f3b-4e5a-b7c9-0d2e4f6a8b1c", SharedResources.SystemSetting_Organization_OrganizationUserCountMax_Name,
+			SharedResources.SystemSetting_Organization_OrganizationUserCountMax_Description, SystemSettingCategories.OrganizationCategory, 100, 1, 100000),
+		IntSetting("5e7a9c1b-3d5f-4a7b-8c9d-1e3f5a7b9c2d", SharedResources.SystemSetting_Inferencing_ApiCallRoundsLimit_Name,
+			SharedResources.SystemSetting_Inferencing_ApiCallRoundsLimit_Description, SystemSettingCategories.InferencingCategory, 10, 1, 100),
+	];
+
+	static SystemSettingDefinitionMessage IntSetting(string id, string name, string description, CategoryDefinition category, int value, int min, int max) => new()
+	{
+		PublicId = Guid.Parse(id),
+		Name = name,
+		Description = description,
+		SettingTypeId = SettingTypeId.IntValue,
+		Encrypted = false,
+		SettingCategoryPublicId = category.PublicId,
+		DefaultValue = new() { SettingTypeId = SettingTypeId.IntValue, IntValue = value },
+		PolicyMessage = new() { RangeIntPolicy = new() { StartInclusive = min, EndInclusive = max, NullAllowed = false } },
+	};
+
+	/// <summary>
+	/// Every system setting with its value: the required ones and the others.
+	/// </summary>
+	public IEnumerable<SystemSettingMessage> SystemSettings() =>
+		RequiredSettingDefinitions.Concat(SystemSettingDefinitions).Select(definition => new SystemSettingMessage
+		{
+			SettingDefinition = definition,
+			SettingValue = SettingValues.GetValueOrDefault(definition.PublicId) ?? definition.DefaultValue,
+		});
 
 	public SetupStagesRemaining SetupStagesRemaining => OwnerId != null ? SetupStagesRemaining.None : SetupStagesRemaining.All;
 
@@ -128,6 +180,39 @@ public class Store
 			Entities[(collection, scopeId)] = items = [];
 		return items;
 	}
+
+	/// <summary>
+	/// A new unread notification in the user's "Notifications", from the sender about the space.
+	/// </summary>
+	public void Notify(Guid userId, User sender, Space space, string subject, string body)
+	{
+		var notification = new NotificationMessage
+		{
+			PublicId = Guid.NewGuid(),
+			Subject = subject,
+			Body = body,
+			Archived = false,
+			CreationDate = DateTime.UtcNow,
+			DispatchDate = DateTime.UtcNow,
+			SendAttemptCount = 1,
+			ReadingStatus = ReadingStatusId.Unread,
+			Sender = new NotificationSenderMessage
+			{
+				PublicId = sender.PublicId,
+				Username = sender.Username,
+				UserTypeId = UserTypeId.Human,
+				Account = new NotificationAccountMessage { GivenName = sender.GivenName, Surname = sender.Surname ?? string.Empty },
+			},
+			NotificationScope = new NotificationScopeMessage { EntityTypeId = NotificationScopeEntityTypeId.Space, EntityPublicId = space.PublicId },
+		};
+		Items("Notifications", userId)[notification.PublicId] = notification;
+	}
+
+	/// <summary>
+	/// Notes a telemetry event of the kind, made now.
+	/// </summary>
+	public void Record(TelemetryDefinitionId kind, Guid? guid1 = null, string? string1 = null, Guid? guid2 = null) =>
+		TelemetryEvents.Add(new TelemetryEventMessage { TelemetryDefinitionId = kind, CreatedOn = DateTime.UtcNow, Guid1 = guid1, String1 = string1, Guid2 = guid2 });
 
 	/// <summary>
 	/// Gives a new organization what its members cannot create themselves: its agent, named after
