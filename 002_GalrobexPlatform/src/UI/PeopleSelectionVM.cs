@@ -52,7 +52,8 @@ public class PeopleSelectionVM : ViewModelBaseEx
 
 		Matches.Clear();
 
-		foreach (var match in response.Results)
+		// No match comes as no list.
+		foreach (var match in response.Results ?? [])
 		{
 			Matches.Add(new UserMatchVM(match));
 		}

@@ -127,6 +127,8 @@ public class RegistrationConfirmationVM : ValidatingVMBase, INotifyDataErrorInfo
 				.Throttle(TimeSpan.FromMilliseconds(500))
 				.DistinctUntilChanged()
 				.Where(value => !string.IsNullOrEmpty(value) && value.Length >= shortCodeLengthMin) // Filter by minimum length
+				// The registration completes on the UI thread, where the signed-in user's screens hear of it.
+				.ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext(Avalonia.Threading.Dispatcher.UIThread, Avalonia.Threading.DispatcherPriority.Normal))
 				.Select(shortCode => System.Reactive.Linq.Observable.FromAsync(() => ValidateConfirmationAsync(shortCode)))) // Switch ensures only the latest call to ValidateConfirmationAsync is used
 				.ObserveOn(new Avalonia.Threading.AvaloniaSynchronizationContext(Avalonia.Threading.Dispatcher.UIThread, Avalonia.Threading.DispatcherPriority.Normal))
 				.Subscribe(result =>

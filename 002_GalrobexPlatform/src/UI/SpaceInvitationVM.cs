@@ -169,7 +169,7 @@ public class SpaceInvitationVM : ValidatingVMBase, IIdProvider<Guid>
 
             if (response is not null)
             {
-                await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Invitations_InvitationAccepted);
+                await DialogService.ShowToastAsync(ToastType.Success, ClientResources.Invitations_InvitationIgnored);
             }
         }
     }

@@ -1,6 +1,6 @@
 /*
  * Supplies the tile list for the administration view. Children starts empty and Populate adds the
- * settings and telemetry tiles: from the constructor at design time, and otherwise from
+ * settings, telemetry and users tiles: from the constructor at design time, and otherwise from
  * OnViewShown behind shownGate. The view picks each tile's template by its runtime type.
  */
 using Calcium;
@@ -53,8 +53,9 @@ public class SystemAdministrationVM : VMBase,
 
     private void Populate()
     {
-        // Add order sets tile order in the wrap panel, with settings before telemetry.
+        // Add order sets tile order in the wrap panel: settings, telemetry, users.
         Children.Add(Dependency.Resolve<SystemSettingsVM>());
         Children.Add(Dependency.Resolve<TelemetryVM>());
+        Children.Add(Dependency.Resolve<SystemUsersVM>());
     }
 }

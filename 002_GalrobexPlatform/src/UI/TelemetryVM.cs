@@ -41,7 +41,7 @@ public partial class TelemetryVM : VMAdvancedBase
     private TelemetryDefinitionId selectedDefinitionId = TelemetryDefinitionId.ConsoleDownloadBegin;
 
     public TelemetryVM()
-        : base()
+        : base(() => ClientResources.Telemetry_TelemetryView_Title)
     {
         // Every member of the enum is offered for selection, and the list is fixed once the object
         // is built.
