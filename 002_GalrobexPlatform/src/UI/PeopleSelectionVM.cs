@@ -52,8 +52,7 @@ public class PeopleSelectionVM : ViewModelBaseEx
 
 		Matches.Clear();
 
-		// No match comes as no list.
-		foreach (var match in response.Results ?? [])
+		foreach (var match in response.Results)
 		{
 			Matches.Add(new UserMatchVM(match));
 		}
