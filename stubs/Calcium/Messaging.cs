@@ -32,6 +32,10 @@ namespace Calcium.Messaging
 		// Shared by every instance: the process has one message bus, so a messenger resolved before
 		// the shell registers its own still reaches the same subscribers.
 		static readonly List<WeakReference<object>> subscribers = new();
+		// Which objects are subscribed, without keeping them alive; the list is swept of collected
+		// subscribers each time it has doubled.
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, object> subscribed = new();
+		static int sweepAt = 64;
 		static readonly object sync = new();
 
 		public void Subscribe(object subscriber)
@@ -40,9 +44,14 @@ namespace Calcium.Messaging
 
 			lock (sync)
 			{
-				subscribers.RemoveAll(r => !r.TryGetTarget(out _));
-				if (subscribers.Any(r => r.TryGetTarget(out var existing) && ReferenceEquals(existing, subscriber)))
+				if (!subscribed.TryAdd(subscriber, subscriber))
 					return;
+
+				if (subscribers.Count >= sweepAt)
+				{
+					subscribers.RemoveAll(r => !r.TryGetTarget(out _));
+					sweepAt = Math.Max(64, subscribers.Count * 2);
+				}
 
 				subscribers.Add(new WeakReference<object>(subscriber));
 			}
@@ -52,6 +61,7 @@ namespace Calcium.Messaging
 		{
 			lock (sync)
 			{
+				subscribed.Remove(subscriber);
 				subscribers.RemoveAll(r => !r.TryGetTarget(out var existing) || ReferenceEquals(existing, subscriber));
 			}
 		}

@@ -155,22 +155,9 @@ class StoreNotificationService(Store store, Deliveries deliveries) : INotificati
 			var spaceId = spaceNumber > 0 ? store.SpaceNumbers[spaceNumber - 1] : Guid.Empty;
 			string sender = store.Entities.Where(e => e.Key.Collection is "SpaceAgents" or "OrganizationAgents").SelectMany(e => e.Value)
 				.Where(a => a.Key == senderId).Select(a => (a.Value as SpaceAgentMessage)?.Username ?? (a.Value as OrganizationAgentMessage)?.Username).FirstOrDefault() ?? "agent";
-			var notification = new NotificationMessage
-			{
-				PublicId = Guid.NewGuid(),
-				Subject = subject,
-				Body = body,
-				Archived = false,
-				CreationDate = DateTime.UtcNow,
-				DispatchDate = DateTime.UtcNow,
-				SendAttemptCount = 1,
-				ReadingStatus = ReadingStatusId.Unread,
-				Sender = new NotificationSenderMessage { PublicId = senderId, Username = sender, UserTypeId = UserTypeId.AI, Account = new NotificationAccountMessage { GivenName = sender, Surname = string.Empty } },
-				NotificationScope = new NotificationScopeMessage { EntityTypeId = NotificationScopeEntityTypeId.Space, EntityPublicId = spaceId },
-			};
-			store.Items("Notifications", recipientId)[notification.PublicId] = notification;
+			var id = store.Notify(recipientId, new NotificationSenderMessage { PublicId = senderId, Username = sender, UserTypeId = UserTypeId.AI, Account = new NotificationAccountMessage { GivenName = sender, Surname = string.Empty } }, spaceId, subject, body);
 			deliveries.Resend([recipientId], "Notifications");
-			return notification.PublicId;
+			return id;
 		}
 	}
 }

@@ -2,7 +2,9 @@
  * Stand-in for the platform server, which is not in the repository: an ASP.NET Core program that
  * hosts the client's code-first gRPC services with protobuf-net.Grpc, keeps its state in memory
  * and serves the plain HTTP endpoints the client asks for its server version and update decision.
- * Start it with --urls http://127.0.0.1:<port>; it prints the setup access key at start.
+ * Start it with --urls http://127.0.0.1:<port>; it prints the setup access key at start. The
+ * spaces' files are kept under the folder given with --storage <folder>, else under a folder of
+ * its own in the temporary folder.
  */
 using System.Net;
 using Galrobex.Platform.ClientVersioning;
@@ -25,6 +27,7 @@ builder.Services.AddCodeFirstGrpc();
 
 var app = builder.Build();
 var store = app.Services.GetRequiredService<Store>();
+store.StorageFolder = app.Configuration["storage"] ?? Path.Combine(Path.GetTempPath(), "galrobex-stand-in", store.SystemId.ToString("N"));
 app.Logger.LogWarning("Setup access key: {SetupKey}", store.SetupKey);
 
 app.MapGrpcService<AnonymousUserService>();
@@ -40,6 +43,12 @@ app.MapGrpcService<SecretsService>();
 app.MapGrpcService<RegisteredEventsService>();
 app.MapGrpcService<EventWorkflowsService>();
 app.MapGrpcService<InferencingService>();
+app.MapGrpcService<NotificationManagementService>();
+app.MapGrpcService<InvitationsService>();
+app.MapGrpcService<TeamService>();
+app.MapGrpcService<SystemAdministrationService>();
+app.MapGrpcService<TelemetryService>();
+app.MapGrpcService<StorageService>();
 ChatPlugins.Start(store, app.Services.GetRequiredService<Deliveries>(), app.Logger);
 LanguageModelStandIn.Map(app);
 
