@@ -7,7 +7,8 @@
  * the reply run through ApiCallUtility and PluginProxy and their results join the conversation,
  * again until the model answers with no calls. Every step reaches the client as it happens: the
  * assistant's messages, and each call and its result as system messages. A model error fails the
- * call with the error's own text and the id the client tells it by.
+ * call with the error's own text and the id the client tells it by. A scheduled activity runs
+ * through the same loop, with the system prompt for work that no one answers.
  */
 using System.Text.Json;
 using System.Threading.Channels;
@@ -64,18 +65,34 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 	async Task RunAsync(Guid userId, ReceiveChatMessageRequest request, ChannelWriter<ReceiveChatMessageResponse> replies, CancellationToken cancellation)
 	{
 		Space space;
-		User user;
-		int spaceNumber;
-		(Guid Id, string Name, HttpModelMessage Model, float Temperature, string Preamble) agent;
 		Conversation? conversation = null;
 		lock (store.Sync)
 		{
 			space = store.SpaceOf(userId, request.SpacePublicId);
+			if (request.ConversationId is { } id && store.Conversations.TryGetValue(id, out var kept) && kept.SpaceId == space.PublicId)
+				conversation = kept.Conversation;
+		}
+
+		Guid conversationId = request.ConversationId is { } given && conversation is not null ? given : Guid.NewGuid();
+		await ConverseAsync(userId, space, conversationId, conversation, ExecutionScenario.Interactive, request.UserMessage.Text, replies.WriteAsync, cancellation);
+	}
+
+	/// <summary>
+	/// The agent loop on one user message, in a kept conversation or in a new one (kept under the
+	/// given id) that starts with the scenario's system prompt: chat with the user, or a scheduled
+	/// activity carried out for that user with no one to answer.
+	/// </summary>
+	internal async Task ConverseAsync(Guid userId, Space space, Guid conversationId, Conversation? conversation, ExecutionScenario scenario, string text,
+		Func<ReceiveChatMessageResponse, CancellationToken, ValueTask> send, CancellationToken cancellation)
+	{
+		User user;
+		int spaceNumber;
+		(Guid Id, string Name, HttpModelMessage Model, float Temperature, string Preamble) agent;
+		lock (store.Sync)
+		{
 			user = store.Users.Single(u => u.PublicId == userId);
 			spaceNumber = store.SpaceNumber(space.PublicId);
 			agent = AgentOf(space);
-			if (request.ConversationId is { } id && store.Conversations.TryGetValue(id, out var kept) && kept.SpaceId == space.PublicId)
-				conversation = kept.Conversation;
 		}
 
 		var plugins = ChatPlugins.Create(store, space.OrganizationId);
@@ -87,20 +104,21 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 			SharedContext = new PluginSharedContext(log, cancellation) { AgentPublicId = agent.Id, SpaceId = spaceNumber },
 		};
 
-		Guid conversationId = request.ConversationId is { } given && conversation is not null ? given : Guid.NewGuid();
 		if (conversation is null)
 		{
 			conversation = new Conversation();
-			string prompt = SystemPrompts.GetInteractivePrompt(agent.Preamble)
+			string prompt = (scenario == ExecutionScenario.NonInteractiveActivity ? SystemPrompts.ActivityExecution : SystemPrompts.GetInteractivePrompt(agent.Preamble))
 				.Replace("{Username}", user.Username).Replace("{UserFirstName}", user.GivenName);
-			string? pluginsText = await new PluginPromptTextGenerator().GetPluginsTextAsync(plugins.Types, ExecutionScenario.Interactive);
+			string? pluginsText = await new PluginPromptTextGenerator().GetPluginsTextAsync(plugins.Types, scenario);
 			conversation.AddSystemMessage(prompt + "\n\n" + pluginsText);
-			conversation.AddSystemMessage($"You are @{agent.Name}. You talk with @{user.Username} ({user.GivenName}), whose user id is {user.PublicId:N}.");
+			conversation.AddSystemMessage(scenario == ExecutionScenario.NonInteractiveActivity
+				? $"You are @{agent.Name}. You carry out a task that @{user.Username} ({user.GivenName}), whose user id is {user.PublicId:N}, scheduled; no one answers you."
+				: $"You are @{agent.Name}. You talk with @{user.Username} ({user.GivenName}), whose user id is {user.PublicId:N}.");
 			lock (store.Sync)
 				store.Conversations[conversationId] = (space.PublicId, conversation);
 		}
 
-		conversation.AddMessage(new ConversationMessage(ParticipantType.User.ToParticipantString(), request.UserMessage.Text));
+		conversation.AddMessage(new ConversationMessage(ParticipantType.User.ToParticipantString(), text));
 
 		var client = CreateClient(agent.Model, log);
 		var settings = new CompletionSettings { Temperature = agent.Temperature };
@@ -119,7 +137,7 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 
 			conversation.AddAssistantMessage(response.RawContent);
 			if (!string.IsNullOrWhiteSpace(response.Message))
-				await replies.WriteAsync(Reply(conversationId, assistant: response.Message));
+				await send(Reply(conversationId, assistant: response.Message), cancellation);
 
 			var calls = response.ApiCalls ?? [];
 			if (calls.Count == 0)
@@ -127,7 +145,7 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 
 			foreach (var call in calls)
 			{
-				await replies.WriteAsync(Reply(conversationId, system: $"Calling {call.PluginName} {call.Endpoint} {JsonSerializer.Serialize(call.RequestBody, Readable)}", call: call));
+				await send(Reply(conversationId, system: $"Calling {call.PluginName} {call.Endpoint} {JsonSerializer.Serialize(call.RequestBody, Readable)}", call: call), cancellation);
 				ApiResponse result;
 				try
 				{
@@ -141,18 +159,19 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 				}
 
 				var added = ApiCallUtility.AddApiResultToConversation(conversation, result);
-				await replies.WriteAsync(Reply(conversationId, system: $"Result of {call.PluginName} {call.Endpoint}: {added.SystemMessage.Text}", call: call, success: result.Success));
+				await send(Reply(conversationId, system: $"Result of {call.PluginName} {call.Endpoint}: {added.SystemMessage.Text}", call: call, success: result.Success), cancellation);
+				ScheduleService.Follow(store, deliveries, space.PublicId, userId, result);
 			}
 		}
 
-		await replies.WriteAsync(Reply(conversationId, system: $"The agent stopped after {MaxRounds} rounds of plugin calls."));
+		await send(Reply(conversationId, system: $"The agent stopped after {MaxRounds} rounds of plugin calls."), cancellation);
 	}
 
 	/// <summary>
 	/// The first agent of the space that has a model endpoint, else the organization's agent when it
 	/// has one; with neither, the client is told that no agent model is defined.
 	/// </summary>
-	(Guid, string, HttpModelMessage, float, string) AgentOf(Space space)
+	internal (Guid Id, string Name, HttpModelMessage Model, float Temperature, string Preamble) AgentOf(Space space)
 	{
 		foreach (var agent in store.Items("SpaceAgents", space.PublicId).Values.Cast<SpaceAgentMessage>())
 			if (agent.HttpModel is { } model)

@@ -21,6 +21,7 @@ builder.WebHost.ConfigureKestrel(kestrel =>
 });
 builder.Services.AddSingleton<Store>();
 builder.Services.AddSingleton<Deliveries>();
+builder.Services.AddHostedService<ScheduleRunner>();
 builder.Services.AddCodeFirstGrpc();
 
 var app = builder.Build();
@@ -40,6 +41,7 @@ app.MapGrpcService<SecretsService>();
 app.MapGrpcService<RegisteredEventsService>();
 app.MapGrpcService<EventWorkflowsService>();
 app.MapGrpcService<InferencingService>();
+app.MapGrpcService<ScheduleService>();
 ChatPlugins.Start(store, app.Services.GetRequiredService<Deliveries>(), app.Logger);
 LanguageModelStandIn.Map(app);
 

@@ -76,6 +76,11 @@ public class Store
 	public Dictionary<Guid, (Guid SpaceId, Galrobex.Inferencing.ConversationModel.Conversation Conversation)> Conversations { get; } = [];
 
 	/// <summary>
+	/// The schedules that agents made, by the ids of their schedule items.
+	/// </summary>
+	public Dictionary<Guid, ScheduledWork> Schedules { get; } = [];
+
+	/// <summary>
 	/// The spaces in the order they were first given a number; a space's number (from 1) is the
 	/// int id the plugins know it by.
 	/// </summary>

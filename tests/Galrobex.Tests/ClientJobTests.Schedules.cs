@@ -1,0 +1,67 @@
+/*
+ * The client's scheduled workflows job against the server stand-in and its language model
+ * stand-in: the agent schedules instructions from chat, the schedule shows in the Schedules panel,
+ * runs, and its history and a run's transcript open; changed instructions reach the next run, and
+ * the schedule is deleted.
+ */
+using Galrobex.Platform.UI;
+
+namespace Galrobex.Tests;
+
+public partial class ClientJobTests
+{
+    /// <summary>The schedule's runs whose transcript holds the text, as the history shows them.</summary>
+    static async Task<ScheduleRunVM> RunSayingAsync(MainContentVM main, ScheduleHistoryVM history, string text)
+    {
+        ScheduleRunVM? run = null;
+        await Client.Until(async () =>
+        {
+            await history.GetHistoryCommand.ExecuteAsync(null);
+            foreach (var item in history.HistoryItems.Where(i => i.Summary?.Contains(text) == true))
+            {
+                await item.ShowDetailsCommand.ExecuteAsync(null);
+                run = await EditorAsync<ScheduleRunVM>(main, r => r.WorkflowInstancePublicId == item.WFWorkflowInstancePublicId);
+                return true;
+            }
+            return false;
+        });
+        await Client.Until(() => run!.TranscriptEntries.Any(e => e.AssistantMessage?.Contains(text) == true));
+        return run!;
+    }
+
+    [Fact]
+    public Task AnAgentSchedulesInstructionsThatRunAndAreChangedAndDeleted() => Client.OnUIThread(async () =>
+    {
+        var main = await OpenSpaceAsync();
+        var chat = await ChatAsync(main, server.Url + "/v1/chat/completions");
+        string added = await SendAsync(chat, """
+            Every two seconds, please: {"plugin":"Scheduler","endpoint":"/addscheduleitem","requestBody":{"title":"Greeting",
+            "instructions":"Say hello","schedule":{"objectType":"IntervalSchedule","interval":"00000:00:00:02"}}}
+            """);
+        Assert.Contains("The call succeeded", added);
+
+        var schedules = Panel<ScheduleItemsVM>(main);
+        schedules.OnViewShown();
+        await Client.Until(() => schedules.ScheduledWorkflowMessages is { Count: 1 });
+        var schedule = schedules.ScheduledWorkflowMessages![0];
+        Assert.Equal("Greeting", schedule.ScheduleItem.Title);
+        schedules.ShowItemDetail(schedule);
+        var editor = await EditorAsync<ScheduledWorkflowEditorVM>(main);
+        await editor.ShowHistoryCommand.ExecuteAsync(null);
+        var history = await EditorAsync<ScheduleHistoryVM>(main);
+        history.UseRanBeforeFilter = false;
+
+        var run = await RunSayingAsync(main, history, "Say hello");
+        Assert.Equal("Succeeded", run.StatusText);
+        Assert.Contains(run.TranscriptEntries, e => e.IsHuman && e.ContentItems.OfType<TranscriptTextContentItemVM>().Any(c => c.Text == "Say hello"));
+
+        editor.ScheduledWorkflowMessageVM.ScheduleItem.Instructions = "Say goodbye";
+        editor.SaveCommand.Execute(null);
+        await RunSayingAsync(main, history, "Say goodbye");
+
+        schedules.SelectedItems.Add(schedules.ScheduledWorkflowMessages[0]);
+        await schedules.DeleteCommand.ExecuteAsync(null);
+        await Client.Until(() => schedules.ScheduledWorkflowMessages.Count == 0);
+        Assert.Contains("\"ScheduledItems\":[]", await SendAsync(chat, """{"plugin":"Scheduler","endpoint":"/getscheduleitems","requestBody":{}}"""));
+    });
+}
