@@ -5,9 +5,11 @@
  * run; a schedule whose end criteria have passed does not run, and each run counts towards them. A
  * due schedule's instructions go to its space's agent through the chat's agent loop, as a
  * non-interactive activity for the user who had it made. The run is kept with its outcome and its
- * conversation, which fills as the agent works.
+ * conversation, which fills as the agent works, and its start and end are told to the Scheduler
+ * plugin's store as the schedule's workflow events.
  */
 using Galrobex.Inferencing.PluginModel;
+using Galrobex.Inferencing.PluginModel.Plugins.Scheduler;
 using Galrobex.Platform.Entities;
 using Galrobex.Platform.EntityModel;
 using Galrobex.Platform.Inferencing.RpcInferencingService;
@@ -73,8 +75,7 @@ public class ScheduleRunner(Store store, Deliveries deliveries, ILogger<Schedule
 			run.Transcript.Authors.Add(new TranscriptAuthorDto { PublicId = user.PublicId, Username = user.Username, UserTypeId = UserTypeId.Human });
 			Entry(run, user.PublicId).StandardMessage = Text(instructions);
 			work.Runs.Add(run);
-			work.Workflow.LatestWFEventTypeId = WFEventTypeId.WorkflowLaunched;
-			deliveries.Changed(work.SpaceId, "ScheduledWorkflows");
+			Happened(work, WFEventTypeId.WorkflowLaunched, null);
 		}
 
 		RunResult result = RunResult.Success;
@@ -109,9 +110,24 @@ public class ScheduleRunner(Store store, Deliveries deliveries, ILogger<Schedule
 			run.Result = result;
 			run.Error = error;
 			run.CompletedAt = DateTime.UtcNow;
-			work.Workflow.LatestWFEventTypeId = result == RunResult.Success ? WFEventTypeId.WorkflowCompleted : WFEventTypeId.Faulted;
-			deliveries.Changed(work.SpaceId, "ScheduledWorkflows");
+			Happened(work, result == RunResult.Success ? WFEventTypeId.WorkflowCompleted : WFEventTypeId.Faulted, error);
 		}
+	}
+
+	/// <summary>
+	/// A workflow event of the schedule, as the client lists it and as the Scheduler plugin tells
+	/// its history.
+	/// </summary>
+	void Happened(ScheduledWork work, WFEventTypeId eventType, string? failure)
+	{
+		work.Workflow.LatestWFEventTypeId = eventType;
+		SchedulerPluginForTesting.StorageForTesting.AddWorkflowEventAsync(work.Workflow.ScheduleItem.ExternalId, new WorkflowEvent
+		{
+			EventType = eventType,
+			OccurredAtUtc = DateTime.UtcNow,
+			ActivityFailure = failure is null ? null : new ActivityFailure { Description = failure },
+		});
+		deliveries.Changed(work.SpaceId, "ScheduledWorkflows");
 	}
 
 	/// <summary>

@@ -1,8 +1,8 @@
 /*
  * The client's scheduled workflows job against the server stand-in and its language model
  * stand-in: the agent schedules instructions from chat, the schedule shows in the Schedules panel,
- * runs, and its history and a run's transcript open; changed instructions reach the next run, and
- * the schedule is deleted.
+ * runs, and its history and a run's transcript open; changed instructions reach the next run, the
+ * agent reads the runs in the schedule's history, and the schedule is deleted.
  */
 using Galrobex.Platform.UI;
 
@@ -58,6 +58,7 @@ public partial class ClientJobTests
         editor.ScheduledWorkflowMessageVM.ScheduleItem.Instructions = "Say goodbye";
         editor.SaveCommand.Execute(null);
         await RunSayingAsync(main, history, "Say goodbye");
+        Assert.Contains("\"EventType\":\"WorkflowCompleted\"", await SendAsync(chat, $$$"""{"plugin":"Scheduler","endpoint":"/getscheduleitemhistory","requestBody":{"id":"{{{schedule.Id}}}"}}"""));
 
         schedules.SelectedItems.Add(schedules.ScheduledWorkflowMessages[0]);
         await schedules.DeleteCommand.ExecuteAsync(null);

@@ -1,6 +1,6 @@
 /*
- * The history of a schedule item in the plugin's own storage. That storage only keeps the items and
- * runs none of them, so an item it holds has no events yet; an item it does not hold is not found.
+ * The history of a schedule item in the plugin's own storage: the workflow events that the runner
+ * of the items recorded there, within the asked range; an item it does not hold is not found.
  */
 namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler;
 
@@ -18,6 +18,10 @@ public partial class GetScheduleItemHistoryStrategy
 			throw new NotFoundException($"A schedule item with id '{request.Id}' could not be found.");
 		}
 
-		return new GetScheduleItemHistoryResponse { Events = [] };
+		var events = await SchedulerPluginForTesting.StorageForTesting.GetWorkflowEventsAsync(request.Id).NoSync();
+		return new GetScheduleItemHistoryResponse
+		{
+			Events = events.Where(e => e.OccurredAtUtc >= (request.RangeStartTimeUtc ?? DateTime.MinValue) && e.OccurredAtUtc < (request.RangeEndTimeUtc ?? DateTime.MaxValue)).ToList(),
+		};
 	}
 }

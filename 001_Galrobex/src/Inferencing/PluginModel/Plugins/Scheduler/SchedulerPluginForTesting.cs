@@ -1,6 +1,7 @@
 /*
  * Implements the scheduler plugin over an in-memory dictionary shared process-wide through a
- * static field. Each plugin method creates a fresh strategy. All except the history call replace
+ * static field, which also keeps the workflow events of the items' runs as their runner records
+ * them. Each plugin method creates a fresh strategy. All except the history call replace
  * the caller's context with a stub built from the caller's log and cancellation token, space 1, an
  * empty agent id, and empty host and call contexts. The strategies reach storage through
  * SchedulerPluginForTesting.StorageForTesting directly, not through that context.
@@ -43,6 +44,30 @@ namespace Galrobex.Inferencing.PluginModel.Plugins.Scheduler
 
 		public Task<bool> TryRemoveScheduledUnitAsync(Guid scheduledUnitId)
 			=> Task.FromResult(this.scheduledUnits.Remove(scheduledUnitId));
+
+		/// <summary>
+		/// The workflow events of the items' runs, by item id, as whoever runs the items records
+		/// them; this storage runs none itself.
+		/// </summary>
+		private readonly Dictionary<Guid, List<WorkflowEvent>> workflowEvents = new();
+
+		public Task AddWorkflowEventAsync(Guid scheduleId, WorkflowEvent workflowEvent)
+		{
+			lock (this.workflowEvents)
+			{
+				this.workflowEvents.TryAdd(scheduleId, new List<WorkflowEvent>());
+				this.workflowEvents[scheduleId].Add(workflowEvent);
+			}
+			return Task.CompletedTask;
+		}
+
+		public Task<List<WorkflowEvent>> GetWorkflowEventsAsync(Guid scheduleId)
+		{
+			lock (this.workflowEvents)
+			{
+				return Task.FromResult(this.workflowEvents.TryGetValue(scheduleId, out var events) ? events.ToList() : new List<WorkflowEvent>());
+			}
+		}
 	}
 
 	public class SchedulerPluginForTesting : ISchedulerPlugin
