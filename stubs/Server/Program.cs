@@ -23,6 +23,7 @@ builder.WebHost.ConfigureKestrel(kestrel =>
 });
 builder.Services.AddSingleton<Store>();
 builder.Services.AddSingleton<Deliveries>();
+builder.Services.AddHostedService<ScheduleRunner>();
 builder.Services.AddCodeFirstGrpc();
 
 var app = builder.Build();
@@ -49,6 +50,7 @@ app.MapGrpcService<TeamService>();
 app.MapGrpcService<SystemAdministrationService>();
 app.MapGrpcService<TelemetryService>();
 app.MapGrpcService<StorageService>();
+app.MapGrpcService<ScheduleService>();
 ChatPlugins.Start(store, app.Services.GetRequiredService<Deliveries>(), app.Logger);
 LanguageModelStandIn.Map(app);
 
