@@ -1,9 +1,12 @@
 /*
- * The shell's start: the bootstrapper registers the services the client resolves, and settings
- * written through them are kept in the local SQLite database.
+ * The shell's start: the bootstrapper registers the services the client resolves, settings
+ * written through them are kept in the local SQLite database, and the main menu that the shell's
+ * own view binds holds File and Help.
  */
 using Calcium.Services;
 using Galrobex.Shell;
+using Galrobex.Shell.Commanding.MenuModel;
+using Galrobex.Shell.UI;
 using Lanrabex.SettingsModel;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -30,5 +33,8 @@ public class ShellTests
         reopened.Initialize();
         Assert.Equal("http://127.0.0.1:5080", reopened["ServerUrl"]);
         Assert.Equal(true, reopened["ServerAutoConnect"]);
+
+        var menus = new IdeVM().MainMenu.Items;
+        Assert.Equal(new object[] { "File", "Help" }, menus.Cast<MenuVM>().Select(m => m.Header));
     });
 }

@@ -4,7 +4,7 @@
  * an IRegionManager must be resolvable before an IdeVM is constructed. Status text arrives as
  * SetStatusBarMessage objects through ReceiveMessageAsync and is handed to the StatusBarVM, which
  * later blanks it on its own timer. A nested Menus class assembles a File and a Help menu tree out
- * of MenuVM and MenuItemVM objects.
+ * of MenuVM and MenuItemVM objects, which the constructor appends to MainMenu.
  */
 using Calcium;
 using Galrobex.Shell.ApplicationModel;
@@ -49,7 +49,7 @@ public class IdeVM : ShellViewModelBase
     [SetsRequiredMembers]
     public IdeVM() : base(() => ShellResources.AppTitleWithCompanyName)
     {
-
+        MainMenu.Append = new Menus(this).MenuArray;
     }
 
     /// <summary>
