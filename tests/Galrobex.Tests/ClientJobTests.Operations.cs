@@ -4,11 +4,16 @@
  * editors its commands open in the center region.
  */
 using Calcium;
+using Galrobex.Platform;
 using Galrobex.Platform.EntityModel.DeliveryModel;
 using Galrobex.Platform.Eventing.CollectionMessages;
 using Galrobex.Platform.Localizability;
+using Galrobex.Platform.RpcModel;
+using Galrobex.Platform.RpcServices;
+using Galrobex.Platform.Secrecy.RpcSecretsService;
 using Galrobex.Platform.Tooling;
 using Galrobex.Platform.UI;
+using ProtoBuf.Grpc;
 
 namespace Galrobex.Tests;
 
@@ -83,8 +88,21 @@ public partial class ClientJobTests
         secrets.Secrets!.Single(s => s.Token == "GITHUB_TOKEN").EditCommand.Execute(null);
         var rename = await EditorAsync<SecretEditorVM>(main, e => e.SecretVM.Token == "GITHUB_TOKEN");
         rename.SecretVM.Token = "GITLAB_TOKEN";
-        rename.SaveCommand.Execute(null);
-        await Client.Until(() => tokens().Contains("GITLAB_TOKEN"));
+        // A new value typed for a saved secret goes out with its update.
+        rename.SecretValue = "new-value-of-GITLAB_TOKEN";
+        var resolver = Dependency.Resolve<IRpcServiceResolver>();
+        var sent = new SecretUpdatesSent(resolver);
+        Dependency.Register<IRpcServiceResolver>(sent);
+        try
+        {
+            rename.SaveCommand.Execute(null);
+            await Client.Until(() => tokens().Contains("GITLAB_TOKEN"));
+        }
+        finally
+        {
+            Dependency.Register(resolver);
+        }
+        Assert.Equal(["new-value-of-GITLAB_TOKEN"], sent.Values);
 
         secrets.SelectedItems.Add(secrets.Secrets!.Single(s => s.Token == "API_KEY"));
         await secrets.DeleteSecretsCommand.ExecuteAsync(null);
@@ -107,6 +125,13 @@ public partial class ClientJobTests
         editor.RegisteredEventVM.EventName = "OrderShipped";
         editor.SaveCommand.Execute(null);
         await Client.Until(() => Dependency.Resolve<ICollectionService>().GetReadOnlyCollection<Guid, RegisteredEventMessage>("RegisteredEvents").Single().EventName == "OrderShipped");
+        // The list, and the event's editor opened from it again, show the name saved.
+        await Client.Until(() => events.RegisteredEvents![0].EventName == "OrderShipped");
+        main.CloseRegionItemCommand.Execute(editor);
+        await Client.Until(() => !main.Regions.CenterRegion.Items.Contains(editor));
+        events.RegisteredEvents![0].EditCommand.Execute(null);
+        editor = await EditorAsync<RegisteredEventEditorVM>(main, e => e.RegisteredEventVM.Saved);
+        Assert.Equal("OrderShipped", editor.RegisteredEventVM.EventName);
         var key = editor.RegisteredEventVM.AccessKey2;
         editor.RegenerateAccessKeyCommand.Execute(AccessKeyPosition.Second);
         await Client.Until(() => editor.RegisteredEventVM.AccessKey2 != key);
@@ -130,4 +155,42 @@ public partial class ClientJobTests
         await events.DeleteCommand.ExecuteAsync(null);
         await Client.Until(() => events.RegisteredEvents!.Count == 0);
     });
+}
+
+/// <summary>The client's resolver, noting the value each secret update sends.</summary>
+sealed class SecretUpdatesSent(IRpcServiceResolver resolver) : IRpcServiceResolver, ISecretsService
+{
+    ISecretsService secrets = null!;
+
+    public List<string?> Values { get; } = [];
+
+    public ProxyMode ProxyMode => resolver.ProxyMode;
+
+    public async Task<T> ResolveAsync<T>(bool authenticationRequired = true) where T : class => Noted(await resolver.ResolveAsync<T>(authenticationRequired));
+
+    public async Task<T> ResolveAsync<T>(bool authenticationRequired, string serverUrl) where T : class => Noted(await resolver.ResolveAsync<T>(authenticationRequired, serverUrl));
+
+    T Noted<T>(T service) where T : class
+    {
+        if (service is not ISecretsService secretsService)
+            return service;
+        secrets = secretsService;
+        return (T)(object)this;
+    }
+
+    public void ResetChannel() => resolver.ResetChannel();
+
+    public void ResetChannel(ProxyMode proxyMode) => resolver.ResetChannel(proxyMode);
+
+    public void Dispose() => resolver.Dispose();
+
+    public Task<AddTextSecretToSpaceResponse> AddTextSecretToSpace(AddTextSecretToSpaceRequest request, CallContext context = default) => secrets.AddTextSecretToSpace(request, context);
+
+    public Task<UpdateTextSecretResponse> UpdateTextSecret(UpdateTextSecretRequest request, CallContext context = default)
+    {
+        Values.Add(request.SecretValue);
+        return secrets.UpdateTextSecret(request, context);
+    }
+
+    public Task<DeleteSecretsResponse> DeleteSecrets(DeleteSecretsRequest request, CallContext context = default) => secrets.DeleteSecrets(request, context);
 }

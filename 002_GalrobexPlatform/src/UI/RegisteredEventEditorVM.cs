@@ -183,8 +183,8 @@ public partial class RegisteredEventEditorVM : ValidatingVMBase, IInitializableV
    private readonly RegisteredEventVM registeredEventVM;
    /// <summary>
    /// Required and init-only. Setting it moves the PropertyChanged subscription from any earlier
-   /// instance to the new one, and installs the title function before raising Title and Header, so
-   /// bindings read the new name.
+   /// instance to the new one, installs the title function before raising Title and Header, so
+   /// bindings read the new name, and re-evaluates Add Event Workflow for the event's Saved state.
    /// </summary>
    public required RegisteredEventVM RegisteredEventVM
    {
@@ -205,6 +205,7 @@ public partial class RegisteredEventEditorVM : ValidatingVMBase, IInitializableV
             this.SetTitleFunc();
             registeredEventVM.PropertyChanged += HandleRegisteredEventVMPropertyChanged;
             this.SetTitle();
+            AddWorkflowCommand.Refresh();
          }
       }
    }

@@ -2,7 +2,7 @@
  * Loads the registered events into the list, using design-time sample messages or the collection
  * service's read-only "RegisteredEvents" collection, and projects them into one view model per
  * event. The adaptive collection calls GetItemVM for each message, and a per-id cache keeps each
- * view model instance stable across calls.
+ * view model instance stable across calls while applying each later message to it.
  */
 using Calcium;
 using Calcium.Collections;
@@ -70,13 +70,13 @@ namespace Galrobex.Platform.UI
 
         private RegisteredEventVM GetItemVM(RegisteredEventMessage arg)
         {
-            // When an id is already cached, the existing view model and its original memento are
-            // returned, and the new message is not applied. Only first-seen messages create a view
-            // model, and each one is marked Saved.
-            return vmLookup.GetOrAdd(arg.Id, id => new RegisteredEventVM(new RegisteredEventMemento(arg), () => "Event")
+            // When an id is already cached, the existing view model is returned with the new
+            // message applied, so a rename saved in another editor shows here and in the editors
+            // it opens. Only first-seen messages create a view model, and each one is marked Saved.
+            return vmLookup.AddOrUpdate(arg.Id, id => new RegisteredEventVM(new RegisteredEventMemento(arg), () => "Event")
             {
                 Saved = true
-            });
+            }, (id, vm) => { vm.BackingModel = new RegisteredEventMemento(arg); return vm; });
         }
     }
 }

@@ -119,7 +119,8 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
     private async Task SaveAsync(object arg)
     {
         ISecretsService service = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<ISecretsService>();
-        // A saved secret keeps its value; an update changes only its token and description.
+        // An update changes the token and description, and the value only when a new one is
+        // given; a saved secret otherwise keeps its value.
         if (this.SecretVM.Saved)
         {
             var request = new UpdateTextSecretRequest
@@ -127,6 +128,7 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
                 SecretPublicId = this.SecretVM.Id,
                 Token = this.SecretVM.Token,
                 Description = this.SecretVM.Description,
+                SecretValue = String.IsNullOrEmpty(this.SecretValue) ? null : this.SecretValue,
             };
 
             try
@@ -182,6 +184,7 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
             {
                 DataErrorNotifier.AddPropertyError("__Validation__", new DataValidationError(
                     Guid.Parse("5f0e3b55-8f3a-4c1e-9d55-0f1b0a6c2e71"), ClientResources.Validation_ValueExistsInSpace_Message));
+                OnPropertyChanged(nameof(ValidationError));
                 return;
             }
             // NotFound is ignored without raising; any other status code is rethrown to the
@@ -193,6 +196,12 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
             throw ex;
         }
     }
+
+    /// <summary>
+    /// The form's own error under the "__Validation__" key, such as a token already used in the
+    /// space; the editor shows it above Save.
+    /// </summary>
+    public string? ValidationError => DataErrorNotifier.GetErrors("__Validation__").Cast<object>().FirstOrDefault()?.ToString();
 
     public string SecretValue
     {
