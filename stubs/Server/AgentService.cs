@@ -33,7 +33,7 @@ public class AgentService(Store store, Deliveries deliveries) : IAgentService
 				SpaceCompetencyProfile = request.SpaceCompetencyProfile,
 			};
 			store.Items("SpaceAgents", space.PublicId)[agent.PublicId] = agent;
-			deliveries.Changed(space.PublicId, "SpaceAgents");
+			deliveries.Changed(space.PublicId, [agent.PublicId], "SpaceAgents");
 
 			return Task.FromResult(new AddAgentToSpaceResponse { SpaceAgent = agent });
 		}
@@ -66,7 +66,7 @@ public class AgentService(Store store, Deliveries deliveries) : IAgentService
 			if (flags.HasFlag(SpaceAgentPropertyFlags.SpaceCompetencyProfile))
 				agent.SpaceCompetencyProfile = request.SpaceCompetencyProfile ?? new SpaceCompetencyProfileMessage { Summary = string.Empty, OverridesGlobalProfile = false };
 
-			deliveries.Changed(space.PublicId, "SpaceAgents");
+			deliveries.Changed(space.PublicId, [agent.PublicId], "SpaceAgents");
 		}
 
 		return Task.FromResult(new UpdateSpaceAgentResponse());
@@ -86,7 +86,7 @@ public class AgentService(Store store, Deliveries deliveries) : IAgentService
 			else if (request.ModelPublicId?.Operation == PatchOperation.Clear)
 				agent.HttpModel = null;
 
-			deliveries.Changed(organization.PublicId, "OrganizationAgents");
+			deliveries.Changed(organization.PublicId, [agent.PublicId], "OrganizationAgents");
 		}
 
 		return Task.FromResult(new UpdateOrganizationAgentResponse());
@@ -101,7 +101,7 @@ public class AgentService(Store store, Deliveries deliveries) : IAgentService
 			{
 				var agents = store.Items("SpaceAgents", space.PublicId);
 				if (request.AgentPublicIds.Count(agents.Remove) > 0)
-					deliveries.Changed(space.PublicId, "SpaceAgents");
+					deliveries.Changed(space.PublicId, request.AgentPublicIds, "SpaceAgents");
 			}
 		}
 

@@ -156,7 +156,7 @@ class StoreNotificationService(Store store, Deliveries deliveries) : INotificati
 			string sender = store.Entities.Where(e => e.Key.Collection is "SpaceAgents" or "OrganizationAgents").SelectMany(e => e.Value)
 				.Where(a => a.Key == senderId).Select(a => (a.Value as SpaceAgentMessage)?.Username ?? (a.Value as OrganizationAgentMessage)?.Username).FirstOrDefault() ?? "agent";
 			var id = store.Notify(recipientId, new NotificationSenderMessage { PublicId = senderId, Username = sender, UserTypeId = UserTypeId.AI, Account = new NotificationAccountMessage { GivenName = sender, Surname = string.Empty } }, spaceId, subject, body);
-			deliveries.Resend([recipientId], "Notifications");
+			deliveries.Changed(recipientId, [id], "Notifications");
 			return id;
 		}
 	}

@@ -2,10 +2,11 @@
  * Part of the server stand-in: the entity delivery hub. Each client (by its ClientId) has one
  * open delivery stream, fed from an outbox. Opening a stream sends a reset of every named
  * collection for the client's user; associating with a space or an organization resends that
- * scope's collections; a change of the store resends the collections it touches to the users
- * concerned, or to the clients associated with the space or organization it belongs to; items
- * taken away are sent as removed, so screens that show them close. Signing out ends the user's
- * streams as unauthenticated, so the client asks for a new sign-in.
+ * scope's collections; a change of the store sends the items it touches, as added or replaced or
+ * as removed, to the clients associated with the space or organization they belong to or to the
+ * streams of their user, so screens that show a removed item close; collections made from other
+ * state (spaces, permissions, members) are resent whole to the users concerned. Signing out ends
+ * the user's streams as unauthenticated, so the client asks for a new sign-in.
  */
 using System.Collections;
 using System.Threading.Channels;
@@ -88,6 +89,29 @@ public class Deliveries(Store store)
 	}
 
 	/// <summary>
+	/// Sends the given items of the named collections of a space or an organization to the clients
+	/// associated with it, or of a user to the user's streams: those the scope holds as added or
+	/// replaced, the others as removed, so the rest of the collection (and the rows ticked in it)
+	/// stays as it is, and the screens that show a removed item close. Call under store.Sync.
+	/// </summary>
+	public void Changed(Guid scopeId, IEnumerable<Guid> ids, params string[] names)
+	{
+		foreach (var name in names)
+		{
+			var items = store.Items(name, scopeId);
+			var held = ids.Where(items.ContainsKey).Select(id => items[id]).ToList();
+			var gone = ids.Where(id => !items.ContainsKey(id)).ToHashSet();
+			foreach (var client in clients.Values.Where(c => c.SpaceId == scopeId || c.OrganizationId == scopeId || c.UserId == scopeId))
+			{
+				if (held.Count > 0)
+					client.Outbox?.Writer.TryWrite(new CollectionChangedMessage { CollectionName = name, AddOrReplaceEntitiesMessage = new AddOrReplaceEntitiesMessage { KnownCollection = Reset(name, held).ResetItemsMessage!.KnownCollection! } });
+				if (gone.Count > 0)
+					client.Outbox?.Writer.TryWrite(new CollectionChangedMessage { CollectionName = name, RemoveItemsMessage = new RemoveItemsMessage { Ids = new IdsMessage(gone) } });
+			}
+		}
+	}
+
+	/// <summary>
 	/// Resends the named collections to every stream of the given users. Call under store.Sync.
 	/// </summary>
 	public void Resend(IEnumerable<Guid> userIds, params string[] names)
@@ -95,17 +119,6 @@ public class Deliveries(Store store)
 		var users = userIds.ToHashSet();
 		foreach (var client in clients.Values.Where(c => users.Contains(c.UserId)))
 			Send(client, names);
-	}
-
-	/// <summary>
-	/// Tells every stream of the given users that the items of the named collection are gone.
-	/// Call under store.Sync.
-	/// </summary>
-	public void Removed(IEnumerable<Guid> userIds, string name, HashSet<Guid> ids)
-	{
-		var users = userIds.ToHashSet();
-		foreach (var client in clients.Values.Where(c => users.Contains(c.UserId)))
-			client.Outbox?.Writer.TryWrite(new CollectionChangedMessage { CollectionName = name, RemoveItemsMessage = new RemoveItemsMessage { Ids = new IdsMessage(ids) } });
 	}
 
 	/// <summary>

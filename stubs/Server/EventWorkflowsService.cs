@@ -30,7 +30,7 @@ public class EventWorkflowsService(Store store, Deliveries deliveries) : IEventW
 				Environment = request.Environment,
 			};
 			store.Items("EventWorkflows", space.PublicId)[workflow.Id] = workflow;
-			deliveries.Changed(space.PublicId, "EventWorkflows");
+			deliveries.Changed(space.PublicId, [workflow.Id], "EventWorkflows");
 
 			return Task.FromResult(new AddEventWorkflowResponse { EventWorkflow = workflow });
 		}
@@ -45,7 +45,7 @@ public class EventWorkflowsService(Store store, Deliveries deliveries) : IEventW
 			workflow.WorkflowTitle = request.Title;
 			workflow.Instructions = request.Instructions;
 			workflow.Enabled = request.Enabled;
-			deliveries.Changed(space.PublicId, "EventWorkflows");
+			deliveries.Changed(space.PublicId, [workflow.Id], "EventWorkflows");
 
 			return Task.FromResult(new UpdateEventWorkflowResponse { EventWorkflow = workflow });
 		}
@@ -60,7 +60,7 @@ public class EventWorkflowsService(Store store, Deliveries deliveries) : IEventW
 			{
 				var (space, _) = store.InSpaceOf<EventWorkflowMessage>(userId, "EventWorkflows", id);
 				store.Items("EventWorkflows", space.PublicId).Remove(id);
-				deliveries.Changed(space.PublicId, "EventWorkflows");
+				deliveries.Changed(space.PublicId, [id], "EventWorkflows");
 			}
 		}
 

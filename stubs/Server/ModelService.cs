@@ -62,7 +62,7 @@ public class ModelService(Store store, Deliveries deliveries) : IModelService
 					}
 				}
 
-				deliveries.Changed(organization.PublicId, "HttpModels", "ModelSummaries");
+				deliveries.Changed(organization.PublicId, request.ModelPublicIds ?? [], "HttpModels", "ModelSummaries");
 			}
 		}
 
@@ -75,7 +75,7 @@ public class ModelService(Store store, Deliveries deliveries) : IModelService
 		store.Items("HttpModels", organization.PublicId)[id] = model;
 		store.Items("ModelSummaries", organization.PublicId)[id] = new ModelSummaryMessage { LanguageModelPublicId = id, ModelName = model.ModelName, ModelTypeId = ModelTypeId.HttpApi };
 		UseInAgents(organization, id, model);
-		deliveries.Changed(organization.PublicId, "HttpModels", "ModelSummaries");
+		deliveries.Changed(organization.PublicId, [id], "HttpModels", "ModelSummaries");
 	}
 
 	/// <summary>

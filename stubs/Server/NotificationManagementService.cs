@@ -19,7 +19,7 @@ public class NotificationManagementService(Store store, Deliveries deliveries) :
 		{
 			var notifications = store.Items("Notifications", userId);
 			var deleted = request.NotificationPublicIds.Where(notifications.Remove).ToHashSet();
-			deliveries.Removed([userId], "Notifications", deleted);
+			deliveries.Changed(userId, deleted, "Notifications");
 			return Task.FromResult(new DeleteNotificationsResponse { DeletedNotificationPublicIds = deleted });
 		}
 	}
@@ -35,7 +35,7 @@ public class NotificationManagementService(Store store, Deliveries deliveries) :
 				if (notifications.GetValueOrDefault(id) is NotificationMessage notification)
 					notification.ReadingStatus = request.ReadingStatus;
 			}
-			deliveries.Resend([userId], "Notifications");
+			deliveries.Changed(userId, request.NotificationPublicIds, "Notifications");
 		}
 
 		return Task.FromResult(new SetReadingStatusResponse());

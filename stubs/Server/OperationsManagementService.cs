@@ -45,7 +45,7 @@ public class OperationsManagementService(Store store, Deliveries deliveries) : I
 			};
 			SetPluginStates(operation, request.PluginEnabledStates);
 			store.Items("Operations", space.PublicId)[operation.OperationPublicId] = operation;
-			deliveries.Changed(space.PublicId, "Operations");
+			deliveries.Changed(space.PublicId, [operation.OperationPublicId], "Operations");
 
 			return Task.FromResult(new AddOperationToSpaceResponse { Operation = operation });
 		}
@@ -65,7 +65,7 @@ public class OperationsManagementService(Store store, Deliveries deliveries) : I
 			operation.OperationName = request.OperationName ?? operation.OperationName;
 			operation.Instructions = request.Instructions ?? operation.Instructions;
 			SetPluginStates(operation, request.PluginEnabledStates);
-			deliveries.Changed(space.PublicId, "Operations");
+			deliveries.Changed(space.PublicId, [operation.OperationPublicId], "Operations");
 
 			return Task.FromResult(new UpdateOperationResponse { Operation = operation });
 		}
@@ -80,7 +80,7 @@ public class OperationsManagementService(Store store, Deliveries deliveries) : I
 			{
 				var (space, _) = store.InSpaceOf<OperationMessage>(userId, "Operations", id);
 				store.Items("Operations", space.PublicId).Remove(id);
-				deliveries.Changed(space.PublicId, "Operations");
+				deliveries.Changed(space.PublicId, [id], "Operations");
 			}
 		}
 
@@ -98,7 +98,7 @@ public class OperationsManagementService(Store store, Deliveries deliveries) : I
 				operation.AccessKey1 = key;
 			else
 				operation.AccessKey2 = key;
-			deliveries.Changed(space.PublicId, "Operations");
+			deliveries.Changed(space.PublicId, [operation.OperationPublicId], "Operations");
 
 			return Task.FromResult(new RegenerateAccessKeyResponse { OperationPublicId = operation.OperationPublicId, AccessKey = key });
 		}

@@ -20,7 +20,7 @@ public class RegisteredEventsService(Store store, Deliveries deliveries) : IRegi
 			var space = store.SpaceOf(userId, request.SpacePublicId);
 			var registeredEvent = new RegisteredEventMessage { PublicId = Guid.NewGuid(), EventName = request.EventName, AccessKey1 = Guid.NewGuid(), AccessKey2 = Guid.NewGuid() };
 			store.Items("RegisteredEvents", space.PublicId)[registeredEvent.PublicId] = registeredEvent;
-			deliveries.Changed(space.PublicId, "RegisteredEvents");
+			deliveries.Changed(space.PublicId, [registeredEvent.PublicId], "RegisteredEvents");
 
 			return Task.FromResult(new AddEventToSpaceResponse { RegisteredEvent = registeredEvent });
 		}
@@ -33,7 +33,7 @@ public class RegisteredEventsService(Store store, Deliveries deliveries) : IRegi
 		{
 			var (space, registeredEvent) = store.InSpaceOf<RegisteredEventMessage>(userId, "RegisteredEvents", request.RegisteredEventPublicId);
 			registeredEvent.EventName = request.EventName;
-			deliveries.Changed(space.PublicId, "RegisteredEvents");
+			deliveries.Changed(space.PublicId, [registeredEvent.PublicId], "RegisteredEvents");
 		}
 
 		return Task.FromResult(new UpdateEventResponse());
@@ -49,9 +49,10 @@ public class RegisteredEventsService(Store store, Deliveries deliveries) : IRegi
 				var (space, _) = store.InSpaceOf<RegisteredEventMessage>(userId, "RegisteredEvents", id);
 				store.Items("RegisteredEvents", space.PublicId).Remove(id);
 				var workflows = store.Items("EventWorkflows", space.PublicId);
-				foreach (var workflow in workflows.Values.Cast<EventWorkflowMessage>().Where(w => w.EventDefinitionPublicId == id).ToList())
-					workflows.Remove(workflow.Id);
-				deliveries.Changed(space.PublicId, "RegisteredEvents", "EventWorkflows");
+				var gone = workflows.Values.Cast<EventWorkflowMessage>().Where(w => w.EventDefinitionPublicId == id).Select(w => w.Id).ToList();
+				gone.ForEach(workflowId => workflows.Remove(workflowId));
+				deliveries.Changed(space.PublicId, [id], "RegisteredEvents");
+				deliveries.Changed(space.PublicId, gone, "EventWorkflows");
 			}
 		}
 
@@ -69,7 +70,7 @@ public class RegisteredEventsService(Store store, Deliveries deliveries) : IRegi
 				registeredEvent.AccessKey1 = key;
 			else
 				registeredEvent.AccessKey2 = key;
-			deliveries.Changed(space.PublicId, "RegisteredEvents");
+			deliveries.Changed(space.PublicId, [registeredEvent.PublicId], "RegisteredEvents");
 
 			return Task.FromResult(new RegenerateAccessKeyResponse { RegisteredEventPublicId = registeredEvent.PublicId, AccessKey = key });
 		}

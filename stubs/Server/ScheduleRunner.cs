@@ -127,7 +127,7 @@ public class ScheduleRunner(Store store, Deliveries deliveries, ILogger<Schedule
 			OccurredAtUtc = DateTime.UtcNow,
 			ActivityFailure = failure is null ? null : new ActivityFailure { Description = failure },
 		});
-		deliveries.Changed(work.SpaceId, "ScheduledWorkflows");
+		deliveries.Changed(work.SpaceId, [work.Workflow.Id], "ScheduledWorkflows");
 	}
 
 	/// <summary>

@@ -84,18 +84,13 @@ public class ScheduleService(Store store, Deliveries deliveries) : IScheduleServ
 				};
 				store.Schedules[id] = new ScheduledWork(spaceId, userId, workflow);
 				store.Items("ScheduledWorkflows", spaceId)[id] = workflow;
+				deliveries.Changed(spaceId, [id], "ScheduledWorkflows");
 			}
 			else if (result.Payload is RemoveScheduleItemResponse removed && store.Schedules.Remove(removed.Id, out var work))
 			{
-				spaceId = work.SpaceId;
-				store.Items("ScheduledWorkflows", spaceId).Remove(removed.Id);
+				store.Items("ScheduledWorkflows", work.SpaceId).Remove(removed.Id);
+				deliveries.Changed(work.SpaceId, [removed.Id], "ScheduledWorkflows");
 			}
-			else
-			{
-				return;
-			}
-
-			deliveries.Changed(spaceId, "ScheduledWorkflows");
 		}
 	}
 
@@ -119,7 +114,7 @@ public class ScheduleService(Store store, Deliveries deliveries) : IScheduleServ
 					tools.Add(new ToolForActivityMessage { ToolName = state.ToolName, ToolPresence = state.ToolPresence });
 			}
 
-			deliveries.Changed(work.SpaceId, "ScheduledWorkflows");
+			deliveries.Changed(work.SpaceId, [work.Workflow.Id], "ScheduledWorkflows");
 		}
 
 		return Task.FromResult(new UpdateActivityResponse());
@@ -136,7 +131,7 @@ public class ScheduleService(Store store, Deliveries deliveries) : IScheduleServ
 				store.Schedules.Remove(id);
 				store.Items("ScheduledWorkflows", work.SpaceId).Remove(id);
 				SchedulerPluginForTesting.StorageForTesting.TryRemoveScheduledUnitAsync(id);
-				deliveries.Changed(work.SpaceId, "ScheduledWorkflows");
+				deliveries.Changed(work.SpaceId, [id], "ScheduledWorkflows");
 			}
 		}
 

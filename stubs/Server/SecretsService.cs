@@ -29,7 +29,7 @@ public class SecretsService(Store store, Deliveries deliveries) : ISecretsServic
 			};
 			store.Items("SpaceSecrets", space.PublicId)[secret.Id] = secret;
 			store.SecretValues[secret.Id] = request.SecretValue;
-			deliveries.Changed(space.PublicId, "SpaceSecrets");
+			deliveries.Changed(space.PublicId, [secret.Id], "SpaceSecrets");
 
 			return Task.FromResult(new AddTextSecretToSpaceResponse { Secret = secret });
 		}
@@ -47,7 +47,7 @@ public class SecretsService(Store store, Deliveries deliveries) : ISecretsServic
 			secret.Description = request.Description;
 			if (request.SecretValue != null)
 				store.SecretValues[secret.Id] = request.SecretValue;
-			deliveries.Changed(space.PublicId, "SpaceSecrets");
+			deliveries.Changed(space.PublicId, [secret.Id], "SpaceSecrets");
 		}
 
 		return Task.FromResult(new UpdateTextSecretResponse());
@@ -63,7 +63,7 @@ public class SecretsService(Store store, Deliveries deliveries) : ISecretsServic
 				var (space, _) = store.InSpaceOf<SecretMessage>(userId, "SpaceSecrets", id);
 				store.Items("SpaceSecrets", space.PublicId).Remove(id);
 				store.SecretValues.Remove(id);
-				deliveries.Changed(space.PublicId, "SpaceSecrets");
+				deliveries.Changed(space.PublicId, [id], "SpaceSecrets");
 			}
 		}
 

@@ -28,7 +28,7 @@ public class ToolsManagementService(Store store, Deliveries deliveries) : ITools
 			else
 				toolset.AccessKey2 = key;
 
-			deliveries.Changed(organization.PublicId, "Toolsets");
+			deliveries.Changed(organization.PublicId, [toolset.ToolsetExternalId], "Toolsets");
 			return Task.FromResult(new RegenerateAccessKeyResponse { ToolsetExternalId = toolset.ToolsetExternalId, AccessKey = key });
 		}
 	}

@@ -48,6 +48,8 @@ public partial class ClientJobTests
         operations.OperationsProxy.SelectedItems.Add(operations.OperationsProxy.Items![0]);
         await operations.DeleteCommand.ExecuteAsync(null);
         await Client.Until(() => operations.OperationsProxy.Items is { Count: 0 });
+        // The deleted operation's editor closes.
+        await Client.Until(() => !main.Regions.CenterRegion.Items.Contains(editor));
     });
 
     async Task<SecretEditorVM> NewSecretAsync(MainContentVM main, SecretsVM secrets, string token)

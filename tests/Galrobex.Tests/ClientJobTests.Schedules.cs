@@ -2,7 +2,8 @@
  * The client's scheduled workflows job against the server stand-in and its language model
  * stand-in: the agent schedules instructions from chat, the schedule shows in the Schedules panel,
  * runs, and its history and a run's transcript open; changed instructions reach the next run, the
- * agent reads the runs in the schedule's history, and the schedule is deleted.
+ * agent reads the runs in the schedule's history, and the schedules are deleted, a ticked one
+ * staying ticked while another runs.
  */
 using Galrobex.Platform.UI;
 
@@ -60,9 +61,26 @@ public partial class ClientJobTests
         await RunSayingAsync(main, history, "Say goodbye");
         Assert.Contains("\"EventType\":\"WorkflowCompleted\"", await SendAsync(chat, $$$"""{"plugin":"Scheduler","endpoint":"/getscheduleitemhistory","requestBody":{"id":"{{{schedule.Id}}}"}}"""));
 
+        // A second schedule, due in an hour, is ticked in the panel's list; a run of the first
+        // comes in, the tick stands, and Delete takes the ticked schedule away.
+        Assert.Contains("The call succeeded", await SendAsync(chat, """
+            {"plugin":"Scheduler","endpoint":"/addscheduleitem","requestBody":{"title":"Report","instructions":"Sum up",
+            "schedule":{"objectType":"IntervalSchedule","interval":"00000:01:00:00"}}}
+            """));
+        await Client.Until(() => schedules.ScheduledWorkflowMessages.Count == 2);
+        var list = new Avalonia.Controls.Window { Content = new ScheduleItemsView { DataContext = schedules } };
+        list.Show();
+        var greeting = schedules.ScheduledWorkflowMessages[0];
+        schedules.SelectedItems.Add(schedules.ScheduledWorkflowMessages[1]);
+        await Client.Until(() => schedules.ScheduledWorkflowMessages[0] != greeting);
+        Assert.Equal("Report", Assert.Single(schedules.SelectedItems).ScheduleItem.Title);
+        await schedules.DeleteCommand.ExecuteAsync(null);
+        await Client.Until(() => schedules.ScheduledWorkflowMessages.Count == 1);
+
         schedules.SelectedItems.Add(schedules.ScheduledWorkflowMessages[0]);
         await schedules.DeleteCommand.ExecuteAsync(null);
         await Client.Until(() => schedules.ScheduledWorkflowMessages.Count == 0);
+        list.Close();
         Assert.Contains("\"ScheduledItems\":[]", await SendAsync(chat, """{"plugin":"Scheduler","endpoint":"/getscheduleitems","requestBody":{}}"""));
     });
 }

@@ -35,7 +35,9 @@ public partial class ScheduleItemsVM
     {
         if (UIEnvironment.DesignTime) return;
 
-        var items = selectedItems;
+        // The rows ticked when Delete is pressed: a run that changes a row while the question is
+        // open redraws it unticked.
+        var items = selectedItems?.ToList();
 
         if (items == null || items.Count < 1) return;
 
