@@ -250,14 +250,15 @@ public class Store
 
 	/// <summary>
 	/// Gives a new organization what its members cannot create themselves: its agent, named after
-	/// it and on no model yet, its toolset with two access keys, and the plugins.
+	/// it in the letters and digits an agent's name allows and on no model yet, its toolset with
+	/// two access keys, and the plugins.
 	/// </summary>
 	public void StartOrganization(Organization organization)
 	{
 		var agent = new OrganizationAgentMessage
 		{
 			PublicId = Guid.NewGuid(),
-			Username = organization.Name + "Agent",
+			Username = new string(organization.Name.Where(char.IsAsciiLetterOrDigit).Take(27).ToArray()) + "Agent",
 			TemperatureFloat = 0,
 			Persona = $"The agent of {organization.Name}.",
 			Instructions = string.Empty,

@@ -5,6 +5,7 @@
  */
 using Calcium;
 using Galrobex.Platform.EntityModel.DeliveryModel;
+using Galrobex.Platform.Inferencing.CompletionModel;
 using Galrobex.Platform.ModelManagement.CollectionMessages;
 using Galrobex.Platform.Tooling;
 using Galrobex.Platform.UI;
@@ -49,10 +50,24 @@ public partial class ClientJobTests
         editor.HttpModelVM.ModelName = "local-chat-two";
         await editor.SaveCommand.ExecuteAsync(null);
         await Client.Until(() => names().SequenceEqual(["local-chat-two"]));
-        var saved = Dependency.Resolve<ICollectionService>().GetReadOnlyCollection<Guid, HttpModelMessage>("HttpModels").Single();
-        Assert.Contains(saved.ModelSettings, s => s.SettingValue.StringValue == "http://127.0.0.1:5099/v1/chat/completions");
+        var httpModels = Dependency.Resolve<ICollectionService>().GetReadOnlyCollection<Guid, HttpModelMessage>("HttpModels");
+        Assert.Contains(httpModels.Single().ModelSettings, s => s.SettingValue.StringValue == "http://127.0.0.1:5099/v1/chat/completions");
+        // A required option left empty shows its error and is not sent, as a refused name is not.
+        editor.OptionItems.OfType<UrlProviderOptionVM>().Single().OptionValue = "";
+        await editor.SaveCommand.ExecuteAsync(null);
 
-        await NewModelAsync(main, models, "second-one");
+        var second = await NewModelAsync(main, models, "second-one");
+        Assert.Contains(httpModels.Single(m => m.ModelName == "local-chat-two").ModelSettings, s => s.SettingValue.StringValue == "http://127.0.0.1:5099/v1/chat/completions");
+        // The provider and API format chosen are saved, and an editor opens on them again.
+        second.SelectedEndpointProviderId = EndpointProviderId.Gem;
+        second.OptionItems.OfType<PathProviderOptionVM>().Single().OptionValue = "gemini-lite";
+        second.OptionItems.OfType<HeaderProviderOptionVM>().Single().OptionValue = "sk-local";
+        await second.SaveCommand.ExecuteAsync(null);
+        await Client.Until(() => httpModels.Single(m => m.ModelName == "second-one").ApiFormatId == ApiFormatId.GemGC);
+        // The editor that the list's Edit builds on the model as the server sent it back.
+        var reopened = new HttpModelEditorVM { HttpModelVM = models.ModelsProxy.Items!.Single(m => m.ModelName == "second-one") };
+        Assert.Equal((EndpointProviderId.Gem, ApiFormatId.GemGC), (reopened.SelectedEndpointProviderId, reopened.SelectedApiFormat));
+
         models.ModelsProxy.SelectedItems.Add(models.ModelsProxy.Items!.Single(m => m.ModelName == "second-one"));
         await models.DeleteCommand.ExecuteAsync(null);
         await Client.Until(() => names().SequenceEqual(["local-chat-two"]));

@@ -390,6 +390,8 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
             return;
 
         using var busy = BusyTracker.EnterBusy();
+        httpModelVM.EndpointProviderId = SelectedEndpointProviderId;
+        httpModelVM.ApiFormatId = SelectedApiFormat!.Value;
         httpModelVM.ModelSettings = new(BuildModelSettingsFromOptions());
         var message = httpModelVM.ToMessage();
         var organizationPublicId = Dependency.Resolve<IOrganizationIdentifier>().PublicId;
@@ -417,10 +419,10 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
     }
 
     /// <summary>
-    /// The child's errors count too, so a fault in the model fields disables Save even when this
-    /// view model has none of its own.
+    /// The child's and the option fields' errors count too, so a fault in the model fields or in an
+    /// option disables Save even when this view model has none of its own.
     /// </summary>
-    public override bool HasErrors => (((INotifyDataErrorInfo?)this.httpModelVM)?.HasErrors ?? false) || base.HasErrors;
+    public override bool HasErrors => (((INotifyDataErrorInfo?)this.httpModelVM)?.HasErrors ?? false) || OptionItems.OfType<INotifyDataErrorInfo>().Any(o => o.HasErrors) || base.HasErrors;
 
     #region Template
 

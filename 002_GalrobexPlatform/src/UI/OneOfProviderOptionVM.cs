@@ -61,6 +61,11 @@ namespace Galrobex.Platform.UI
             set => Set(ref selectedChoice, value);
         }
 
+        /// <summary>
+        /// The selected choice's field errors count as this option's own.
+        /// </summary>
+        public override bool HasErrors => SelectedChoice is System.ComponentModel.INotifyDataErrorInfo { HasErrors: true } || base.HasErrors;
+
         public bool IsSatisfied()
         {
             if (!Required)
