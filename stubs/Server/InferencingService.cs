@@ -26,6 +26,7 @@ using Galrobex.Platform.Inferencing.RpcInferencingService;
 using Galrobex.Platform.ModelManagement.CollectionMessages;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.SettingsModel;
+using Galrobex.Platform.Text.Json;
 using Galrobex.Platform.Tooling.CollectionMessages;
 using Grpc.Core;
 using ProtoBuf.Grpc;
@@ -158,8 +159,9 @@ public class InferencingService(Store store, Deliveries deliveries) : IInferenci
 					result = new ApiResponse(ex is JsonException ? 400 : 404, [ex.Message], call.PublicId);
 				}
 
-				var added = ApiCallUtility.AddApiResultToConversation(conversation, result);
-				await send(Reply(conversationId, system: $"Result of {call.PluginName} {call.Endpoint}: {added.SystemMessage.Text}", call: call, success: result.Success), cancellation);
+				ApiCallUtility.AddApiResultToConversation(conversation, result);
+				// Shown with relaxed escaping, so that <, ' and & read as plainly as in the agent's answer.
+				await send(Reply(conversationId, system: $"Result of {call.PluginName} {call.Endpoint}: {Dependency.Resolve<IJsonSerializer>().Serialize(result, enableUnsafeJsonEscaping: true)}", call: call, success: result.Success), cancellation);
 				ScheduleService.Follow(store, deliveries, space.PublicId, userId, result);
 			}
 		}

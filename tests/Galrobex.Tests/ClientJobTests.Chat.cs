@@ -1,8 +1,8 @@
 /*
  * The client's chat job against the server stand-in and its language model stand-in: the space's
- * agent answers in one conversation, runs a plugin call written in the user's message, a model
- * endpoint that cannot be reached shows its error, and a space with no agent on a model opens the
- * model endpoint editor.
+ * agent answers in one conversation, runs a plugin call written in the user's message and shows a
+ * call's result unescaped, a model endpoint that cannot be reached shows its error, and a space with
+ * no agent on a model opens the model endpoint editor.
  */
 using Galrobex.Platform.UI;
 
@@ -46,6 +46,9 @@ public partial class ClientJobTests
         Assert.Contains("System: Calling Scheduler /getscheduleitems", call);
         Assert.Contains("\"success\":true", call);
         Assert.Contains("AI: The call succeeded and returned: {\"ScheduledItems\":[]}", call);
+
+        string unknown = await SendAsync(chat, """{"plugin":"NoSuchPlugin","endpoint":"/x","requestBody":{}}""");
+        Assert.Contains("name 'NoSuchPlugin'", unknown.Split('\n').Single(m => m.StartsWith("System: Result of")));
     });
 
     [Fact]
