@@ -8,7 +8,6 @@
  */
 using Galrobex.Inferencing.ConversationModel;
 using Galrobex.Inferencing.PluginModel.Plugins.Scheduler;
-using Galrobex.Platform.EntityModel;
 using Galrobex.Platform.Inferencing.TranscriptModel;
 using Galrobex.Platform.RpcServiceModel.RpcMessages;
 using Galrobex.Platform.RpcServices;
@@ -148,19 +147,12 @@ public class ScheduleService(Store store, Deliveries deliveries) : IScheduleServ
 		{
 			var runs = Find(userId, request.ScheduledItemPublicId).Runs
 				.Where(r => r.RanAt >= (request.OccurredAfterInclusive ?? DateTime.MinValue) && r.RanAt < (request.OccurredBeforeExclusive ?? DateTime.MaxValue))
-				.OrderByDescending(r => r.RanAt).ToList();
+				.OrderByDescending(r => r.RanAt).Select(r => r.ToDto()).ToList();
 			long index = request.PagingParameters?.PageIndex ?? 0;
 			long size = request.PagingParameters?.ItemsPerPageMax is > 0 and var max ? max : Math.Max(runs.Count, 1);
 			return Task.FromResult(new GetActivityHistoryResponse
 			{
-				HistoryPage = new EntityPage<ScheduleHistoryItemDto>
-				{
-					PageIndexZeroBased = index,
-					PageCount = (runs.Count + size - 1) / size,
-					ItemCountInTotal = runs.Count,
-					ItemsPerPage = size,
-					Items = runs.Skip((int)(index * size)).Take((int)size).Select(r => r.ToDto()).ToList(),
-				},
+				HistoryPage = Store.Page(runs, index, size),
 			});
 		}
 	}

@@ -180,6 +180,18 @@ public class Store
 
 	public static string NewToken() => Convert.ToBase64String(RandomNumberGenerator.GetBytes(32));
 
+	/// <summary>
+	/// The page at the zero-based index of the given size, out of items already in their order.
+	/// </summary>
+	public static EntityPage<T> Page<T>(List<T> items, long index, long size) => new()
+	{
+		PageIndexZeroBased = index,
+		PageCount = (items.Count + size - 1) / size,
+		ItemCountInTotal = items.Count,
+		ItemsPerPage = size,
+		Items = items.Skip((int)(index * size)).Take((int)size).ToList(),
+	};
+
 	public User? FindUser(string usernameOrEmail) =>
 		Users.FirstOrDefault(u => string.Equals(u.Username, usernameOrEmail, StringComparison.OrdinalIgnoreCase)
 			|| string.Equals(u.EmailAddress, usernameOrEmail, StringComparison.OrdinalIgnoreCase));

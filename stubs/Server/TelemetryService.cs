@@ -3,7 +3,6 @@
  * (registrations begun, users made, consoles connected), which the system's owner reads one kind
  * at a time within an optional window of creation times, a page at a time.
  */
-using Galrobex.Platform.EntityModel;
 using Galrobex.Platform.RpcServices;
 using Galrobex.Platform.Telemetry.RpcTelemetryService;
 using ProtoBuf.Grpc;
@@ -33,14 +32,7 @@ public class TelemetryService(Store store) : ITelemetryService
 
 			return Task.FromResult(new GetTelemetryEventsResponse
 			{
-				TelemetryEventsPage = new EntityPage<TelemetryEventMessage>
-				{
-					PageIndexZeroBased = pageIndex,
-					PageCount = (events.Count + pageSize - 1) / pageSize,
-					ItemCountInTotal = events.Count,
-					ItemsPerPage = pageSize,
-					Items = events.Skip((int)(pageIndex * pageSize)).Take((int)pageSize).ToList(),
-				},
+				TelemetryEventsPage = Store.Page(events, pageIndex, pageSize),
 			});
 		}
 	}
