@@ -3,6 +3,8 @@
  * against the server stand-in: each panel of the left region as its view shows it, and the
  * editors its commands open in the center region.
  */
+using Avalonia.Controls;
+using Avalonia.Data;
 using Calcium;
 using Galrobex.Platform;
 using Galrobex.Platform.EntityModel.DeliveryModel;
@@ -67,7 +69,7 @@ public partial class ClientJobTests
         editor.SecretValue = "value-of-" + token;
         editor.SaveCommand.Execute(null);
         // A saved secret's editor closes; a refused one stays open with its error.
-        await Client.Until(() => editor.HasErrors || !main.Regions.CenterRegion.Items.Contains(editor));
+        await Client.Until(() => editor.HasErrors || editor.SecretVM.HasErrors || !main.Regions.CenterRegion.Items.Contains(editor));
         return editor;
     }
 
@@ -86,6 +88,13 @@ public partial class ClientJobTests
         var again = await NewSecretAsync(main, secrets, "API_KEY");
         Assert.True(again.HasErrors);
         Assert.Contains(ClientResources.Validation_ValueExistsInSpace_Message, ((System.ComponentModel.INotifyDataErrorInfo)again).GetErrors("__Validation__").Cast<object>().Select(e => e.ToString()));
+        // Another token clears the error, and the secret saves.
+        again.SecretVM.Token = "WEBHOOK_TOKEN";
+        again.SaveCommand.Execute(null);
+        await Client.Until(() => tokens().Contains("WEBHOOK_TOKEN"));
+        // An empty token shows its error, and Save sends nothing.
+        var empty = await NewSecretAsync(main, secrets, "");
+        Assert.True(empty.SecretVM.HasErrors);
 
         secrets.Secrets!.Single(s => s.Token == "GITHUB_TOKEN").EditCommand.Execute(null);
         var rename = await EditorAsync<SecretEditorVM>(main, e => e.SecretVM.Token == "GITHUB_TOKEN");
@@ -108,7 +117,7 @@ public partial class ClientJobTests
 
         secrets.SelectedItems.Add(secrets.Secrets!.Single(s => s.Token == "API_KEY"));
         await secrets.DeleteSecretsCommand.ExecuteAsync(null);
-        await Client.Until(() => tokens().SequenceEqual(["GITLAB_TOKEN"]));
+        await Client.Until(() => tokens().Order().SequenceEqual(["GITLAB_TOKEN", "WEBHOOK_TOKEN"]));
     });
 
     [Fact]
@@ -120,9 +129,14 @@ public partial class ClientJobTests
 
         Add(events.Toolbar);
         var editor = await EditorAsync<RegisteredEventEditorVM>(main);
+        // A key box shows its URL as the binding last heard it announced.
+        TextBlock KeyBox(string url) => new() { DataContext = editor, [!TextBlock.TextProperty] = new Binding(url) };
+        var key1Box = KeyBox(nameof(editor.AccessKey1Url));
         editor.RegisteredEventVM.EventName = "OrderPlaced";
         editor.SaveCommand.Execute(null);
         await Client.Until(() => events.RegisteredEvents?.Count == 1 && editor.RegisteredEventVM.Saved);
+        Assert.NotEqual(Guid.Empty, editor.RegisteredEventVM.AccessKey1);
+        Assert.Equal(editor.AccessKey1Url, key1Box.Text);
         // Saving again renames the event the server made.
         editor.RegisteredEventVM.EventName = "OrderShipped";
         editor.SaveCommand.Execute(null);
@@ -135,8 +149,9 @@ public partial class ClientJobTests
         editor = await EditorAsync<RegisteredEventEditorVM>(main, e => e.RegisteredEventVM.Saved);
         Assert.Equal("OrderShipped", editor.RegisteredEventVM.EventName);
         var key = editor.RegisteredEventVM.AccessKey2;
+        var key2Box = KeyBox(nameof(editor.AccessKey2Url));
         editor.RegenerateAccessKeyCommand.Execute(AccessKeyPosition.Second);
-        await Client.Until(() => editor.RegisteredEventVM.AccessKey2 != key);
+        await Client.Until(() => editor.RegisteredEventVM.AccessKey2 != key && key2Box.Text == editor.AccessKey2Url);
 
         editor.AddWorkflowCommand.Execute(null);
         var workflow = await EditorAsync<EventWorkflowEditorVM>(main);

@@ -233,13 +233,19 @@ public partial class RegisteredEventEditorVM : ValidatingVMBase, IInitializableV
 
    /// <summary>
    /// EventName maps to Title and Header, and each access key maps to its URL. Any named change,
-   /// listed or not, then re-checks Save if it is disabled; a null or empty name returns before
-   /// that.
+   /// listed or not, then re-checks Save if it is disabled; a null or empty name, raised when the
+   /// event's saved state is swapped in, announces the title and both URLs and returns before that.
    /// </summary>
    private void HandleRegisteredEventVMPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
    {
       string property = e.PropertyName;
-      if (string.IsNullOrEmpty(property) == true) return;
+      if (string.IsNullOrEmpty(property) == true)
+      {
+         this.SetTitle();
+         OnPropertyChanged(nameof(AccessKey1Url));
+         OnPropertyChanged(nameof(AccessKey2Url));
+         return;
+      }
 
       switch (property)
       {

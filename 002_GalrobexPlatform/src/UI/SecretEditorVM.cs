@@ -103,21 +103,31 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
         if (e.PropertyName == nameof(SecretVM.Token))
         {
             SetTitle();
+            // A changed token is no longer the one the server found in the space.
+            DataErrorNotifier.RemovePropertyError("__Validation__", valueExistsErrorId);
+            OnPropertyChanged(nameof(ValidationError));
         }
     }
 
+    private static readonly Guid valueExistsErrorId = Guid.Parse("5f0e3b55-8f3a-4c1e-9d55-0f1b0a6c2e71");
+
     /// <summary>
-    /// Created on first access; the command's can-execute check uses IsSaveEnabledAsync.
+    /// Created on first access; the command's can-execute check uses IsSaveEnabledAsync, which
+    /// SaveAsync asks first, so the editor's errors and those of its SecretVM refuse a save.
     /// </summary>
     public ICommand SaveCommand => this.saveCommand ??= new AsyncActionCommand(this.SaveAsync, this.IsSaveEnabledAsync);
 
     private async Task<bool> IsSaveEnabledAsync(object arg)
     {
-        return !this.DataErrorNotifier.HasErrors;
+        return !this.DataErrorNotifier.HasErrors && !this.SecretVM.HasErrors;
     }
 
     private async Task SaveAsync(object arg)
     {
+        if (!await this.IsSaveEnabledAsync(arg))
+        {
+            return;
+        }
         ISecretsService service = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<ISecretsService>();
         // An update changes the token and description, and the value only when a new one is
         // given; a saved secret otherwise keeps its value.
@@ -183,7 +193,7 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
             if (String.Equals(ex.Status.Detail, "the secret exists in the space"))
             {
                 DataErrorNotifier.AddPropertyError("__Validation__", new DataValidationError(
-                    Guid.Parse("5f0e3b55-8f3a-4c1e-9d55-0f1b0a6c2e71"), ClientResources.Validation_ValueExistsInSpace_Message));
+                    valueExistsErrorId, ClientResources.Validation_ValueExistsInSpace_Message));
                 OnPropertyChanged(nameof(ValidationError));
                 return;
             }
