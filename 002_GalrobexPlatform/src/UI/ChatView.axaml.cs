@@ -1,7 +1,8 @@
 /*
  * Connects the chat list's scroll position to the view model and carries out scroll-to-end
  * requests. When the list box template is applied, it captures the template's scroll viewer. From
- * then on, every scroll change reports to the view model how far the offset lies from the bottom.
+ * then on, every scroll change of the list reports to the view model how far the offset lies from
+ * the bottom, and a list that shows its end keeps it while its content and size change.
  * Enter in the prompt box goes to the view model, which decides whether the key press is consumed.
  * Scroll requests arrive through the messenger subscription made in the constructor and run on the
  * UI thread.
@@ -54,11 +55,22 @@ public partial class ChatView : UserControl, IMessageSubscriber<ScrollToEndMessa
 
     private void MessageListBox_ScrollChanged(object? sender, ScrollChangedEventArgs e)
     {
-        if (scrollViewer == null) return;
+        // The bubbles' text boxes have scroll viewers of their own, whose changes bubble up here.
+        if (scrollViewer == null || e.Source != scrollViewer) return;
+
+        // A list that showed its end keeps it when its content or size changes: a new
+        // bubble gets its height after it is added, the prompt box takes room as it grows, and a
+        // view shown again starts at the top.
+        if (shouldScrollToEnd && (e.ExtentDelta.Y != 0 || e.ViewportDelta.Y != 0))
+        {
+            scrollViewer.ScrollToEnd();
+            return;
+        }
 
         // Zero at the bottom, negative above it: with offset 300, extent 1000 and viewport 600,
         // the result is 300 - 400 = -100.
         double distanceFromScrollEnd = scrollViewer.Offset.Y - (scrollViewer.Extent.Height - scrollViewer.Viewport.Height);
+        shouldScrollToEnd = distanceFromScrollEnd >= 0;
 
         if (ViewModel != null)
             ViewModel.ScrolledDistanceFromBottom = distanceFromScrollEnd;
