@@ -182,15 +182,21 @@ public class Store
 
 	/// <summary>
 	/// The page at the zero-based index of the given size, out of items already in their order.
+	/// An index past the last page, or below the first, is clamped to it, as the client expects.
 	/// </summary>
-	public static EntityPage<T> Page<T>(List<T> items, long index, long size) => new()
+	public static EntityPage<T> Page<T>(List<T> items, long index, long size)
 	{
-		PageIndexZeroBased = index,
-		PageCount = (items.Count + size - 1) / size,
-		ItemCountInTotal = items.Count,
-		ItemsPerPage = size,
-		Items = items.Skip((int)(index * size)).Take((int)size).ToList(),
-	};
+		long pageCount = (items.Count + size - 1) / size;
+		index = Math.Clamp(index, 0, Math.Max(pageCount - 1, 0));
+		return new()
+		{
+			PageIndexZeroBased = index,
+			PageCount = pageCount,
+			ItemCountInTotal = items.Count,
+			ItemsPerPage = size,
+			Items = items.Skip((int)(index * size)).Take((int)size).ToList(),
+		};
+	}
 
 	public User? FindUser(string usernameOrEmail) =>
 		Users.FirstOrDefault(u => string.Equals(u.Username, usernameOrEmail, StringComparison.OrdinalIgnoreCase)

@@ -3,7 +3,8 @@
  * stand-in: the agent schedules instructions from chat, the schedule shows in the Schedules panel,
  * runs, and its history and a run's transcript open; changed instructions reach the next run, the
  * agent reads the runs in the schedule's history, and the schedules are deleted, a ticked one
- * staying ticked while another runs.
+ * staying ticked while another runs. The history's pager moves on after a page size change and
+ * shows the last page when a narrower window leaves fewer pages.
  */
 using Galrobex.Platform.UI;
 
@@ -35,9 +36,15 @@ public partial class ClientJobTests
     {
         var main = await OpenSpaceAsync();
         var chat = await ChatAsync(main, server.Url + "/v1/chat/completions");
+        // The twelve runs start late in a minute, so that a history window, set in whole minutes,
+        // can end at the next minute's start with a few runs before it.
+        int second = DateTime.Now.Second;
+        await Task.Delay(TimeSpan.FromSeconds(second < 40 ? 40 - second : second > 52 ? 100 - second : 0));
+        var now = DateTime.Now;
+        var nextMinute = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0).AddMinutes(1);
         string added = await SendAsync(chat, """
             Every two seconds, please: {"plugin":"Scheduler","endpoint":"/addscheduleitem","requestBody":{"title":"Greeting",
-            "instructions":"Say hello","schedule":{"objectType":"IntervalSchedule","interval":"00000:00:00:02"}}}
+            "instructions":"Say hello","schedule":{"objectType":"IntervalSchedule","interval":"00000:00:00:02"},"endCriteria":{"repetitionsMax":12}}}
             """);
         Assert.Contains("The call succeeded", added);
 
@@ -76,6 +83,20 @@ public partial class ClientJobTests
         Assert.Equal("Report", Assert.Single(schedules.SelectedItems).ScheduleItem.Title);
         await schedules.DeleteCommand.ExecuteAsync(null);
         await Client.Until(() => schedules.ScheduledWorkflowMessages.Count == 1);
+
+        // The pager: the twelve runs fill one page of 25; at 10 a page its ">" reaches the second
+        // page, and a window with fewer runs than that page shows its last page's runs.
+        await Client.Until(async () => { await history.GetHistoryCommand.ExecuteAsync(null); return history.TotalItemCount == 12; });
+        var next = new Avalonia.Controls.Button { DataContext = history, [!Avalonia.Controls.Button.IsEnabledProperty] = new Avalonia.Data.Binding(nameof(history.CanGoNext)) };
+        history.SelectedPageSize = 10;
+        await Client.Until(() => !history.Loading);
+        Assert.True(next.IsEnabled);
+        history.NextPageCommand.Execute(null);
+        await Client.Until(() => !history.Loading);
+        (history.UseRanBeforeFilter, history.RanBeforeDate, history.RanBeforeTime) = (true, nextMinute, nextMinute.TimeOfDay);
+        await history.GetHistoryCommand.ExecuteAsync(null);
+        Assert.Equal((1, history.TotalItemCount), (history.PageNumber, history.HistoryItems.Count));
+        Assert.InRange(history.TotalItemCount, 1, 10);
 
         schedules.SelectedItems.Add(schedules.ScheduledWorkflowMessages[0]);
         await schedules.DeleteCommand.ExecuteAsync(null);

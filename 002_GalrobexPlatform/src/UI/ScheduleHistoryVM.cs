@@ -156,7 +156,9 @@ namespace Galrobex.Platform.UI
 				if (Set(ref pageSize, value) == AssignmentResult.Modified)
 				{
 					OnPropertyChanged(nameof(TotalPages));
+					OnPropertyChanged(nameof(CanGoNext));
 					OnPropertyChanged(nameof(SummaryText));
+					RefreshCommandStates();
 				}
 			}
 		}
