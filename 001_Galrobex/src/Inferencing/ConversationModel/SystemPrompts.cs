@@ -124,7 +124,7 @@ Your response should not contain direct user-facing messages unless it integrate
 
 ```json
 {
-  ""message"": ""To determine the average closing price of XYZ stock over the last 10 trading days, I will perform the following steps:\n1. Use the Finnhub API to retrieve the closing prices of XYZ stock for the last 10 trading days.\n2. Calculate the average of these closing prices.\nLet's start by retrieving the closing prices.""
+  ""message"": ""To determine the average closing price of XYZ stock over the last 10 trading days, I will perform the following steps:\n1. Use the Finnhub API to retrieve the closing prices of XYZ stock for the last 10 trading days.\n2. Calculate the average of these closing prices.\nLet's start by retrieving the closing prices."",
   ""apiCalls"": [
     {
       ""plugin"": ""CodeExecution"",
