@@ -57,6 +57,7 @@ namespace Galrobex.Inferencing.PluginModel.Plugins.Notifier.Strategies
                 {
                     throw new NotFoundException($"Recipient with Id {recipientId} was not found.");
                 }
+                throw;
             }
 
             // The correlation number comes from the request unchanged, and stays null if the
