@@ -54,10 +54,10 @@ public class ForgivingMessageExtractor
     {
         var inQuotes = false;
         char currentChar;
-        // A quote flips inQuotes, so a comma or brace inside quotes does not end the value. When
+        // An unescaped quote flips inQuotes, so a comma or brace inside quotes does not end the value. When
         // the scan reaches the end with no terminator, lastChar + 1 equals the string length and
         // the value runs to the end.
-        var lastChar = startIndex;
+        var lastChar = startIndex - 1;
 
         for (var i = startIndex; i < jsonString.Length; i++)
         {
@@ -65,7 +65,16 @@ public class ForgivingMessageExtractor
 
             if (currentChar == '\"')
             {
-                inQuotes = !inQuotes;
+                var backslashes = 0;
+                while (i - backslashes - 1 >= startIndex && jsonString[i - backslashes - 1] == '\\')
+                {
+                    backslashes++;
+                }
+
+                if (backslashes % 2 == 0)
+                {
+                    inQuotes = !inQuotes;
+                }
             }
 
             if (!inQuotes && (currentChar == ',' || currentChar == '}'))
