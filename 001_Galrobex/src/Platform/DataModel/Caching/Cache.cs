@@ -44,13 +44,14 @@ public class Cache : ICache, IDisposable {
 
     private async Task SweepExpiredItemsAsync() {
         try {
-            while (this.tokenSource?.IsCancellationRequested == false) {
+            var token = this.tokenSource?.Token ?? new CancellationToken(true);
+            while (!token.IsCancellationRequested) {
                 await this.RemoveExpiredItemsAsync().NoSync();
-                if (await this.CheckIfSweepTaskShouldStopAsync(this.tokenSource.Token).NoSync()) {
+                if (await this.CheckIfSweepTaskShouldStopAsync(token).NoSync()) {
                     break;
                 }
 
-                await Task.Delay(this.sweepInterval, this.tokenSource.Token).NoSync();
+                await Task.Delay(this.sweepInterval, token).NoSync();
             }
         }
         finally {
@@ -142,10 +143,7 @@ public class Cache : ICache, IDisposable {
 
     private ITypedCache<TKey, TValue> GetCache<TKey, TValue>() where TValue : class {
         var cacheKey = (typeof(TKey), typeof(TValue));
-        if (!this.caches.TryGetValue(cacheKey, out var typedCache)) {
-            typedCache = this.factory.CreateTypedCache<TKey, TValue>();
-            this.caches[cacheKey] = typedCache;
-        }
+        ITypedCache typedCache = this.caches.GetOrAdd(cacheKey, _ => this.factory.CreateTypedCache<TKey, TValue>());
 
         return (ITypedCache<TKey, TValue>)typedCache;
     }
