@@ -147,6 +147,15 @@ public class Pool<T> : IPool<T>, IDisposable
                 this.bag.Add(item);
             }
 
+            // Dispose may have drained the bag while the kept items were out of it.
+            if (this.disposed)
+            {
+                while (this.bag.TryTake(out var leftover))
+                {
+                    this.disposeObject(leftover.Item);
+                }
+            }
+
             foreach (var item in toRemove)
             {
                 this.disposeObject(item);
