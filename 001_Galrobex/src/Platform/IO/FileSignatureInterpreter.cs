@@ -1,8 +1,8 @@
 /*
  * Lists the file types a stream could be by comparing its first bytes with a fixed table of
- * leading byte sequences. The constructor finds the longest sequence once. Each call rents a
+ * leading byte sequences. The constructor finds once how far the furthest sequence reaches. Each call rents a
  * buffer from the shared array pool, reads up to that many bytes, and collects every type whose
- * sequence matches the start of what was read. Several entries share identical bytes, so the
+ * sequence matches what was read at its expected position. Several entries share identical bytes, so the
  * result is a set that may hold several types or none. A reverse lookup returns the stored
  * sequence for a type, or null for types that have no entry.
  */
@@ -65,7 +65,7 @@ public class FileSignatureInterpreter
     {
         //- Fetching the maximum signature length when constructing so that
         //  we only need to do this once.
-        this.maxSignatureLength = fileSignatureDictionary.Values.Max(bytes => bytes.Length);
+        this.maxSignatureLength = fileSignatureDictionary.Max(entry => SignatureOffset(entry.Key) + entry.Value.Length);
         // The process-wide shared pool is used, so rented buffers may have been used before and
         // can hold leftover bytes.
         this.arrayPool          = ArrayPool<byte>.Shared;
@@ -103,10 +103,11 @@ public class FileSignatureInterpreter
             foreach (var entry in fileSignatureDictionary)
             {
                 var headerByteSequence = entry.Value;
+                var offset             = SignatureOffset(entry.Key);
 
                 //- If the length of the header file is less than the header we're comparing, the file can't be of
                 //  this type.
-                if (total < headerByteSequence.Length)
+                if (total < offset + headerByteSequence.Length)
                 {
                     // A stream shorter than a sequence, such as 3 bytes read against a 4-byte
                     // sequence, can never match it; an empty stream yields an empty set.
@@ -115,7 +116,7 @@ public class FileSignatureInterpreter
 
                 //- Get requested number of bytes from the array of headerBytes _and_ compare
                 // it to the headers of all of the potential FileTypes in our dictionary.
-                if (headerBytes.Take(headerByteSequence.Length).SequenceEqual(headerByteSequence))
+                if (headerBytes.Skip(offset).Take(headerByteSequence.Length).SequenceEqual(headerByteSequence))
                 {
                     // Every matching entry is added, so a stream that starts with bytes shared by
                     // several entries yields all of those types.
@@ -142,4 +143,10 @@ public class FileSignatureInterpreter
     /// <returns>The file signature as a byte array.</returns>
     public byte[]? GetSignatureForFileType(FileType fileType) =>
         fileSignatureDictionary.GetValueOrDefault(fileType);
+
+    /// <summary>
+    /// Gets the position in the header at which the signature of a <see cref="FileType"/> starts.
+    /// </summary>
+    private static int SignatureOffset(FileType fileType) =>
+        fileType is FileType.Mp4 or FileType.Mov ? 4 : 0;
 }
