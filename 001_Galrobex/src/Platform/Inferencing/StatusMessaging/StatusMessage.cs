@@ -55,7 +55,7 @@ public class StatusMessageProvider : IStatusMessageProvider, IAsyncProvider<Stat
 {
 	readonly Func<StatusProviderArgs, Task<IReadOnlyList<StatusMessage>>> getMessagesFunc;
 	/// <summary>
-	/// A ConcurrentQueue lets AddToQueue run while ProvideItemAsync enumerates it.
+	/// A ConcurrentQueue lets AddToQueue run while ProvideItemAsync drains it.
 	/// </summary>
 	readonly ConcurrentQueue<StatusMessage> messageQueue = new();
 
@@ -88,7 +88,11 @@ public class StatusMessageProvider : IStatusMessageProvider, IAsyncProvider<Stat
 		IReadOnlyList<StatusMessage> pluginMessages = await pluginMessagesProvider.GetMessagesAsync(args).NoSync();
 
 		// internal message queue
-		var messageQueueMessages = messageQueue.ToList();
+		var messageQueueMessages = new List<StatusMessage>();
+		while (messageQueue.TryDequeue(out var queuedMessage))
+		{
+			messageQueueMessages.Add(queuedMessage);
+		}
 
 		// Results come in a fixed order: queued messages first, then plugin messages, then
 		// delegate messages.
