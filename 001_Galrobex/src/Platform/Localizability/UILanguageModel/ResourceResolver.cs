@@ -4,8 +4,8 @@
  * ResourceManager plus a culture. Its GetString throws when either the type or the key is missing,
  * while TryGetString reports failure instead. ResxPathFormatter joins a type's full name and a
  * resource name with a pipe, and splits such a key back into its two parts. The extension methods
- * either wrap a key in a parser token, or go from a key back to a type through Type.GetType and
- * then to the string through any IResourceResolver.
+ * either wrap a key in a parser token, or go from a key back to a type through Type.GetType or
+ * the loaded assemblies and then to the string through any IResourceResolver.
  */
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
@@ -121,11 +121,9 @@ namespace Galrobex.Platform.Localizability.UILanguageModel
         public record ResourceKey(string TypeName, string ResourceName)
         {
             /// <summary>
-            /// Caches the joined form the first time Path is read.
+            /// Builds the joined form each time Path is read.
             /// </summary>
-            private string? path;
-
-            public string Path => path ??= $"{TypeName}{delimiter}{ResourceName}";
+            public string Path => $"{TypeName}{delimiter}{ResourceName}";
         }
     }
 
@@ -150,9 +148,20 @@ namespace Galrobex.Platform.Localizability.UILanguageModel
 
             // Resolve the type from its full name
             var resourceType = Type.GetType(typeName, throwOnError: false);
-            // With throwOnError false, a name that Type.GetType cannot find gives null, and this
+            if (resourceType is null)
+            {
+                foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    resourceType = assembly.GetType(typeName, throwOnError: false);
+                    if (resourceType is not null)
+                    {
+                        break;
+                    }
+                }
+            }
+            // With throwOnError false, a name that no lookup can find gives null, and this
             // check turns it into a ResourceException; a name without an assembly qualifier is
-            // searched only in this assembly and the core library.
+            // also searched in every loaded assembly.
             if (resourceType is null)
             {
                 throw new ResourceException($"Unable to get type '{typeName}'.");
