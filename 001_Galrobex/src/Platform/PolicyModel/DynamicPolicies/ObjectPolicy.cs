@@ -50,7 +50,8 @@ public class ObjectPolicy:
         else if (Requirement == ProvisionRequirement.MustNotBeProvided)
         {
             if ((value is Guid guid2 && guid2 != Guid.Empty) ||
-                (value is string text && !string.IsNullOrEmpty(text)) || value != null)
+                (value is string text && !string.IsNullOrEmpty(text)) ||
+                (value != null && value is not Guid && value is not string))
             {
                 string error =
                     resolver.GetString(typeof(SharedResources), nameof(SharedResources.Policy_MustNotBeProvided));
