@@ -59,10 +59,9 @@ public class YearlySchedule : ISchedule
             }
         }
 
-        // The DateTime constructor throws when MonthOfYear and DayOfMonth do not form a date in
-        // that year. For 29 February this happens in any non-leap year, both here and when next
-        // year's date is built.
-        DateTime result = new(adjustedFrom.Year, MonthOfYear, DayOfMonth);
+        // A DayOfMonth past the end of the month in that year, such as 29 February in a non-leap
+        // year, falls on the month's last day, both here and when next year's date is built.
+        DateTime result = new(adjustedFrom.Year, MonthOfYear, System.Math.Min(DayOfMonth, DateTime.DaysInMonth(adjustedFrom.Year, MonthOfYear)));
 
         TimeSpan? tod = TimeOfDay;
         // A zero or minimum time means midnight. The full TimeSpan is added, so any days part or
@@ -78,7 +77,7 @@ public class YearlySchedule : ISchedule
         if (result <= adjustedFrom)
         {
             // If the time has already passed this year, schedule for the same day next year
-            result = new DateTime(adjustedFrom.Year + 1, MonthOfYear, DayOfMonth);
+            result = new DateTime(adjustedFrom.Year + 1, MonthOfYear, System.Math.Min(DayOfMonth, DateTime.DaysInMonth(adjustedFrom.Year + 1, MonthOfYear)));
 
             // The time is applied again because the date was rebuilt from scratch without it.
             if (tod is not null && tod != TimeSpan.Zero && tod != TimeSpan.MinValue)
