@@ -113,7 +113,7 @@ namespace Galrobex.Platform.Security.Cryptography
 
                     sb.Append(base32Chars[digit & 0x1F]);
 
-                    index -= 5;
+                    index -= 3;
 
                     i++;
                     currentByte = nextByte;
