@@ -32,7 +32,7 @@ internal class JsonValidator
             try
             {
                 // Try to parse the string
-                JsonDocument.Parse(text);
+                using var document = JsonDocument.Parse(text);
                 return true;
             }
             catch (JsonException)
