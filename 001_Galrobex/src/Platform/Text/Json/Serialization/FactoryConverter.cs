@@ -20,7 +20,7 @@ public class FactoryConverter<T>: JsonConverter<T> where T : class
     {
 
         // ParseValue moves the reader past the complete value, which a converter's Read must do.
-        var doc = JsonDocument.ParseValue(ref reader);
+        using var doc = JsonDocument.ParseValue(ref reader);
         var root = doc.RootElement;
 
         // If raw text needed, convert to string first
@@ -34,6 +34,12 @@ public class FactoryConverter<T>: JsonConverter<T> where T : class
         // Serializing by runtime type includes the properties of derived classes, not just those
         // declared on T.
         var typeToSerialize = value!.GetType();
-        JsonSerializer.Serialize(writer, value, typeToSerialize, options);
+        var serializeOptions = options;
+        if (typeToSerialize == typeof(T))
+        {
+            serializeOptions = new JsonSerializerOptions(options);
+            serializeOptions.Converters.Remove(this);
+        }
+        JsonSerializer.Serialize(writer, value, typeToSerialize, serializeOptions);
     }
 }
