@@ -12,7 +12,7 @@ public class MarkdownEscaper
     // Characters that must be escaped in markdown
     private static readonly HashSet<char> specialChars = new()
     {
-        '\\', '`', '*', '{', '}', '[', ']', '(', ')', '#', '+', '-', '!', '|', '>'
+        '\\', '`', '*', '_', '{', '}', '[', ']', '(', ')', '#', '+', '-', '!', '|', '>'
     };
 
     public static string EscapeMarkdown(string? text)
