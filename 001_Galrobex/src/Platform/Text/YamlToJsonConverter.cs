@@ -1,6 +1,6 @@
 /*
- * Escapes YAML text for use inside a JSON string literal, turning backslashes, quotes and line
- * breaks into escapes; replacing \r\n before \n makes a CRLF one \n, not two.
+ * Escapes YAML text for use inside a JSON string literal, turning backslashes, quotes, line
+ * breaks and tabs into escapes; replacing \r\n before \n makes a CRLF one \n, not two.
  */
 namespace Galrobex.Platform.Text;
 
@@ -13,6 +13,8 @@ internal class YamlToJsonConverter
             .Replace("\\", "\\\\")
             .Replace("\"", "\\\"")
             .Replace("\r\n", "\\n")
-            .Replace("\n", "\\n");
+            .Replace("\n", "\\n")
+            .Replace("\r", "\\r")
+            .Replace("\t", "\\t");
     }
 }
