@@ -106,7 +106,7 @@ public class LeaderGate
         // A token that can never be canceled, such as the default, needs no callback.
         if (cancellationToken.CanBeCanceled)
         {
-            cancellationToken.Register(() =>
+            var registration = cancellationToken.Register(() =>
             {
                 lock (syncLock)
                 {
@@ -120,6 +120,7 @@ public class LeaderGate
                 }
                 node.Value.TrySetCanceled(cancellationToken);
             });
+            node.Value.Task.ContinueWith(_ => registration.Dispose(), TaskScheduler.Default);
         }
 
         return node.Value.Task;
@@ -211,12 +212,15 @@ public class LeaderGate
                 // nextQueue.
                 log?.Invoke($"[TurnGate] MarkAsComplete: signaling current generation and starting a new one with {currentQueue.Count + 1} thread(s).");
             }
+
+            // The new leader's result is set under the lock, so its cancellation callback either
+            // removed it from nextQueue first or finds its task already finished. Continuations run
+            // asynchronously, so no waiter code runs while syncLock is held.
+            tcsNewGenSignal?.TrySetResult(false);
         }
 
-        // Results are set after the lock is released, so no waiter code runs while syncLock is
-        // held; the new leader is released before the skippers.
-        tcsNewGenSignal?.TrySetResult(false);
-
+        // The remaining results are set after the lock is released; the new leader is released
+        // before the skippers.
         foreach (var tcs in completedTasks)
         {
             tcs.TrySetResult(true);
