@@ -21,8 +21,17 @@ public class LockDictionary<TLockKey>
     /// <param name="lockKey">The key to use</param>
     public IDisposable GetLockableObject(TLockKey lockKey)
     {
-        var keyLock = locks.GetOrAdd(lockKey, _ => new SemaphoreSlim(1, 1));
-        keyLock.Wait();
+        SemaphoreSlim keyLock;
+        while (true)
+        {
+            keyLock = locks.GetOrAdd(lockKey, _ => new SemaphoreSlim(1, 1));
+            keyLock.Wait();
+            if (locks.TryGetValue(lockKey, out var currentLock) && ReferenceEquals(currentLock, keyLock))
+            {
+                break;
+            }
+            keyLock.Release();
+        }
         /// We should now have exclusive access to the key and should not have to fight with the next code over
         /// decrementing the referenceCount to 0 and removing the lock/key from the dictionaries. Once we have
         /// exclusive access to a key it should be safe from removal.
@@ -84,15 +93,16 @@ public class LockDictionary<TLockKey>
                 keyLock.Wait();
                 try
                 {
-                    if (Interlocked.CompareExchange(ref referenceCount, 0, 0) == 0)
+                    if (parentDictionary.locks.TryGetValue(lockKey, out var currentLock) && ReferenceEquals(currentLock, keyLock)
+                        && Interlocked.CompareExchange(ref referenceCount, 0, 0) == 0)
                     {
                         /// There is a possibility that after releasing the lock in the other thread the reference count went back up.
                         /// So we only want to remove it if it's absolutely 0. That is why we use CompareExchange at the moment our 
                         /// keylock is locked.
-                        parentDictionary.Dictionary.TryRemove(lockKey, out _);
+                        parentDictionary.Dictionary.TryRemove(new KeyValuePair<TLockKey, LockReference>(lockKey, this));
                         // Removing the semaphore entry as well keeps the locks dictionary from
                         // growing with idle keys.
-                        parentDictionary.locks.TryRemove(lockKey, out _);
+                        parentDictionary.locks.TryRemove(new KeyValuePair<TLockKey, SemaphoreSlim>(lockKey, keyLock));
                     }
                 }
                 finally { keyLock.Release(); }
