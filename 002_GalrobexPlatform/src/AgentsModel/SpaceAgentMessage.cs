@@ -42,8 +42,8 @@ public class SpaceAgentMessage : IAgentMessage {
   public IDeployedModelMessage? DeployedModel {
     // HttpModel wins, so if both fields were set directly, FileModel is hidden from this getter.
     get => (IDeployedModelMessage?)HttpModel ?? (IDeployedModelMessage?)FileModel;
-    // Assigning an HTTP or a file model clears the other field. Null matches neither branch nor
-    // the throw, so both fields stay as they were. Any other IDeployedModelMessage type throws
+    // Assigning an HTTP or a file model clears the other field. Null clears both fields.
+    // Any other IDeployedModelMessage type throws
     // ArgumentException.
     set {
       if (value is HttpModelMessage httpModel) {
@@ -58,6 +58,8 @@ public class SpaceAgentMessage : IAgentMessage {
       if (value != null) {
         throw new ArgumentException("Invalid type for DeployedModel");
       }
+      HttpModel = null;
+      FileModel = null;
     }
   }
 
