@@ -74,7 +74,10 @@ public class App : Application
     /// </summary>
     public override void OnFrameworkInitializationCompleted()
     {
-        OnFrameworkInitializationCompletedAsync();
+        OnFrameworkInitializationCompletedAsync().ContinueWith(
+            t => global::Avalonia.Threading.Dispatcher.UIThread.Post(
+                () => System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(t.Exception.GetBaseException()).Throw()),
+            TaskContinuationOptions.OnlyOnFaulted);
         base.OnFrameworkInitializationCompleted();
     }
 
@@ -174,9 +177,16 @@ public class App : Application
                 root.DetachedFromVisualTree += async (sender, e) =>
                 {
                     ApplicationLifeCycleMessage msg = new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Closing);
-                    await Calcium.Dependency.Resolve<IMessenger>()
-                        .PublishAsync(msg)
-                        .WaitAsync(TimeSpan.FromMilliseconds(5000));
+                    try
+                    {
+                        await Calcium.Dependency.Resolve<IMessenger>()
+                            .PublishAsync(msg)
+                            .WaitAsync(TimeSpan.FromMilliseconds(5000));
+                    }
+                    catch (TimeoutException x)
+                    {
+                        log.Error("PublishClosing didn't complete in specified timeout period.", x);
+                    }
                 };
                 single.MainView = root;
                 break;
