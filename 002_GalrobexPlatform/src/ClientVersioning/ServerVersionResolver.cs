@@ -25,7 +25,7 @@ internal class ServerVersionResolver : IServerVersionResolver
         // the path appended, while otherwise the base's last segment is replaced.
         var url = new Uri(serverUri, path);
 
-        var response = await retriever.GetAsync(url, token);
+        using var response = await retriever.GetAsync(url, token);
         // A non-success status throws before the body is read.
         response.EnsureSuccessStatusCode();
 
