@@ -18,8 +18,8 @@ namespace Galrobex.Platform.DataModel
         }
 
         /// <summary>
-        /// Returned for every empty input, so all callers share this one set; adding to it would
-        /// change what later calls return.
+        /// Copied for every empty input, so each caller gets its own set and adding to it does
+        /// not change what later calls return.
         /// </summary>
         private static readonly HashSet<DataValidationErrorMessage> noErrors = Array.Empty<DataValidationErrorMessage>().ToHashSet();
 
@@ -37,7 +37,7 @@ namespace Galrobex.Platform.DataModel
                 DataValidationErrorMessage errorMessage = new DataValidationErrorMessage { Id = error.Id, ErrorMessage = error.ErrorMessage };
                 result.Add(errorMessage);
             }
-            return result ?? noErrors;
+            return result ?? new HashSet<DataValidationErrorMessage>(noErrors);
         }
     }
 }
