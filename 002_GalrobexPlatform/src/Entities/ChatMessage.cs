@@ -86,14 +86,14 @@ public class ChatMessage : IUnsetPrimaryKeyAware, IDebuggerDisplayable, ILoggabl
 			// part ends with a line break before ", Id".
 			foreach (var contentPair in ContentItems!)
 			{
-				var contentValue = contentPair.Value!;
+				var contentValue = contentPair.Value;
 				if (contentValue is IDebuggerDisplayable dbgDisplayable)
 				{
 					sb.AppendLine(dbgDisplayable.GetDebuggerDisplay());
 				}
 				else
 				{
-					sb.AppendLine(contentValue.ToString());
+					sb.AppendLine(contentValue?.ToString());
 				}
 			}
 
