@@ -38,8 +38,8 @@ public class IdsMessage
     }
     
     /// <summary>
-    /// Guid ids win if both sets are populated. With neither set, reading throws rather than
-    /// returning an empty sequence.
+    /// Guid ids win if both sets are populated. With neither set, reading returns an empty
+    /// sequence.
     /// </summary>
     [ProtoIgnore]
     public IEnumerable IdValues
@@ -52,7 +52,7 @@ public class IdsMessage
             else if (StringIds != null)
                 return StringIds;
             else
-                throw new InvalidOperationException("All collections are null.");
+                return Enumerable.Empty<object>();
         }
     }
     
