@@ -98,7 +98,10 @@ internal class CollectionServiceController : ServiceBase,
         // other switches.
         _ = SafeExecutor.BeginSafeInvokeAsync(async () =>
         {
-            await listeningLock.WaitAsync(lockTimeoutMS).NoSync();
+            if (!await listeningLock.WaitAsync(lockTimeoutMS).NoSync())
+            {
+                throw new TimeoutException($"Timed out waiting for {nameof(listeningLock)}.");
+            }
             try
             {
                 await this.collectionService.ChangeToSpaceAsync(message.SpacePublicId).NoSync();
@@ -116,7 +119,10 @@ internal class CollectionServiceController : ServiceBase,
     {
         _ = SafeExecutor.BeginSafeInvokeAsync(async () =>
         {
-            await listeningLock.WaitAsync(lockTimeoutMS).NoSync();
+            if (!await listeningLock.WaitAsync(lockTimeoutMS).NoSync())
+            {
+                throw new TimeoutException($"Timed out waiting for {nameof(listeningLock)}.");
+            }
             try
             {
                 await this.collectionService.ChangeToOrgAsync(message.OrgPublicId).NoSync();
@@ -183,7 +189,10 @@ internal class CollectionServiceController : ServiceBase,
         {
             // DeregisterFromOrgAndSpaceAsync takes no lock itself, which matters because
             // SemaphoreSlim is not reentrant and it is called while this lock is held.
-            await listeningLock.WaitAsync(lockTimeoutMS).NoSync();
+            if (!await listeningLock.WaitAsync(lockTimeoutMS).NoSync())
+            {
+                throw new TimeoutException($"Timed out waiting for {nameof(listeningLock)}.");
+            }
             try
             {
                 // The signed-in user is about to change: clear the scope, stop listening and empty
