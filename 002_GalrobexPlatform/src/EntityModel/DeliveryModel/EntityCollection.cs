@@ -50,11 +50,11 @@ public partial class CollectionHolder<TKey, T> : IUpdateCollection where T : IEn
             {
                 // A present Index inserts the batch at that position; otherwise the batch is
                 // appended.
-                Collection.InsertRange(message.Items, message.Index.Value);
+                Collection.InsertRange(readonlyCollection, message.Index.Value);
             }
             else
             {
-                Collection.AddRange(message.Items);
+                Collection.AddRange(readonlyCollection);
             }
         }
     }
