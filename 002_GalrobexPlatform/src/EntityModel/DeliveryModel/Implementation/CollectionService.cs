@@ -287,7 +287,7 @@ internal class CollectionService : ICollectionService
         {
             // When a loop is already running, the call either returns quietly or, with
             // restartIfListening, stops and awaits the old loop before starting a new one.
-            if (listeningTask != null)
+            if (listeningTask is { IsCompleted: false })
             {
                 if (restartIfListening)
                 {
@@ -300,7 +300,7 @@ internal class CollectionService : ICollectionService
             }
 
             log.Debug("Collection service starting...");
-            if (listeningTask != null)
+            if (listeningTask is { IsCompleted: false })
             {
                 throw new InvalidOperationException("Listening task is already running.");
             }
@@ -468,10 +468,18 @@ internal class CollectionService : ICollectionService
             await cancellationTokenSource.CancelAsync().NoSync();
             cancellationTokenSource = new CancellationTokenSource();
             // The loop's own finally can null the field while CancelAsync runs, so the field is
-            // checked again before awaiting it.
-            if (listeningTask != null)
+            // read once into a local before awaiting it.
+            var stoppingTask = listeningTask;
+            if (stoppingTask != null)
             {
-                await listeningTask.NoSync();
+                try
+                {
+                    await stoppingTask.NoSync();
+                }
+                catch (OperationCanceledException)
+                {
+                    // The loop ends with a cancellation once the token above is cancelled.
+                }
                 listeningTask = null;
             }
             log.Debug("Collection service stopped.");
