@@ -154,6 +154,7 @@ internal class AuthenticationService : ServiceBase,
 
         await SetLoggedInUserAsync(null, null);
         tokenStorage.ClearTokens();
+        nullableTokens = null;
     }
 
     /// <summary>
