@@ -91,7 +91,7 @@ namespace Galrobex.Platform.RpcModel
                     {
                         // The old Authorization entry is left out so that the retry does not send
                         // the rejected bearer token next to the new one.
-                        if (entry.Key == "Authorization")
+                        if (string.Equals(entry.Key, "Authorization", StringComparison.OrdinalIgnoreCase))
                         {
                             continue;
                         }
@@ -186,12 +186,15 @@ namespace Galrobex.Platform.RpcModel
                     {
                         var responseStream = call.ResponseStream;
 
-                        // The reader is returned once its first MoveNext succeeds, so its Current
-                        // already holds the first message.
+                        // Once its first MoveNext succeeds, a reader that yields that first message
+                        // again before the rest is returned.
                         if (await responseStream.MoveNext(cancellationToken))
                         {
-                            return responseStream; // Successful response
+                            return new AsyncStreamReaderWrapper<TResponse>(PrependCurrent(responseStream, cancellationToken), cancellationToken); // Successful response
                         }
+
+                        // A stream that ended normally without messages is returned as it is.
+                        return responseStream;
                     }
                     catch (RpcException ex) when (ex.StatusCode == StatusCode.Unauthenticated)
                     {
@@ -214,6 +217,18 @@ namespace Galrobex.Platform.RpcModel
                 }
 
                 throw new RpcException(new Status(StatusCode.Unauthenticated, "Unable to authenticate after multiple retries."));
+            }
+
+            [SuppressMessage("Reliability", "CA2007:Consider calling ConfigureAwait on the awaited task", Justification = "Not needed.")]
+            private static async IAsyncEnumerable<TResponse> PrependCurrent<TResponse>(
+                IAsyncStreamReader<TResponse> responseStream,
+                [EnumeratorCancellation] CancellationToken cancellationToken)
+            {
+                do
+                {
+                    yield return responseStream.Current;
+                }
+                while (await responseStream.MoveNext(cancellationToken));
             }
             
             /// <summary>
@@ -245,8 +260,8 @@ namespace Galrobex.Platform.RpcModel
                 where TRequest : class
                 where TResponse : class
             {
-                // This waits until some attempt returns a reader that has produced at least one
-                // message, or until the retry helper throws.
+                // This waits until some attempt returns a reader, or until the retry helper
+                // throws.
                 var responseStream = await GetResponseStreamWithRetry(request, context, continuation, cancellationToken);
 
                 // Messages are then read from the returned reader through StreamResponses until
