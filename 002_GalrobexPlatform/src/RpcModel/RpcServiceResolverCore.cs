@@ -54,7 +54,7 @@ internal partial class RpcServiceResolverCore : IRpcServiceResolverCore, IDispos
     {
         ServerUrl = AssertArg.IsNotNullOrWhiteSpace(serverUrl).Trim();
         AuthenticationService = AssertArg.IsNotNull(authenticationService);
-        SslDisabled = serverUrl.StartsWith("http://", StringComparison.OrdinalIgnoreCase);
+        SslDisabled = ServerUrl.StartsWith("http://", StringComparison.OrdinalIgnoreCase);
         ProxyMode = proxyMode;
     }
 
@@ -183,12 +183,12 @@ internal partial class RpcServiceResolverCore : IRpcServiceResolverCore, IDispos
                     // handling.
                     invoker = channel.Intercept(authenticationFailureInterceptor);
                 }
-            }
 
-            // protobuf-net.Grpc creates a client proxy for the service contract T on the shared
-            // invoker. Any failure while building the channel or the proxy is wrapped in an
-            // InvalidOperationException.
-            return Task.FromResult(invoker.CreateGrpcService<T>());
+                // protobuf-net.Grpc creates a client proxy for the service contract T on the shared
+                // invoker. Any failure while building the channel or the proxy is wrapped in an
+                // InvalidOperationException.
+                return Task.FromResult(invoker.CreateGrpcService<T>());
+            }
         }
         catch (Exception ex)
         {
