@@ -281,7 +281,9 @@ namespace Galrobex.Platform.SettingsModel
                     h.Add(obj.IntValue);
                     break;
                 case SettingTypeId.FloatValue:
-                    h.Add(obj.FloatValue);
+                    // Equals uses a tolerance, so values that compare equal can differ in bits;
+                    // only presence is hashed so that equal values always hash alike.
+                    h.Add(obj.FloatValue.HasValue);
                     break;
                 case SettingTypeId.BoolValue:
                     h.Add(obj.BoolValue);
