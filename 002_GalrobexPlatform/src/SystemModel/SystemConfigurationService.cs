@@ -45,8 +45,16 @@ internal class SystemConfigurationService : ServiceBase,
     /// </summary>
     async Task IMessageSubscriber<SystemIdentifierStaleEvent>.ReceiveMessageAsync(SystemIdentifierStaleEvent message)
     {
-        systemIdentifier = await GetFreshIdentifierAsync().NoSync();
-        Dependency.Register<ISystemIdentifier>(systemIdentifier!);
+        await systemIdentifierLock.WaitAsync();
+        try
+        {
+            systemIdentifier = await GetFreshIdentifierAsync().NoSync();
+            Dependency.Register<ISystemIdentifier>(systemIdentifier!);
+        }
+        finally
+        {
+            systemIdentifierLock.Release();
+        }
     }
 
     [MemberNotNull(nameof(systemInformationResponse))]
