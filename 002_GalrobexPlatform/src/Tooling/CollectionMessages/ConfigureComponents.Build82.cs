@@ -658,8 +658,8 @@ namespace Galrobex.Platform.Tooling.CollectionMessages
 			this.AccessKey2 = model.AccessKey2;
 			this.Id = model.Id;
 
-			// A null Tools list is accepted here and leaves tools null, whereas SetState indexes
-			// into tools.
+			// A null Tools list is accepted here and leaves tools null, so SetState then leaves
+			// the model's tools untouched.
 			if (model.Tools != null)
 			{
 				var toolsTmp = new List<ToolMemento>();
@@ -726,7 +726,7 @@ namespace Galrobex.Platform.Tooling.CollectionMessages
 			// many tools, in the same order, as when the memento was taken. For example, a memento
 			// of 3 tools applied to a list that now holds 4 restores indexes 0–2 and leaves index
 			// 3 untouched.
-			for (int i = 0; i < tools.Count; i++) { this.tools[i].SetState(model.Tools[i]); }
+			for (int i = 0; tools != null && i < tools.Count; i++) { this.tools[i].SetState(model.Tools[i]); }
 		}
 
 	}
