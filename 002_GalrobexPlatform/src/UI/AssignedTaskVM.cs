@@ -4,6 +4,7 @@
  * on the thread pool. Busy stays true while the coordinator call is in progress.
  */
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using System.ComponentModel;
 using Calcium;
@@ -20,6 +21,7 @@ namespace Galrobex.Platform.UI
 
         private bool assigned;
         private bool busy;
+        private int unassignRunning;
 
         public AssignedTaskVM(AssignedTask assignedTask, ITaskCoordinator taskCoordinator)
         {
@@ -57,7 +59,7 @@ namespace Galrobex.Platform.UI
         {
             // A change that arrives while a call is still running is dropped rather than queued,
             // so the coordinator sees at most one call at a time from this view model.
-            if (busy)
+            if (Interlocked.CompareExchange(ref unassignRunning, 1, 0) != 0)
             {
                 return;
             }
@@ -70,6 +72,7 @@ namespace Galrobex.Platform.UI
             finally // Always reset the busy flag, regardless of success or failure
             {
                 Busy = false;
+                Interlocked.Exchange(ref unassignRunning, 0);
             }
         }
     }
