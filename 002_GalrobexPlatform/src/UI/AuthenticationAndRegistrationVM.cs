@@ -4,7 +4,7 @@
  * models receive the Show methods and Dismiss as callbacks, so they move the dialog between
  * screens or close it themselves. Toolbar commands are created lazily, and whether they are
  * visible depends on the signed-in flag in the client settings. An authentication message causes
- * the sign-out command to be re-evaluated.
+ * the sign-out and close commands to be re-evaluated.
  */
 using Avalonia.Controls;
 using Calcium;
@@ -132,11 +132,12 @@ public partial class AuthenticationAndRegistrationVM : ShellViewModelBase, IMess
 
     /// <summary>
     /// An authentication change can flip the signed-in setting that drives whether sign-out is
-    /// shown and enabled, so the command is refreshed here; the close command is not refreshed.
+    /// shown and enabled, so the command is refreshed here, along with the close command.
     /// </summary>
     public Task ReceiveMessageAsync(UserAuthenticationMessage message)
     {
         SignOutCommand.Refresh();
+        (DismissCommand as UICommand)?.Refresh();
         return Task.CompletedTask;
     }
 }
