@@ -22,7 +22,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Galrobex.Platform.UI
 {
-    public class AuthenticationVM : ValidatingVMBase
+    public partial class AuthenticationVM : ValidatingVMBase
     {
         [SetsRequiredMembers]
         public AuthenticationVM(AuthenticationAndRegistrationVM parentVM) : this()
