@@ -139,6 +139,7 @@ public class EnvironmentPluginVM : ValidatingVMBase, INotifyDataErrorInfo, IIdPr
             {
                 model.EnabledState = value;
                 OnPropertyChanged(nameof(EnabledState));
+                OnPropertyChanged(nameof(Enabled));
             }
         }
     }
