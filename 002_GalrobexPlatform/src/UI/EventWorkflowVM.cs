@@ -36,10 +36,12 @@ namespace Galrobex.Platform.UI
         /// </summary>
         private void HandlePropertyChanged(object? o, PropertyChangedEventArgs e)
         {
-            // Excluding Dirty stops Dirty's own notification from feeding back into itself. Every
-            // other name sets Dirty to true, including Saved and the empty name raised when
-            // BackingModel changes.
-            if (e.PropertyName != nameof(Dirty))
+            // Excluding Dirty stops Dirty's own notification from feeding back into itself. Saved
+            // and the empty name raised when BackingModel changes are also excluded; every other
+            // name sets Dirty to true.
+            if (e.PropertyName != nameof(Dirty)
+                && e.PropertyName != nameof(Saved)
+                && !string.IsNullOrEmpty(e.PropertyName))
             {
                 this.Dirty = true;
             }
@@ -148,8 +150,8 @@ namespace Galrobex.Platform.UI
             set
             {
                 // Raises a notification only when the new memento compares unequal to the current
-                // one. The empty property name signals that every property may have changed, and
-                // it also sets Dirty through HandlePropertyChanged.
+                // one. The empty property name signals that every property may have changed; it
+                // does not set Dirty.
                 if ((model != value))
                 {
                     model = value;
