@@ -94,6 +94,7 @@ public class FileTreeNode : ObservableBaseEx
 			if (suppressCheckPropagation)
 			{
 				Set(ref checkState, value);
+				OnPropertyChanged(nameof(IsChecked));
 				return;
 			}
 
@@ -102,6 +103,7 @@ public class FileTreeNode : ObservableBaseEx
 			if (Set(ref checkState, value) != AssignmentResult.Success)
 				return;
 
+			OnPropertyChanged(nameof(IsChecked));
 			ApplyCheckStateToDescendants(value);
 			UpdateAncestorsFromChildren();
 		}
@@ -260,7 +262,11 @@ public class FileTreeNode : ObservableBaseEx
 	public bool IsDirectory
 	{
 		get => isDirectory;
-		set => Set(ref isDirectory, value);
+		set
+		{
+			if (Set(ref isDirectory, value) == AssignmentResult.Success)
+				RaiseIconMayHaveChanged();
+		}
 	}
 	public bool IsPlaceholder
 	{
