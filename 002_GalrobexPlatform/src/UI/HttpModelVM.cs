@@ -123,9 +123,11 @@ public class HttpModelVM : ValidatingVMBase, INotifyDataErrorInfo, IIdProvider<G
         {
             if (model != value)
             {
-                // Swapping the memento does not rebuild modelSettings, so ModelSettings keeps the
-                // list that was copied at construction.
+                // Swapping the memento rebuilds modelSettings from the new memento's list.
                 model = value;
+                modelSettings = null;
+                if (value.ModelSettings is not null)
+                    modelSettings = [..value.ModelSettings.Select(item => item)];
                 OnPropertyChanged(string.Empty);
             }
         }
