@@ -87,7 +87,7 @@ public partial class MainContentVM
 
         foreach (UIRegion region in allRegions)
         {
-            ReadOnlyObservableCollection<IRegionItem> existingItems = region.Items;
+            IRegionItem[] existingItems = region.Items.ToArray();
 
             region.Clear();
 
