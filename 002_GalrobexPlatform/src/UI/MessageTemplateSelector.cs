@@ -67,9 +67,9 @@ public class MessageTemplateSelector : IDataTemplate
         if (data is null)
             return false;
 
-        // A non-null value that is not an IChatMessage makes this cast throw instead of returning
-        // false.
-        IChatMessage message = (IChatMessage)data;
+        // A non-null value that is not an IChatMessage is not a match.
+        if (data is not IChatMessage message)
+            return false;
         string key = GetKey (message);
 
         return !string.IsNullOrEmpty (key) && this.AvailableTemplates.ContainsKey (key);
