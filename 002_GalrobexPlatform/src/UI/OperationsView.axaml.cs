@@ -1,5 +1,5 @@
 /*
- * Code-behind for the operations list: the constructor loads the markup and passes SetupIntroVM to
+ * Code-behind for the operations list: the constructor loads the markup and passes OperationsVM to
  * ViewModelAttacher, and at design time sets an OperationsVM as the data context.
  */
 using Avalonia.Controls;
@@ -13,7 +13,7 @@ namespace Galrobex.Platform.UI
         public OperationsView()
         {
             InitializeComponent();
-            new ViewModelAttacher().Attach<SetupIntroVM>(this);
+            new ViewModelAttacher().Attach<OperationsVM>(this);
             if (UIEnvironment.DesignTime)
             {
                 DataContext = new OperationsVM();
