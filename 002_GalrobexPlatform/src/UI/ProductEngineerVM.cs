@@ -23,7 +23,7 @@ using System.Threading.Tasks;
 namespace Galrobex.Platform.UI;
 
 
-public class ProductEngineerVM : VMBase, IInitializableViewModel, IMessageSubscriber<UserAuthenticationMessage>
+public partial class ProductEngineerVM : VMBase, IInitializableViewModel, IMessageSubscriber<UserAuthenticationMessage>
 {
     /// <summary>
     /// Fixed kind identifier placed in every show request built by Show.
