@@ -382,6 +382,13 @@ namespace Galrobex.Platform.UI
 			finally
 			{
 				Loading = false;
+
+				if (pageSizeChangePending)
+				{
+					pageSizeChangePending = false;
+					PageNumber = 1;
+					_ = GetHistoryAsync();
+				}
 			}
 		}
 
@@ -451,6 +458,7 @@ namespace Galrobex.Platform.UI
 		}
 
 		private int selectedPageSize = 25;
+		private bool pageSizeChangePending;
 
 		public int SelectedPageSize
 		{
@@ -466,6 +474,11 @@ namespace Galrobex.Platform.UI
 					// Needed when PageNumber was already 1: its setter then reports no change and
 					// would not rewrite the text.
 					PageNumberText = PageNumber.ToString();
+
+					if (Loading)
+					{
+						pageSizeChangePending = true;
+					}
 
 					_ = GetHistoryAsync();
 				}
