@@ -153,6 +153,9 @@ public partial class ServerConnectionVM : ValidatingVMBase, IInitializableViewMo
       updatesTask = CheckAndApplyUpdatesSafelyAsync(url, updatesCancellationTokenSource.Token);
       await updatesTask;
     }
+    if (token.IsCancellationRequested) {
+      return;
+    }
     // CheckAndApplyUpdatesSafelyAsync catches its own failures, so this is reached after a
     // skipped, failed, empty or bypassed check.
     SignalConnected();
