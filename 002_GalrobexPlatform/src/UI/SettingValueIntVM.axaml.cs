@@ -23,7 +23,9 @@ public partial class SettingValueIntVM : ISettingValueVM
         set
         {
             // Text that does not parse, such as "abc", leaves Value unchanged.
-            if (int.TryParse(value, out var result))
+            if (string.IsNullOrEmpty(value))
+                Value = null;
+            else if (int.TryParse(value, out var result))
                 Value = result;
         }
     }
