@@ -147,12 +147,14 @@ namespace Galrobex.Platform.UI
 				else
 				{
 					// End of wizard reached:  finalize
-					FinalizeSetupAsync().NoSync();
+					FinalizeSetupAsync().ContinueWith(
+						t => Log.Error("Setup finalization failed.", t.Exception),
+						TaskContinuationOptions.OnlyOnFaulted);
 				}
 			}
 			else
 			{
-				Log.Warn("Unable to `Proceed` because the requesting wizardStep is not selectedWizard '{selectedWizard}'. It is '{wizardStep}'.");
+				Log.Warn($"Unable to `Proceed` because the requesting wizardStep is not selectedWizard '{selectedWizard}'. It is '{requestingStep}'.");
 
 				// The break happens only with a debugger attached and DebugBreakEnabled set in the
 				// deployment config.
