@@ -11,7 +11,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Galrobex.Platform.UI;
 
-public class SpaceToolVM : ValidatingVMBase, IIdProvider<Guid>
+public partial class SpaceToolVM : ValidatingVMBase, IIdProvider<Guid>
 {
     /// <summary>
     /// Written through Set so each change raises PropertyChanged; the change handler also writes
