@@ -15,7 +15,7 @@ namespace Galrobex.Platform.UI;
 
 public class ToolProvidersVM : ValidatingVMBase, INotifyDataErrorInfo, IChildrenContainer, IInitializableViewModel
 {
-    private readonly ChildrenContainer childrenContainer;
+    private readonly ChildrenContainer childrenContainer = new();
 
     IEnumerable IChildrenContainer.Children => childrenContainer.Children;
 
