@@ -4,6 +4,7 @@
  * ISafeExecutor for thread-pool execution. Busy marks the span of the coordinator call.
  */
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using System.ComponentModel;
 using Calcium;
@@ -20,6 +21,7 @@ namespace Galrobex.Platform.UI
 
         private bool assigned;
         private bool busy;
+        private int inFlight;
 
         public UnassignedTaskVM(UnassignedTask unassignedTask, ITaskCoordinator taskCoordinator)
         {
@@ -57,7 +59,7 @@ namespace Galrobex.Platform.UI
         {
             // Ignores changes made while an assign call is still in flight instead of starting a
             // second call for the same task.
-            if (busy)
+            if (Interlocked.CompareExchange(ref inFlight, 1, 0) != 0)
             {
                 return;
             }
@@ -70,6 +72,7 @@ namespace Galrobex.Platform.UI
             finally // Always reset the busy flag, regardless of success or failure
             {
                 Busy = false;
+                Interlocked.Exchange(ref inFlight, 0);
             }
         }
     }
