@@ -34,7 +34,7 @@ public class ArgumentGuardUnspecialized : IArgumentGuard
         // Enum.IsDefined matches only declared member values, so an unnamed combination of flags
         // throws, and so does any cast integer with no member.
         if (!Enum.IsDefined(arg))
-            throw CreateArgumentException($"'Value '{arg}' is not a valid {nameof(TEnum)} value.", argName);
+            throw CreateArgumentException($"Value '{arg}' is not a valid {typeof(TEnum).Name} value.", argName);
 
         return arg;
     }
