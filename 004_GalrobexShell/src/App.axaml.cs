@@ -5,7 +5,9 @@
  * subscriber can veto it by marking the message cancelled.
  */
 using System;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
+using Avalonia.Threading;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Markup.Xaml;
 using Calcium;
@@ -24,9 +26,11 @@ public partial class App : Avalonia.Application
 
     public override void OnFrameworkInitializationCompleted()
     {
-        // The task is not awaited, so the framework continues while startup runs, and exceptions
-        // from it are not observed here.
-        OnFrameworkInitializationCompletedAsync();
+        // The task is not awaited, so the framework continues while startup runs; a failure is
+        // rethrown on the UI thread.
+        OnFrameworkInitializationCompletedAsync().ContinueWith(
+            t => Dispatcher.UIThread.Post(() => ExceptionDispatchInfo.Capture(t.Exception.GetBaseException()).Throw()),
+            TaskContinuationOptions.OnlyOnFaulted);
     }
 
     public async Task OnFrameworkInitializationCompletedAsync()
