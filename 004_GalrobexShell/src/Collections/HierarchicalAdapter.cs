@@ -324,6 +324,10 @@ public sealed class HierarchicalAdapter<TTo, TFrom, TKey> : IDisposable
         AddChild(newParentEntry, entry.Node);
 
         entry.ParentId = newParentId;
+
+        if (!oldParentEntry.IsRoot && !oldParentEntry.HasSourceItem && oldParentEntry.ChildCount == 0){
+            RemoveEntryAndPruneAncestors(oldParentEntry);
+        }
     }
 
     /// <summary>
