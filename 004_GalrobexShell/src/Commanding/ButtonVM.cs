@@ -225,7 +225,7 @@ public class ButtonVM : ObservableBase, IDisposable, Calcium.ComponentModel.IAtt
     /// </summary>
     public bool IsChecked
     {
-        get { return isChecked ?? command?.IsChecked ?? true; }
+        get { return isChecked ?? command?.IsChecked ?? false; }
         set { Set(ref isChecked, value); }
     }
 
