@@ -1,7 +1,7 @@
 /*
  * Carries status-bar text. A SetStatusBarMessage wraps the string, and StatusBarVM.SetStatus shows
- * it, then schedules a thread-pool task that waits ten seconds and blanks the text on the Avalonia
- * UI thread. Each new message cancels the wait started for the previous one.
+ * it, then schedules a thread-pool task that waits ten seconds and shows the ready message on the
+ * Avalonia UI thread. Each new message cancels the wait started for the previous one.
  */
 using Avalonia.Threading;
 using Calcium;
@@ -64,7 +64,7 @@ public class StatusBarVM : ObservableBase
     #region Reset Status Text
 
     /// <summary>
-    /// Delay in milliseconds before the message is cleared: 10000 = 10 seconds.
+    /// Delay in milliseconds before the message gives way to the ready message: 10000 = 10 seconds.
     /// </summary>
     private const int ResetStatusDelayMS = 10000;
 
@@ -74,7 +74,7 @@ public class StatusBarVM : ObservableBase
     {
         try
         {
-            // Cancelling the earlier wait keeps an older timer from blanking the new text; any
+            // Cancelling the earlier wait keeps an older timer from replacing the new text; any
             // exception from cancelling is ignored so the new message is still shown.
             resetTextCancellationTokenSource?.Cancel();
         }
@@ -92,7 +92,7 @@ public class StatusBarVM : ObservableBase
             
             // The property is set through the UI dispatcher because the wait resumed on a
             // thread-pool thread after ConfigureAwait(false).
-            await Dispatcher.UIThread.InvokeAsync(() => this.StatusMessage = string.Empty);
+            await Dispatcher.UIThread.InvokeAsync(() => this.StatusMessage = getReadyMessage());
         });
     }
 
