@@ -406,6 +406,7 @@ namespace Galrobex.Shell.ComponentModel.Composition
             // callback chose, so a different Root shows that the walk has left that subtree.
             bool? ancestorSelectorResult = null;
             object? explicitlySetRoot = null;
+            var acceptedRoots = new HashSet<object>();
 
             return (TAncestor)Collect<object>(
                 childrenContainer,
@@ -413,9 +414,9 @@ namespace Galrobex.Shell.ComponentModel.Composition
                 {
                     // For example, after the subtree of accepted ancestor A1 is finished, Root
                     // reverts to the outer node. The next callback then finds that Root differs
-                    // from A1 and clears the result.
+                    // from A1 and sets the result from whether that Root was an accepted ancestor.
                     if (ctx.Root != explicitlySetRoot)
-                        ancestorSelectorResult = null;
+                        ancestorSelectorResult = ctx.Root is not null && acceptedRoots.Contains(ctx.Root) ? true : null;
 
                     if (ctx.CurrentNode is TAncestor ancestor)
                     {
@@ -435,6 +436,7 @@ namespace Galrobex.Shell.ComponentModel.Composition
                         
                         ctx.SetRootToCurrentNode();
                         explicitlySetRoot = ctx.Root;
+                        acceptedRoots.Add(ctx.Root!);
                     }
                     else if (ctx.CurrentNode is TDescendant descendant
                         && descendantSelector(descendant)
