@@ -44,7 +44,7 @@ public static class DialogServiceToastExtensions
                 break;
 
             default:
-                throw new ArgumentOutOfRangeException("Unknown ToastType: " + toastType);
+                throw new ArgumentOutOfRangeException(nameof(toastType), toastType, "Unknown ToastType: " + toastType);
         }
     }
 }
