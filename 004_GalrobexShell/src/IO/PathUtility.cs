@@ -30,7 +30,7 @@ public class PathUtility
         // 4. If too long, truncate
         if (cleaned.Length > 255)
         {
-            cleaned = cleaned.Substring(0, 255);
+            cleaned = cleaned.Substring(0, char.IsHighSurrogate(cleaned[254]) ? 254 : 255).TrimEnd(new[] { '.', ' ' });
         }
 
         return cleaned;
