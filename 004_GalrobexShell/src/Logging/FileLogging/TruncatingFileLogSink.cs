@@ -100,13 +100,23 @@ internal class TruncatingFileLogSink : IAsyncDisposable, IDisposable
             if (!string.IsNullOrEmpty(directory))
                 Directory.CreateDirectory(directory);
 
-            // Runs until the channel is completed and empty. Any exception ends the worker, and it
-            // is reported to the barebones logger and standard error instead of propagating.
+            // Runs until the channel is completed and empty. A failed write of one line is reported
+            // and that line is skipped; any other exception ends the worker. Both are reported to
+            // the barebones logger and standard error instead of propagating.
             while (await channel.Reader.WaitToReadAsync())
             {
                 while (channel.Reader.TryRead(out var line))
                 {
-                    await WriteAndMaybeTruncateAsync(line);
+                    try
+                    {
+                        await WriteAndMaybeTruncateAsync(line);
+                    }
+                    catch (Exception ex)
+                    {
+                        // Surface disk/permission errors but keep draining the queue
+                        await BarebonesLogger.Instance.ErrorAsync($"Problem writing to log at '{path}'.", ex);
+                        Console.Error.WriteLine(ex);
+                    }
                 }
             }
         }
