@@ -1,9 +1,9 @@
 /*
  * Decides whether one string can serve both as a DNS label and as a folder name. It runs a chain
  * of checks, each returning false at the first failure: the string must not be blank, must use
- * only lowercase letters, digits and underscores, must not be a reserved Windows device name, and
- * must hold no character the platform forbids in file names. ValidationMessage is the text to show
- * when the check fails.
+ * only lowercase letters, digits and underscores, at most 63 of them, must not be a reserved
+ * Windows device name, and must hold no character the platform forbids in file names.
+ * ValidationMessage is the text to show when the check fails.
  */
 using System.IO;
 using System.Text.RegularExpressions;
@@ -18,7 +18,7 @@ namespace Galrobex.Shell.PolicyModel.Policies
         /// The pattern is anchored at both ends, so every character must match. For example
         /// "My-App" fails on the capital letter and the hyphen, while "my_app2" passes.
         /// </summary>
-        private static readonly Regex validSubdomainRegex = new Regex("^[a-z0-9_]+$", RegexOptions.Compiled);
+        private static readonly Regex validSubdomainRegex = new Regex(@"^[a-z0-9_]{1,63}\z", RegexOptions.Compiled);
 
         // Extended list of reserved Windows names (case-insensitive)
         private static readonly string[] reservedWindowsNames = new[]
