@@ -1,6 +1,6 @@
 /*
  * Switches the running Avalonia application between light, dark and system-default themes by
- * setting RequestedThemeVariant, based on the variant currently in effect. If no application
+ * setting RequestedThemeVariant, based on the variant last requested. If no application
  * exists yet, it logs a warning through the resolved ILog and changes nothing.
  */
 using Avalonia.Styling;
@@ -32,13 +32,13 @@ public class ThemeChanger
             return;
         }
 
-        // Decisions use the variant in effect now, not the one last requested.
-        var actualThemeVariant = application.ActualThemeVariant;
+        // Decisions use the variant last requested, treating none as Default.
+        var requestedThemeVariant = application.RequestedThemeVariant ?? ThemeVariant.Default;
 
-        // For example, with Light active, ThemeType.Dark requests Dark, SystemDefault requests
-        // Default, and Light changes nothing. An active variant other than these three is also
+        // For example, with Light requested, ThemeType.Dark requests Dark, SystemDefault requests
+        // Default, and Light changes nothing. A requested variant other than these three is also
         // left unchanged.
-        if (actualThemeVariant == ThemeVariant.Light)
+        if (requestedThemeVariant == ThemeVariant.Light)
         {
             if (themeType == ThemeType.Dark)
             {
@@ -49,7 +49,7 @@ public class ThemeChanger
                 application.RequestedThemeVariant = ThemeVariant.Default;
             }
         }
-        else if (actualThemeVariant == ThemeVariant.Dark)
+        else if (requestedThemeVariant == ThemeVariant.Dark)
         {
             if (themeType == ThemeType.Light)
             {
@@ -60,7 +60,7 @@ public class ThemeChanger
                 application.RequestedThemeVariant = ThemeVariant.Default;
             }
         }
-        else if (actualThemeVariant == ThemeVariant.Default)
+        else if (requestedThemeVariant == ThemeVariant.Default)
         {
             if (themeType == ThemeType.Light)
             {
