@@ -2,7 +2,8 @@
  * Supplies what every tree node shares: an id, selection and visual state, a parent link, optional
  * XML-convertible content and a ChildSelected event. Derived classes call the protected ToXElement
  * and the FromXElement overload with their own root name and version. Those methods write or read
- * the Version and Id elements and create the content object from a type name through reflection.
+ * the Version, Id and ContentTypeName elements and create the content object from that type name
+ * through reflection.
  * When Selected changes, the node notifies its parent's ChildSelected event if the parent is a
  * TreeNodeBase, or raises its own otherwise.
  */
@@ -48,12 +49,14 @@ public abstract class TreeNodeBase : ObservableBase, ITreeNode, IXmlConvertible
     /// <returns>The XML element containing the node information.</returns>
     protected XElement ToXElement(string rootName, int classVersion)
     {
-        // For version 1 this yields <TreeNode><Version>1</Version><Id>guid</Id></TreeNode>, with
-        // the content's own element appended when there is content.
+        // For version 1 this yields <TreeNode><Version>1</Version><Id>guid</Id>
+        // <ContentTypeName>name</ContentTypeName></TreeNode>, the name empty when there is no
+        // content, with the content's own element appended when there is content.
         XElement element = new(
             rootName,
             new XElement(ElementNames.Version, classVersion),
-            new XElement(ElementNames.Id, Id));
+            new XElement(ElementNames.Id, Id),
+            new XElement(ElementNames.ContentTypeName, Content?.GetType().AssemblyQualifiedName ?? string.Empty));
 
         // Content is typed IXmlConvertible, so this check only skips the case where Content is
         // null.
