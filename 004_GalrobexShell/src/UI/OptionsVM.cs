@@ -93,7 +93,7 @@ public class OptionsVM :
     {
         // Group titles come from lambdas that read localized resources, so raising the title
         // change makes the UI read them again in the new culture.
-        base.ReceiveMessageAsync(message);
+        var baseTask = base.ReceiveMessageAsync(message);
         RefreshLanguage();
         if (groups is not null)
         {
@@ -102,7 +102,7 @@ public class OptionsVM :
                 group.RaiseOnTitlePropertyChanged();
             }
         }
-        return base.ReceiveMessageAsync(message);
+        return baseTask;
     }
 
     public void RefreshLanguage()
