@@ -33,7 +33,7 @@ class Program
         {
             BarebonesLogger.SetLoggerInstance(new BarebonesLoggerForDesktop("Startup.log"));
             // Clears the log so that it covers only this launch.
-            await BarebonesLogger.Instance.ClearAsync();
+            BarebonesLogger.Instance.ClearAsync().GetAwaiter().GetResult();
         }
         catch (Exception unhandledException)
         {
@@ -114,6 +114,8 @@ class Program
     /// </summary>
     private static bool logOpened;
 
+    private static readonly object logOpenedLock = new object();
+
     /// <summary>
     /// Marking the exception observed stops the runtime from escalating it, and the logging runs on
     /// a pooled task, not on the thread that raised the event.
@@ -126,10 +128,13 @@ class Program
             try
             {
                 await BarebonesLogger.Instance.WarnAsync("Unobserved exception occurred.", e.Exception);
-                if (!logOpened)
+                lock (logOpenedLock)
                 {
-                    logOpened = true;
-                    OpenLogInDefaultReader();
+                    if (!logOpened)
+                    {
+                        logOpened = true;
+                        OpenLogInDefaultReader();
+                    }
                 }
             }
             catch (Exception exception)
@@ -155,7 +160,7 @@ class Program
 
     private static void CurrentDomainOnUnhandledException(object sender, UnhandledExceptionEventArgs e)
     {
-        // The handler returns without waiting for this task.
+        // The handler waits for this task so the entry is written before the process ends.
         Task.Run(async () =>
         {
             try
@@ -169,7 +174,7 @@ class Program
             {
                 Console.WriteLine(exception);
             }
-        });
+        }).GetAwaiter().GetResult();
     }
 }
 
