@@ -158,8 +158,9 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
             {
                 Method = new HttpMethod(Method),
                 RequestUri = requestUri,
-                Version = httpVersion,
             };
+            if (httpVersion != null)
+                request.Version = httpVersion;
 
             foreach (var kvp in Headers)
             {
@@ -189,7 +190,7 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     content = new FormUrlEncodedContent(
                         Content.Split('&', StringSplitOptions.RemoveEmptyEntries)
                                .Select(pair => pair.Split('=', 2))
-                               .ToDictionary(kv => System.Net.WebUtility.UrlDecode(kv[0]), kv => kv.Length > 1 ? System.Net.WebUtility.UrlDecode(kv[1]) : string.Empty)
+                               .Select(kv => new KeyValuePair<string, string>(System.Net.WebUtility.UrlDecode(kv[0]), kv.Length > 1 ? System.Net.WebUtility.UrlDecode(kv[1]) : string.Empty))
                     );
                 }
                 else if (ContentType?.StartsWith("multipart/form-data") == true)
@@ -199,6 +200,8 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     foreach (var part in parts!)
                     {
                         var sc = new StringContent(part.Content);
+                        if (part.Headers.ContainsKey("Content-Type"))
+                            sc.Headers.ContentType = null;
                         foreach (var header in part.Headers)
                         {
                             sc.Headers.TryAddWithoutValidation(header.Key, header.Value);
@@ -246,6 +249,8 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                 {
                     foreach (var header in ContentHeaders)
                     {
+                        if (header.Key == "Content-Type" && content.Headers.ContentType != null)
+                            continue;
                         content.Headers.TryAddWithoutValidation(header.Key, header.Value);
                     }
                 }
