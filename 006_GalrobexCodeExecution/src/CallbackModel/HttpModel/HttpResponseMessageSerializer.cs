@@ -90,11 +90,15 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                 {
                     byte[] bytes = ReadContentAsByteArray(byteContent);
                     Content = Convert.ToBase64String(bytes);
-                    contentTypeString ??= "application/octet-stream";
+                    if (contentTypeString?.StartsWith("image/") != true)
+                        contentTypeString = "application/octet-stream";
                 }
                 else if (content.Headers.ContentLength > 0 || content.Headers.ContentLength == null)
                 {
-                    Content = ReadContentAsString(content);
+                    if (contentTypeString?.StartsWith("image/") == true || contentTypeString?.StartsWith("application/octet-stream") == true)
+                        Content = Convert.ToBase64String(ReadContentAsByteArray(content));
+                    else
+                        Content = ReadContentAsString(content);
                     contentTypeString ??= "text/plain";
                 }
 
@@ -129,7 +133,7 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     content = new FormUrlEncodedContent(
                         Content.Split('&', StringSplitOptions.RemoveEmptyEntries)
                                .Select(pair => pair.Split('=', 2))
-                               .ToDictionary(kv => WebUtility.UrlDecode(kv[0]), kv => kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : string.Empty)
+                               .Select(kv => new KeyValuePair<string, string>(WebUtility.UrlDecode(kv[0]), kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : string.Empty))
                     );
                 }
                 else if (ContentType?.StartsWith("multipart/form-data") == true)
@@ -186,6 +190,8 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                 {
                     foreach (var header in ContentHeaders)
                     {
+                        if (header.Key.Equals("Content-Length", StringComparison.OrdinalIgnoreCase) || content.Headers.Contains(header.Key))
+                            continue;
                         content.Headers.TryAddWithoutValidation(header.Key, header.Value);
                     }
                 }
