@@ -31,12 +31,17 @@ public sealed class IsolatedRuntimeManager
         ObjectDisposedException.ThrowIf(isDisposed, this);
         ArgumentNullException.ThrowIfNull(specification);
 
-        // Under contention ConcurrentDictionary may run this factory on several threads, but only
-        // one resulting entry is stored and returned to every caller.
-        HostEntry hostEntry = activeHosts.GetOrAdd(
-            specification.HostSpecification
-            , hostSpecification => new HostEntry(CreateHost(hostSpecification))
-        );
+        // Under contention several threads may build a host, but only one resulting entry is
+        // stored and returned to every caller; the spare copies are disposed.
+        if (!activeHosts.TryGetValue(specification.HostSpecification, out HostEntry? hostEntry))
+        {
+            var builtEntry = new HostEntry(CreateHost(specification.HostSpecification));
+            hostEntry = activeHosts.GetOrAdd(specification.HostSpecification, builtEntry);
+            if (!ReferenceEquals(hostEntry, builtEntry))
+            {
+                builtEntry.DisposeIfInactive();
+            }
+        }
 
         // A caller can get an entry just before InvalidateHost removes and retires it; that entry
         // is the one this branch rejects.
