@@ -29,7 +29,7 @@ internal partial class IsolatedCodeExecutor
             return resultOrError1;
         }
 
-        HttpResponseMessage httpResponseMessage;
+        HttpResponseMessage? httpResponseMessage = null;
         try
         {
             httpResponseMessage = await httpClient.Value.SendAsync(request);
@@ -37,6 +37,7 @@ internal partial class IsolatedCodeExecutor
         }
         catch (Exception exception)
         {
+            httpResponseMessage?.Dispose();
             log.Value.Debug($"Problem sending HttpRequestMessage. URL: '{request.RequestUri}'", exception);
             var resul2 = new ResultOrError<HttpResponseMessageState>(exception);
             return resul2;
@@ -57,6 +58,10 @@ internal partial class IsolatedCodeExecutor
                 ExceptionTypeName = exception.GetType().Name,
             });
             return resultOrError4;
+        }
+        finally
+        {
+            httpResponseMessage.Dispose();
         }
     }
 }
