@@ -92,7 +92,11 @@ internal partial class IsolatedCodeExecutor
                 sb.Append(" \\n ");
             }
         }
-        var res = sb.ToString().TrimEnd(' ', '\\', 'n');
+        var res = sb.ToString();
+        if (res.EndsWith(" \\n ", StringComparison.Ordinal))
+        {
+            res = res.Substring(0, res.Length - 4);
+        }
         return res;
     }
 }
