@@ -231,7 +231,12 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
 
             try
             {
-                var invokeMethod = (Func<Task<object>>)Delegate.CreateDelegate(typeof(Func<Task<object>>), instance, methodInfo);
+                var invokeMethod = (Func<Task<object>>?)Delegate.CreateDelegate(typeof(Func<Task<object>>), instance, methodInfo, false);
+                if (invokeMethod is null)
+                {
+                    var resFormat = PrepareDictFormat($"Method '{methodName}' on type '{typeFullName}' must take no parameters and return Task<object>.", keyFormatError);
+                    return resFormat;
+                }
 
                 object? result;
                 try
