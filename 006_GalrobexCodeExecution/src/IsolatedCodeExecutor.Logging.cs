@@ -24,7 +24,7 @@ internal partial class IsolatedCodeExecutor
             logMessage.LogLevel,
             logMessage.Message,
             exception,
-            null,
+            logMessage.Properties,
             logMessage.MemberName,
             logMessage.FilePath,
             logMessage.LineNumber).ConfigureAwait(false);

@@ -90,7 +90,8 @@ public class GuestLog
             ExceptionForLogging = exceptionForLogging,
             FilePath = filePath,
             LineNumber = lineNumber,
-            MemberName = memberName
+            MemberName = memberName,
+            Properties = properties
         };
 
         DotNetIsolator.DotNetIsolatorHost.Invoke(FunctionName, logMessage);

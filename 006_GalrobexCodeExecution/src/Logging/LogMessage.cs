@@ -1,6 +1,6 @@
 /*
  * One log record sent from the guest to the host: its level, text, the flattened exception if any,
- * and the calling member, file and line.
+ * the calling member, file and line, and the entry's properties.
  */
 using Calcium.Logging;
 
@@ -14,4 +14,5 @@ public class LogMessage
     public string? FilePath { get; set; }
     public int LineNumber { get; set; }
     public string? MemberName { get; set; }
+    public IDictionary<string, object?>? Properties { get; set; }
 }
