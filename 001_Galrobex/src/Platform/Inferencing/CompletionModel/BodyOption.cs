@@ -35,7 +35,7 @@ namespace Galrobex.Platform.Inferencing.CompletionModel
 						{{indent}}	Guid.Parse("{{PublicId}}"),
 						{{indent}}	"{{OptionName}}",
 						{{indent}}	ProviderOptionTypeId.{{ProviderOptionTypeId}}
-						{{indent}}	{{(string.IsNullOrWhiteSpace(Description) ? "" :  $", \"{Description}\"")}})
+						{{indent}}	)
 						{{indent}}{
 						{{indent}}	OptionNameLocalized = SharedResources.ProviderOption_{{providerId}}_{{OptionName}}_Name,
 						{{indent}}	Description = SharedResources.ProviderOption_{{providerId}}_{{OptionName}}_Description,
