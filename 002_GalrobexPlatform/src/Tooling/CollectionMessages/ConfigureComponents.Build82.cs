@@ -836,9 +836,8 @@ namespace Galrobex.Platform.AgentsModel
 			set
 			{
 				// Assigning an HTTP model clears FileModel and vice versa, so assigning through
-				// this property leaves one slot filled. Assigning null changes nothing and leaves
-				// both slots as they were. Any other type throws ArgumentException without
-				// touching either slot.
+				// this property leaves one slot filled. Assigning null clears both slots. Any other
+				// type throws ArgumentException without touching either slot.
 				if (value is Galrobex.Platform.ModelManagement.CollectionMessages.HttpModelMessage HttpModelForDeployedModels)
 				{
 					HttpModel = HttpModelForDeployedModels;
@@ -850,6 +849,11 @@ namespace Galrobex.Platform.AgentsModel
 					HttpModel = null;
 				}
 				else if (value != null) { throw new ArgumentException("Invalid type for DeployedModel"); }
+				else
+				{
+					HttpModel = null;
+					this.FileModel = null;
+				}
 			}
 		}
 
