@@ -168,6 +168,21 @@ public partial class ClientJobTests : IAsyncLifetime
     });
 
     [Fact]
+    public Task DeliveriesStopAndStartAgainForTheSignedInUser() => Client.OnUIThread(async () =>
+    {
+        await ConnectAsync();
+        await SetUpAsync();
+        var selector = await SpaceSelectorAsync();
+        var deliveries = Dependency.Resolve<ICollectionService>();
+
+        await deliveries.StopListeningAsync();
+        deliveries.ClearCollections();
+        await deliveries.StartListeningAsync();
+
+        await Client.Until(() => selector.UserOrganizationsProxy.Items is { Count: 1 });
+    });
+
+    [Fact]
     public Task SignInRefusesAWrongPasswordAndTakesTheRightOne() => Client.OnUIThread(async () =>
     {
         await ConnectAsync();
