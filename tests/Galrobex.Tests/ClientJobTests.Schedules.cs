@@ -3,8 +3,9 @@
  * stand-in: the agent schedules instructions from chat, the schedule shows in the Schedules panel,
  * runs, and its history and a run's transcript open; changed instructions reach the next run, the
  * agent reads the runs in the schedule's history, and the schedules are deleted, a ticked one
- * staying ticked while another runs. The history's pager moves on after a page size change and
- * shows the last page when a narrower window leaves fewer pages.
+ * staying ticked while another runs. The history's pager moves on after a page size change, takes
+ * a page size chosen during a fetch, and shows the last page when a narrower window leaves fewer
+ * pages.
  */
 using Galrobex.Platform.UI;
 
@@ -87,6 +88,14 @@ public partial class ClientJobTests
         // The pager: the twelve runs fill one page of 25; at 10 a page its ">" reaches the second
         // page, and a window with fewer runs than that page shows its last page's runs.
         await Client.Until(async () => { await history.GetHistoryCommand.ExecuteAsync(null); return history.TotalItemCount == 12; });
+        // A page size chosen while a fetch is under way applies once that fetch is back.
+        var fetching = history.GetHistoryCommand.ExecuteAsync(null);
+        history.SelectedPageSize = 10;
+        await fetching;
+        await Client.Until(() => !history.Loading);
+        Assert.Equal(10, history.HistoryItems.Count);
+        history.SelectedPageSize = 25;
+        await Client.Until(() => !history.Loading);
         var next = new Avalonia.Controls.Button { DataContext = history, [!Avalonia.Controls.Button.IsEnabledProperty] = new Avalonia.Data.Binding(nameof(history.CanGoNext)) };
         history.SelectedPageSize = 10;
         await Client.Until(() => !history.Loading);
