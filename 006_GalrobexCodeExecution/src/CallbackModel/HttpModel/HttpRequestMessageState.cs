@@ -108,11 +108,14 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                 {
                     byte[] bytes = ReadContentAsByteArray(byteContent);
                     Content = Convert.ToBase64String(bytes);
-                    ContentType = contentTypeString ?? "application/octet-stream";
+                    ContentType = contentTypeString?.StartsWith("image/") == true ? contentTypeString : "application/octet-stream";
                 }
                 else
                 {
-                    Content = ReadContentAsString(request.Content!);
+                    if (contentTypeString?.StartsWith("image/") == true || contentTypeString?.StartsWith("application/octet-stream") == true)
+                        Content = Convert.ToBase64String(ReadContentAsByteArray(request.Content!));
+                    else
+                        Content = ReadContentAsString(request.Content!);
                     ContentType = contentTypeString ?? "text/plain";
                 }
             }
