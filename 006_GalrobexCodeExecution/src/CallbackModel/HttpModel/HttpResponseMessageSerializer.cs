@@ -143,6 +143,8 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     foreach (var part in parts!)
                     {
                         var sc = new StringContent(part.Content);
+                        if (part.Headers.ContainsKey("Content-Type"))
+                            sc.Headers.ContentType = null;
                         foreach (var header in part.Headers)
                         {
                             sc.Headers.TryAddWithoutValidation(header.Key, header.Value);
