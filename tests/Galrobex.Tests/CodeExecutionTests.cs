@@ -1,8 +1,10 @@
 /*
  * Code execution (006): C# compiled with the stand-in usings and the entry-point wrapper, run by the
  * isolated code executor with the space's folders; compile errors and the code's own exceptions
- * come back to the caller.
+ * come back to the caller, and the code's HTTP calls go out through the host.
  */
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Calcium.Logging;
 using Galrobex.CodeExecution;
@@ -54,6 +56,29 @@ public class CodeExecutionTests
         return directories;
     }
 
+    /// <summary>A loopback HTTP server that answers each request with the given type and body.</summary>
+    static HttpListener Serve(string contentType, Func<HttpListenerRequest, byte[]> body, out string url)
+    {
+        var tcp = new TcpListener(IPAddress.Loopback, 0);
+        tcp.Start();
+        url = $"http://127.0.0.1:{((IPEndPoint)tcp.LocalEndpoint).Port}/";
+        tcp.Stop();
+        var listener = new HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        _ = Task.Run(async () =>
+        {
+            while (listener.IsListening)
+            {
+                var context = await listener.GetContextAsync();
+                context.Response.ContentType = contentType;
+                await context.Response.OutputStream.WriteAsync(body(context.Request));
+                context.Response.Close();
+            }
+        });
+        return listener;
+    }
+
     [Fact]
     public async Task CodeRunsInTheSpaceHomeFolderAndReturnsItsValueAsJson()
     {
@@ -81,5 +106,25 @@ public class CodeExecutionTests
             RunAsync(EntryPoint("\t\t\tthrow new InvalidOperationException(\"no such account\");"), CreateDirectories()));
 
         Assert.StartsWith("InvalidOperationException: no such account.", exception.Message);
+    }
+
+    [Fact]
+    public async Task PictureTheCodeDownloadsKeepsItsBytes()
+    {
+        using var server = Serve("image/png", _ => [137, 80, 78, 71, 0, 255], out string url);
+
+        var result = await RunAsync(EntryPoint($"\t\t\tvar response = await new HttpClient().GetAsync(\"{url}\");\n\t\t\treturn await response.Content.ReadAsByteArrayAsync();"), CreateDirectories());
+
+        Assert.Equal("\"iVBORwD/\"", result.ReturnValueAsJson);
+    }
+
+    [Fact]
+    public async Task FormTheCodePostsKeepsARepeatedField()
+    {
+        using var server = Serve("text/plain", request => new BinaryReader(request.InputStream).ReadBytes((int)request.ContentLength64), out string url);
+
+        var result = await RunAsync(EntryPoint($"\t\t\tvar form = new System.Net.Http.FormUrlEncodedContent([new(\"tag\", \"red\"), new(\"tag\", \"blue\")]);\n\t\t\tvar response = await new HttpClient().PostAsync(\"{url}\", form);\n\t\t\treturn await response.Content.ReadAsStringAsync();"), CreateDirectories());
+
+        Assert.Equal("\"tag=red\\u0026tag=blue\"", result.ReturnValueAsJson);
     }
 }
