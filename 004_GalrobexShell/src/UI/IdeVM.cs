@@ -3,8 +3,9 @@
  * Region management is resolved from the dependency container while the field initializers run, so
  * an IRegionManager must be resolvable before an IdeVM is constructed. Status text arrives as
  * SetStatusBarMessage objects through ReceiveMessageAsync and is handed to the StatusBarVM, which
- * later blanks it on its own timer. A nested Menus class assembles a File and a Help menu tree out
- * of MenuVM and MenuItemVM objects, which the constructor appends to MainMenu.
+ * later replaces it with the ready message on its own timer. A nested Menus class assembles a File
+ * and a Help menu tree out of MenuVM and MenuItemVM objects, which the constructor appends to
+ * MainMenu.
  */
 using Calcium;
 using Galrobex.Shell.ApplicationModel;
