@@ -43,6 +43,23 @@ public class ClientOptionsTests
     });
 
     [Fact]
+    public Task ALightThemeChosenAfterTheSystemsOneIsApplied() => Client.OnUIThread(async () =>
+    {
+        await Client.StartAsync();
+        var options = new OptionsVM();
+        options.BeginLoad();
+        await Client.Until(() => options.UserOptionGroups.Count == 1);
+
+        var theme = options.UserOptionGroups[0].OfType<ListOption<ThemeType>>().Single();
+        theme.Value = ThemeType.SystemDefault;
+        options.SaveOptions();
+        theme.Value = ThemeType.Light;
+        options.SaveOptions();
+
+        Assert.Equal(ThemeVariant.Light, Application.Current!.RequestedThemeVariant);
+    });
+
+    [Fact]
     public Task TheLaunchLinksHostIsTheServerTheClientConnectsTo() => Client.OnUIThread(async () =>
     {
         using var server = await StandInServer.StartAsync();
