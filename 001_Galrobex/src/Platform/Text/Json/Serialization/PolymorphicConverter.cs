@@ -22,7 +22,7 @@ public class PolymorphicConverter<T> : JsonConverter<T> where T : class
 	
 	public override T Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
 	{
-		var doc = JsonDocument.ParseValue(ref reader);
+		using var doc = JsonDocument.ParseValue(ref reader);
 		var rootElement = doc.RootElement;
 
 		string typeName = null;
