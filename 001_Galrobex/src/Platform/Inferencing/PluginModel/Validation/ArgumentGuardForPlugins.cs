@@ -31,7 +31,7 @@ internal sealed class ArgumentGuardForPlugins : IArgumentGuardForPlatform
 		// flags with no name of its own fails.
 		if (!Enum.IsDefined(arg))
 		{
-			throw new InvalidApiRequestException($"'{argName}', with value '{arg}' is not a valid TEnum value.");
+			throw new InvalidApiRequestException($"'{argName}', with value '{arg}' is not a valid {typeof(TEnum).Name} value.");
 		}
 
 		return arg;
