@@ -51,6 +51,14 @@ public class ScheduleRulesTests
     }
 
     [Fact]
+    public void AYearlyLeapDayFallsOnTheLastDayOfFebruaryInOtherYears()
+    {
+        var schedule = new YearlySchedule { MonthOfYear = 2, DayOfMonth = 29 };
+        Assert.Equal(new DateTime(2027, 2, 28), schedule.GetNextOccurrence(monday));
+        Assert.Equal(new DateTime(2028, 2, 29), schedule.GetNextOccurrence(new DateTime(2027, 3, 1)));
+    }
+
+    [Fact]
     public void EndCriteriaEndAtTheLastRepetitionOrAtTheCutOff()
     {
         Assert.False(new EndCriteria().HasEnded(DateTime.MaxValue));
