@@ -658,8 +658,8 @@ namespace Galrobex.Platform.Tooling.CollectionMessages
 			this.AccessKey2 = model.AccessKey2;
 			this.Id = model.Id;
 
-			// A null Tools list is accepted here and leaves tools null, whereas SetState indexes
-			// into tools.
+			// A null Tools list is accepted here and leaves tools null, so SetState then leaves
+			// the model's tools untouched.
 			if (model.Tools != null)
 			{
 				var toolsTmp = new List<ToolMemento>();
@@ -726,7 +726,7 @@ namespace Galrobex.Platform.Tooling.CollectionMessages
 			// many tools, in the same order, as when the memento was taken. For example, a memento
 			// of 3 tools applied to a list that now holds 4 restores indexes 0–2 and leaves index
 			// 3 untouched.
-			for (int i = 0; i < tools.Count; i++) { this.tools[i].SetState(model.Tools[i]); }
+			for (int i = 0; tools != null && i < tools.Count; i++) { this.tools[i].SetState(model.Tools[i]); }
 		}
 
 	}
@@ -836,9 +836,8 @@ namespace Galrobex.Platform.AgentsModel
 			set
 			{
 				// Assigning an HTTP model clears FileModel and vice versa, so assigning through
-				// this property leaves one slot filled. Assigning null changes nothing and leaves
-				// both slots as they were. Any other type throws ArgumentException without
-				// touching either slot.
+				// this property leaves one slot filled. Assigning null clears both slots. Any other
+				// type throws ArgumentException without touching either slot.
 				if (value is Galrobex.Platform.ModelManagement.CollectionMessages.HttpModelMessage HttpModelForDeployedModels)
 				{
 					HttpModel = HttpModelForDeployedModels;
@@ -850,6 +849,11 @@ namespace Galrobex.Platform.AgentsModel
 					HttpModel = null;
 				}
 				else if (value != null) { throw new ArgumentException("Invalid type for DeployedModel"); }
+				else
+				{
+					HttpModel = null;
+					this.FileModel = null;
+				}
 			}
 		}
 
