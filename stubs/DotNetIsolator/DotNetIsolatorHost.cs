@@ -1,6 +1,6 @@
 /*
  * Stand-in for the DotNetIsolator library's DotNetIsolatorHost (no registry serves that library);
- * written from its callers in 006. Guest code calls the host through it: the callback registered
+ * written from its callers in Galrobex.CodeExecution. Guest code calls the host through it: the callback registered
  * under the name on the runtime that is running the guest.
  */
 namespace DotNetIsolator;
