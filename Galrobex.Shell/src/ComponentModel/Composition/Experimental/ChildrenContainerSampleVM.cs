@@ -1,6 +1,6 @@
 /*
- * Sample wiring: VM1 exposes two observable collections and a VM2 as the children of one
- * ChildrenContainer built in its constructor.
+ * Sample wiring: ChildrenContainerSampleVM exposes two observable collections and a ChildSampleVM
+ * as the children of one ChildrenContainer built in its constructor.
  */
 using System.Collections;
 using System.Collections.Concurrent;
@@ -12,23 +12,23 @@ using Galrobex.ComponentModel;
 
 namespace Galrobex.Shell.ComponentModel.Composition.Experimental;
 
-public class VM2
+public class ChildSampleVM
 {
-    public VM2()
+    public ChildSampleVM()
     {
     }
 }
 
-class VM1: IChildrenContainer
+class ChildrenContainerSampleVM: IChildrenContainer
 {
     public ObservableCollection<object> Set1 { get; } = ["Item1.1", "Item1.2"];
     public ObservableCollection<object> Set2 { get; } = ["Item2.1", "Item2.2"];
     
-    public VM2 VM2 { get; } = new VM2();
+    public ChildSampleVM ChildSampleVM { get; } = new ChildSampleVM();
 
     private ChildrenContainer childrenContainer;
     
-    public VM1()
+    public ChildrenContainerSampleVM()
     {
         OnInstantiated();
     }
@@ -37,7 +37,7 @@ class VM1: IChildrenContainer
     {
         // The collections themselves are the children, so items added to Set1 or Set2 later are
         // seen by every walk.
-        childrenContainer = new(Set1, Set2, VM2);
+        childrenContainer = new(Set1, Set2, ChildSampleVM);
     }
     
     public IChildrenContainer ProvidedItem => AssertMember.IsNotNull(childrenContainer);
