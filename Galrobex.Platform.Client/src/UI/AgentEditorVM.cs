@@ -194,14 +194,14 @@ namespace Galrobex.Platform.UI
                     if (agentVM is not null)
                     {
                         /* Clean up old in case this is somehow called more than once (victim of JsonIgnore). */
-                        ((ObservableBase)agentVM).PropertyChanged -= HandleAgentVMPropertyChanged;
+                        agentVM.PropertyChanged -= HandleAgentVMPropertyChanged;
                     }
 
                     agentVM = value;
 
                     SetTitleFunc(); //This will be the title function now, and it can only be called when required because the vm is activated.
 
-                    ((ObservableBase)agentVM).PropertyChanged += HandleAgentVMPropertyChanged;
+                    agentVM.PropertyChanged += HandleAgentVMPropertyChanged;
 
                     /* This is technically cautious, but Username is really the only one that matters for VM refresh, where
                      * the rest all support free editing. */
