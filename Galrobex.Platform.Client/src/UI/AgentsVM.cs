@@ -130,7 +130,6 @@ public partial class AgentsVM : VMBase
     {
         // GetOrAdd keys on PublicId, so a second message with the same id returns the first view
         // model rather than a new one.
-        var agentVM = agentLookup.GetOrAdd(arg.PublicId, id => new SpaceAgentVM(arg));
-        return agentVM;
+        return agentLookup.GetOrAdd(arg.PublicId, id => new SpaceAgentVM(arg));
     }
 }

@@ -57,8 +57,7 @@ public class CollectionProxy<TViewModel, TModel, TKey>
 
     TViewModel GetItemVM(TModel arg)
     {
-        var vm = adaptFunc (arg);
-        return vm;
+        return adaptFunc (arg);
     }
 
     public ReadOnlyObservableCollection<TViewModel>? Items

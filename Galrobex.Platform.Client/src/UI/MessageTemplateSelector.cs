@@ -41,8 +41,7 @@ public class MessageTemplateSelector : IDataTemplate
             throw new ArgumentException ("Template not in collection: " + key);
         }
 
-        var result = template.Build (param)!;
-        return result;
+        return template.Build (param)!;
     }
 
     private string GetKey(IChatMessage message)

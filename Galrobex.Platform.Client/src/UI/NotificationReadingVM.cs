@@ -119,8 +119,7 @@ public class NotificationReadingVM
     {
         // This takes the second item, so the design-time collection must hold at least two.
         var message = NotificationsVM.GetDesignTimeCollection()[1];
-        var vm = new NotificationVM(message, () => message.Subject);
-        return vm;
+        return new NotificationVM(message, () => message.Subject);
     }
 
     private void MarkAsRead()

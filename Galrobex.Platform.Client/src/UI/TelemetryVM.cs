@@ -125,11 +125,9 @@ public partial class TelemetryVM : VMAdvancedBase
     {
         try
         {
-            var ret = true;
-
             // The answer depends only on Busy, so the command is refused while a load is in
             // progress.
-            return Task.FromResult(!Busy && ret);
+            return Task.FromResult(!Busy);
         }
         catch (Exception exc)
         {
