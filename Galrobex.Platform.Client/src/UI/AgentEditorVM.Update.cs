@@ -95,19 +95,19 @@ namespace Galrobex.Platform.UI
                     startingState.SpaceCompetencyProfile?.OverridesGlobalProfile != currentSpaceCompetencyProfileMessage?.OverridesGlobalProfile)
                 {
                     spaceAgentPropertyFlags |= SpaceAgentPropertyFlags.SpaceCompetencyProfile;
-                    var temp = currentSpaceCompetencyProfileMessage?.Summary;
+                    var summary = currentSpaceCompetencyProfileMessage?.Summary;
 
                     // The flag is set even when the new summary is blank, but the profile is
                     // filled only for a non-blank summary, which is trimmed, so "  Sales  " is
                     // sent as "Sales".
-                    if (string.IsNullOrWhiteSpace(temp) == false)
+                    if (string.IsNullOrWhiteSpace(summary) == false)
                     {
-                        temp = temp.Trim();
+                        summary = summary.Trim();
 
                         updateSpaceRequest.SpaceCompetencyProfile = new Platform.AgentsModel.SpaceCompetencyProfileMessage
                         {
                             OverridesGlobalProfile = currentSpaceCompetencyProfileMessage?.OverridesGlobalProfile ?? default,
-                            Summary = temp
+                            Summary = summary
                         };
                     }
                 }

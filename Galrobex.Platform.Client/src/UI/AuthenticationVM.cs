@@ -171,8 +171,8 @@ namespace Galrobex.Platform.UI
             // Five characters or fewer fail: "abcde" is too short, while "abcdef" passes.
             if (password.Length <= 5)
             {
-                var enough = string.Format(SharedResources.Policy_MustBeGreaterThanArg1Characters_Format1, 5);
-                errors = PolicyTool.CreateHashSet(PredefinedErrorIds.TooShort, enough);
+                var message = string.Format(SharedResources.Policy_MustBeGreaterThanArg1Characters_Format1, 5);
+                errors = PolicyTool.CreateHashSet(PredefinedErrorIds.TooShort, message);
                 return false;
             }
             errors = Array.Empty<IDataValidationError>();

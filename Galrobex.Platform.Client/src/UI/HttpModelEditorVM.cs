@@ -445,17 +445,17 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
                 x => x.EndpointProviderId);
         }
 
-        var existingEdpt = httpModelVM.Configuration;
-        if (existingEdpt is not null)
+        var existingEndpoint = httpModelVM.Configuration;
+        if (existingEndpoint is not null)
         {
             EndpointProviderId matchingId;
             // An OpenAI endpoint maps to Oai, an Azure endpoint to Azo, and any other
             // configuration to None.
-            if (existingEdpt is EndpointOpenAIVM)
+            if (existingEndpoint is EndpointOpenAIVM)
             {
                 matchingId = EndpointProviderId.Oai;
             }
-            else if (existingEdpt is EndpointAzureVM)
+            else if (existingEndpoint is EndpointAzureVM)
             {
                 matchingId = EndpointProviderId.Azo;
             }
@@ -468,11 +468,11 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
             {
                 int i = templates.IndexOf(current);
                 var template = templates[i];
-                httpModelVM.Configuration = existingEdpt;
+                httpModelVM.Configuration = existingEndpoint;
                 // The matched template takes the model's existing configuration, so choosing it
                 // keeps the values already entered, and it becomes the selected template; with no
                 // configuration no template is selected.
-                template.EndpointConfiguration = existingEdpt;
+                template.EndpointConfiguration = existingEndpoint;
 
                 SelectedTemplate = template;
             }
@@ -486,11 +486,11 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
         {
             if (Set(ref selectedTemplate, value) == AssignmentResult.Success)
             {
-                var existingEdpt = selectedTemplate?.EndpointConfiguration;
+                var templateEndpoint = selectedTemplate?.EndpointConfiguration;
                 // A template with no configuration leaves the model's configuration as it was.
-                if (existingEdpt is not null)
+                if (templateEndpoint is not null)
                 {
-                    httpModelVM.Configuration = existingEdpt;
+                    httpModelVM.Configuration = templateEndpoint;
                 }
             }
         }
@@ -530,7 +530,7 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
         // gives it one string setting, with new ids on every call.
         ProviderOption option = (ProviderOption)CompletionProviders.ProviderDictionary[EndpointProviderId.Oai].ApiDescriptors[ApiFormatId.OaiC].Options.First();
 
-        var mem = new HttpModelMemento(
+        var memento = new HttpModelMemento(
             new HttpModelMessage()
             {
                 ModelName = EntityNameGenerator.GenerateUsingDateTime("TestModel"),
@@ -549,7 +549,7 @@ public partial class HttpModelEditorVM : ValidatingVMBase, INotifyDataErrorInfo,
                 LanguageModelPublicId = Guid.NewGuid()
             });
 
-        return new HttpModelVM(mem, null);
+        return new HttpModelVM(memento, null);
     }
 }
 

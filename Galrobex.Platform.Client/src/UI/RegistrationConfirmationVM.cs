@@ -186,15 +186,15 @@ public class RegistrationConfirmationVM : ValidatingVMBase, INotifyDataErrorInfo
 		{
 			// The user-facing error, when present, supplies the logged internal message and the
 			// user message; otherwise the unknown-error toast text is used.
-			var uferr = ex.GetUserFacingError();
+			var userFacingError = ex.GetUserFacingError();
 			SpamFreeLog.Info(
-				$"Exception thrown during {nameof(ValidateConfirmationAsync)} call. {uferr?.InternalMessage}",
+				$"Exception thrown during {nameof(ValidateConfirmationAsync)} call. {userFacingError?.InternalMessage}",
 				ex);
 			return new ServerConfirmationResult
 			{
 				Success = false,
 				ServerErrorOccurred = true,
-				UserMessage = uferr?.UserMessage ?? LocalizedResources.ShellResources.Global_UnknownError_Toast
+				UserMessage = userFacingError?.UserMessage ?? LocalizedResources.ShellResources.Global_UnknownError_Toast
 			};
 		}
 	}

@@ -81,9 +81,9 @@ public class ServerConnectionFormVM : ValidatingVMBase
 		{
 			if (propertyName == nameof(ServerUrl))
 			{
-				if (!urlPolicy.IsValid(value?.ToString(), out var p1_errors))
+				if (!urlPolicy.IsValid(value?.ToString(), out var errors))
 				{
-					return Task.FromResult(new ValidationCompleteEventArgs(propertyName, p1_errors));
+					return Task.FromResult(new ValidationCompleteEventArgs(propertyName, errors));
 				}
 			}
 			return base.ValidateAsync(propertyName, value);
