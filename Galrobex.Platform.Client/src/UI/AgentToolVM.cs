@@ -58,7 +58,7 @@ public partial class AgentToolVM : ValidatingVMBase, IChildrenContainer, IMessag
         {
             // Goes through the init accessor, so an object initializer that later sets PluginVM
             // replaces this design-time value and unhooks its handler.
-            this.PluginVM = GetModelVMForDesignTime();
+            this.PluginVM = GetPluginVMForDesignTime();
         }
 
         // supplies the plugin VM to the children container.
@@ -207,14 +207,14 @@ public partial class AgentToolVM : ValidatingVMBase, IChildrenContainer, IMessag
     }
 
     /// <summary>
-    /// Gets model data for use in design-time scenarios.
+    /// Gets plugin data for use in design-time scenarios.
     /// </summary>
     /// <returns></returns>
-    private PluginVM GetModelVMForDesignTime()
+    private PluginVM GetPluginVMForDesignTime()
     {
         // First throws if the design-time data holds no plugin messages.
-        var instanceId = AgentToolsVM.DesignTime.GetPluginMessages().First();
-        return new(new(instanceId));
+        var pluginMessage = AgentToolsVM.DesignTime.GetPluginMessages().First();
+        return new(new(pluginMessage));
     }
 }
 

@@ -16,8 +16,8 @@ namespace Galrobex.Platform.UI
             InitializeComponent();
             if (UIEnvironment.DesignTime)
             {
-                var pm = AgentToolsVM.DesignTime.GetPluginMessages().First();
-                DataContext = new AgentToolVM { PluginVM = new PluginVM(new PluginMemento(pm)) };
+                var pluginMessage = AgentToolsVM.DesignTime.GetPluginMessages().First();
+                DataContext = new AgentToolVM { PluginVM = new PluginVM(new PluginMemento(pluginMessage)) };
             }
         }
 

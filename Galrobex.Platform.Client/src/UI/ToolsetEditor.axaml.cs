@@ -30,7 +30,7 @@ public partial class ToolsetEditor : UserControl
         {
             DataContext = new ToolsetEditorVM()
             {
-                ToolsetVM = ToolsetEditorVM.DesignTime.GetModelVMForDesignTime()
+                ToolsetVM = ToolsetEditorVM.DesignTime.GetToolsetVMForDesignTime()
             };
         }
     }

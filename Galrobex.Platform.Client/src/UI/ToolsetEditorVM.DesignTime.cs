@@ -13,7 +13,7 @@ public partial class ToolsetEditorVM
 {
     internal static class DesignTime
     {
-        internal static ToolsetVM GetModelVMForDesignTime()
+        internal static ToolsetVM GetToolsetVMForDesignTime()
         {
             // Every GUID is generated anew on each call, so no preview relies on fixed
             // identifiers.

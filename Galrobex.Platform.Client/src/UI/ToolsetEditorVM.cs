@@ -63,7 +63,7 @@ public partial class ToolsetEditorVM
     {
         if (UIEnvironment.DesignTime)
         {
-            this.ToolsetVM = DesignTime.GetModelVMForDesignTime();
+            this.ToolsetVM = DesignTime.GetToolsetVMForDesignTime();
         }
 
         this.childrenContainer = new ChildrenContainer(
