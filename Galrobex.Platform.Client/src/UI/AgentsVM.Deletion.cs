@@ -44,8 +44,7 @@ public partial class AgentsVM : VMBase
     {
         // Count is read through a null-conditional, so a null list yields false rather than
         // throwing, as does an empty one; a busy screen also disables deletion.
-        var result = !Busy && SpaceAgentsProxy.SelectedItems?.Count > 0;
-        return Task.FromResult(result);
+        return Task.FromResult(!Busy && SpaceAgentsProxy.SelectedItems?.Count > 0);
     }
 
     private async Task DeleteOperationsAsync(object obj)

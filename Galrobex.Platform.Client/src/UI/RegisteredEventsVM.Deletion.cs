@@ -23,8 +23,7 @@ namespace Galrobex.Platform.UI
         {
             // For example, Busy false with two selected items gives true, while a null or empty
             // selection gives false.
-            var canDelete = !Busy && (SelectedItems?.Count ?? 0) > 0;
-            return Task.FromResult(canDelete);
+            return Task.FromResult(!Busy && (SelectedItems?.Count ?? 0) > 0);
         }
 
         private async Task DeleteRegisteredEventsAsync(object? obj)

@@ -261,8 +261,7 @@ IMessageSubscriber<SpaceSecretsChangedEvent>
     /// </summary>
     private void RequestClose()
     {
-        var messenger = this.Messenger;
-        messenger.PublishOnThreadPool(new CloseViewRequest(this));
+        this.Messenger.PublishOnThreadPool(new CloseViewRequest(this));
     }
     private SecretVM GetSecretVMForDesignTime()
     {

@@ -237,15 +237,14 @@ public partial class SpaceSelectorVM : VMBase, IMessageSubscriber<UserAuthentica
 	};
 
 	/// <summary>
-	/// The result is true exactly when the view model is not Busy, since arePermissionsMet is fixed
-	/// at true; a permission refusal is reported by the server call in DeleteSpaceAsync.
+	/// The result is true exactly when the view model is not Busy; a permission refusal is reported
+	/// by the server call in DeleteSpaceAsync.
 	/// </summary>
 	private Task<bool> CanDeleteSpaceAsync(UserSpaceVM userSpaceVM)
 	{
 		try
 		{
-			var arePermissionsMet = true;
-			return Task.FromResult(!Busy & arePermissionsMet);
+			return Task.FromResult(!Busy);
 		}
 		catch (Exception e)
 		{
