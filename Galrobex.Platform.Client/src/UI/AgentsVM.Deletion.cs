@@ -37,28 +37,28 @@ public partial class AgentsVM : VMBase
     /// the enum member name as text.
     /// </summary>
     public AsyncUICommand DeleteCommand => deleteCommand ??=
-        new AsyncUICommand(DeleteOperationsAsync, CanDeleteOperationsAsync)
+        new AsyncUICommand(DeleteAgentsAsync, CanDeleteAgentsAsync)
             { IconCharacter = MaterialIconKind.Delete.ToString() };
 
-    private Task<bool> CanDeleteOperationsAsync(object arg)
+    private Task<bool> CanDeleteAgentsAsync(object arg)
     {
         // Count is read through a null-conditional, so a null list yields false rather than
         // throwing, as does an empty one; a busy screen also disables deletion.
         return Task.FromResult(!Busy && SpaceAgentsProxy.SelectedItems?.Count > 0);
     }
 
-    private async Task DeleteOperationsAsync(object obj)
+    private async Task DeleteAgentsAsync(object obj)
     {
         // Returns at design time before any service is resolved or any dialog is shown.
         if (UIEnvironment.DesignTime) return;
 
         var items = SpaceAgentsProxy.SelectedItems;
-        // Guards against running with nothing selected, which CanDeleteOperationsAsync also
+        // Guards against running with nothing selected, which CanDeleteAgentsAsync also
         // prevents while its state is current.
         if (items.Count < 1) return;
         // The service is resolved before the confirmation dialog, so it is resolved even when the
         // user then declines.
-        var operationsService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IAgentService>(true);
+        var agentService = await Dependency.Resolve<IRpcServiceResolver>().ResolveAsync<IAgentService>(true);
         // The confirmation lists agents by Username; declining ends the command with no server
         // call.
         var confirm = await DialogService.AskOkToDeleteAsync(items.Select(agentVM => agentVM.Username));
@@ -74,7 +74,7 @@ public partial class AgentsVM : VMBase
             {
                 // One request carries every selected id; ToHashSet collapses duplicates, so two
                 // entries sharing a UserPublicId send that id once.
-                response = await operationsService.DeleteAgents(new DeleteAgentsRequest
+                response = await agentService.DeleteAgents(new DeleteAgentsRequest
                 {
                     AgentPublicIds = items.Select(agentVM => agentVM.UserPublicId).ToHashSet()
                 });
