@@ -86,8 +86,8 @@ namespace Galrobex.Platform.RpcModel
                     var newHeaders = new Metadata();
                     // A call made without explicit headers is treated as having an empty header
                     // collection.
-                    var ooriginalHeaders = context.Options.Headers ?? [];
-                    foreach(var entry in ooriginalHeaders)
+                    var originalHeaders = context.Options.Headers ?? [];
+                    foreach(var entry in originalHeaders)
                     {
                         // The old Authorization entry is left out so that the retry does not send
                         // the rejected bearer token next to the new one.
@@ -291,9 +291,9 @@ namespace Galrobex.Platform.RpcModel
                     var unauthenticatedEncountered = false;
                     var retryNeeded = false;
 
-                    // RightAway yields each message paired with false. If the stream failed as
+                    // ReadUntilUnauthenticated yields each message paired with false. If the stream failed as
                     // Unauthenticated, it finishes with one extra pair marked true.
-                    await foreach (var (towel, exitNow) in RightAway(theCall, cancellationToken))
+                    await foreach (var (response, exitNow) in ReadUntilUnauthenticated(theCall, cancellationToken))
                     {
                         // The marker pair carries no message, so it only sets the retry flag and
                         // is never passed on to the consumer.
@@ -303,7 +303,7 @@ namespace Galrobex.Platform.RpcModel
                             continue;
                         }
 
-                        yield return towel;
+                        yield return response;
                     }
 
                     // If the stream ended normally, enumeration is complete and no further attempt
@@ -332,7 +332,7 @@ namespace Galrobex.Platform.RpcModel
                     // The messages are produced in this local iterator because C# forbids a yield
                     // return inside a try block that has a catch clause. The failure is therefore
                     // turned into a flag and a marker value.
-                    async IAsyncEnumerable<(TResponse Response, bool ExitNow)> RightAway(
+                    async IAsyncEnumerable<(TResponse Response, bool ExitNow)> ReadUntilUnauthenticated(
                         AsyncServerStreamingCall<TResponse> theCall,
                         [EnumeratorCancellation] CancellationToken ct)
                     {
