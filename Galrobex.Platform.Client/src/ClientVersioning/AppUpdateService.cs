@@ -82,14 +82,12 @@ internal class AppUpdateService : ServiceBase, IAppUpdateService
 
         // Rebuilds the result with no base release, no deltas and IsDowngrade false, so the
         // download always fetches the full package the server named.
-        var synthesized = new UpdateInfo(
+        return new UpdateInfo(
             targetRelease: update.TargetFullRelease,
             isDowngrade: false,
             deltaBaseRelease: null,
             deltasToTarget: null
         );
-
-        return synthesized;
     }
 
     /// <summary>

@@ -30,9 +30,7 @@ internal class ServerVersionResolver : IServerVersionResolver
         response.EnsureSuccessStatusCode();
 
         var json = await response.Content.ReadAsStringAsync(token);
-        var result = ParseSemanticVersion(json);
-
-        return result;
+        return ParseSemanticVersion(json);
     }
 
     private static SemanticVersionDto ParseSemanticVersion(string json)

@@ -157,12 +157,10 @@ namespace Galrobex.Platform.RpcModel
                 var headers = new Metadata();
                 headers.Add("Authorization", $"Bearer {newAccessToken}");
 
-                var newContext = new ClientInterceptorContext<TRequest, TResponse>(
+                return new ClientInterceptorContext<TRequest, TResponse>(
                     context.Method,
                     context.Host,
                     context.Options.WithHeaders(headers));
-
-                return newContext;
             }
 
 

@@ -94,11 +94,9 @@ internal class ViewPresenceEvaluator
 
         // Types with no evaluator fall through to true, so only views with a registered evaluator
         // can be hidden.
-        var presence =  Calcium.Dependency.Resolve<IPresenceCollection>()
+        return Calcium.Dependency.Resolve<IPresenceCollection>()
             .GetEvaluators().TryGetValue(viewModelType, out var presenceEvaluator) ?
                 await presenceEvaluator.IsPresentAsync(syncDictionary).NoSync()
                 : true;
-
-        return presence;
     }
 }
