@@ -30,7 +30,7 @@ internal class ViewPresenceEvaluator
        InitializedRaiser.Event += this.InitializedRaiser_Event;
     }
 
-    private Task InitializedRaiser_Event(object arg1, EventArgs arg2)
+    private Task InitializedRaiser_Event(object sender, EventArgs e)
     {
     try
     {
