@@ -37,18 +37,18 @@ public sealed class ReversibleBlockTransformer
     {
         AssertValidLength(inputBytes);
 
-        var transformedBytes = CreateKey(discriminator);
+        var key = CreateKey(discriminator);
 
-        return EncryptBytes(inputBytes, transformedBytes);
+        return EncryptBytes(inputBytes, key);
     }
 
     public static byte[] Reverse(byte[] inputBytes, string discriminator)
     {
         AssertValidLength(inputBytes);
 
-        var transformedBytes = CreateKey(discriminator);
+        var key = CreateKey(discriminator);
 
-        return DecryptBytes(inputBytes, transformedBytes);
+        return DecryptBytes(inputBytes, key);
     }
 
     private static byte[] CreateKey(string discriminator)
