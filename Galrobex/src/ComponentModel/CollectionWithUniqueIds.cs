@@ -20,18 +20,18 @@ public class CollectionWithUniqueIds<TItem, TId>
     /// Adds an item to the collection.
     /// </summary>
     /// <exception cref="System.InvalidOperationException">An item with the same id was already added.</exception>
-    public void Add(TItem message)
+    public void Add(TItem item)
     {
         // On a duplicate, TryAdd leaves the stored item untouched, and a null Id makes it throw
         // ArgumentNullException.
-        if (!items.TryAdd(message.Id, message))
-            throw new InvalidOperationException($"Duplicate Id: {message.Id}");
+        if (!items.TryAdd(item.Id, item))
+            throw new InvalidOperationException($"Duplicate Id: {item.Id}");
     }
 
-    public void AddRange(IEnumerable<TItem> messages)
+    public void AddRange(IEnumerable<TItem> newItems)
     {
         // Items added before a duplicate stay in the collection.
-        foreach (var item in messages)
+        foreach (var item in newItems)
             Add(item);
     }
 
