@@ -84,8 +84,6 @@ public sealed class GuidDeriverForInt64
             }
         }
 
-        var value = BinaryPrimitives.ReadInt64BigEndian(bytes.AsSpan(8));
-
-        return value;
+        return BinaryPrimitives.ReadInt64BigEndian(bytes.AsSpan(8));
     }
 }
