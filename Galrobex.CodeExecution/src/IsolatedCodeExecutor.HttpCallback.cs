@@ -20,13 +20,12 @@ internal partial class IsolatedCodeExecutor
         catch (Exception exception)
         {
             log.Value.Warn("Unable to convert HttpRequestMessageState to HttpRequestMessage.", exception);
-            var resultOrError1 = new ResultOrError<HttpResponseMessageState>(new ExceptionForLogging
+            return new ResultOrError<HttpResponseMessageState>(new ExceptionForLogging
             {
                 Message = "Internal error. Unable to convert HttpRequestMessageState.",
                 StackTrace = $"{nameof(IsolatedCodeExecutor)}.HandleHttpRequest",
                 ExceptionTypeName = exception.GetType().Name,
             });
-            return resultOrError1;
         }
 
         HttpResponseMessage? httpResponseMessage = null;
@@ -39,25 +38,22 @@ internal partial class IsolatedCodeExecutor
         {
             httpResponseMessage?.Dispose();
             log.Value.Debug($"Problem sending HttpRequestMessage. URL: '{request.RequestUri}'", exception);
-            var resul2 = new ResultOrError<HttpResponseMessageState>(exception);
-            return resul2;
+            return new ResultOrError<HttpResponseMessageState>(exception);
         }
         try
         {
             var state = new HttpResponseMessageState(httpResponseMessage);
-            var resultOrError3 = new ResultOrError<HttpResponseMessageState>(state);
-            return resultOrError3;
+            return new ResultOrError<HttpResponseMessageState>(state);
         }
         catch (Exception exception)
         {
             log.Value.Warn($"Problem converting HttpResponseMessage to HttpResponseMessageState.", exception);
-            var resultOrError4 = new ResultOrError<HttpResponseMessageState>(new ExceptionForLogging
+            return new ResultOrError<HttpResponseMessageState>(new ExceptionForLogging
             {
                 Message = $"Internal error. Unable to convert HttpResponseMessage.",
                 StackTrace = $"{nameof(IsolatedCodeExecutor)}.HandleHttpRequest",
                 ExceptionTypeName = exception.GetType().Name,
             });
-            return resultOrError4;
         }
         finally
         {

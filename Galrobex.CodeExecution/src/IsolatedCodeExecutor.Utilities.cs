@@ -38,19 +38,17 @@ internal partial class IsolatedCodeExecutor
     }
     private static Dictionary<string, string> PrepareDictFormat(string message, string keyFormatError)
     {
-        var res = new Dictionary<string, string>
+        return new Dictionary<string, string>
         {
             [keyFormatError] = message,
         };
-        return res;
     }
     internal static Dictionary<string, string> PrepareDictAnswer(string key, string message)
     {
-        var res = new Dictionary<string, string>
+        return new Dictionary<string, string>
         {
             [key] = message,
         };
-        return res;
     }
     internal static string PrepareStackTrace(string stackTrace)
     {
@@ -61,8 +59,7 @@ internal partial class IsolatedCodeExecutor
             // Take all lines up until but not including "IsolatedCodeExecutor" found at index.
             lines = lines.Take(index).ToArray();
         }
-        var res = string.Join(Environment.NewLine, lines);
-        return res;
+        return string.Join(Environment.NewLine, lines);
     }
     internal static string Format2(StackTrace stackTrace)
     {

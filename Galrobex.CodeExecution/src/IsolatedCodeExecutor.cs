@@ -71,11 +71,10 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
         }
         if (resultFromDotNet is null)
         {
-            var res1 = new ExecuteResult
+            return new ExecuteResult
             {
                 ReturnValueAsJson = null,
             };
-            return res1;
         }
         if (resultFromDotNet.TryGetValue("InternalError", out var internalError))
         {
@@ -90,22 +89,20 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
             throw new CallbackCodeExecutionException(runtimeError);
         }
         resultFromDotNet.TryGetValue("CallResult", out var objAsJson);
-        var res2 = new ExecuteResult
+        return new ExecuteResult
         {
             ReturnValueAsJson = objAsJson,
         };
-        return res2;
     }
     private static IReadOnlyList<PreopenedDirectorySpecification> CreatePreopenedDirectories(CodeExecutionDirectories directories)
     {
         PreopenedDirectorySpecification CreateLocal(PreOpenedDirectory directory)
         {
-            var res = new PreopenedDirectorySpecification(
+            return new PreopenedDirectorySpecification(
                 physicalPath: directory.PhysicalPath,
                 virtualPath: directory.VirtualPath,
                 mutable: true
                 );
-            return res;
         }
         return directories.DirectorySet.PreOpenedDirectories.Select(CreateLocal).ToArray();
     }
@@ -125,8 +122,7 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
     {
         ArgumentNullException.ThrowIfNull(runtime);
         Func<string, string> greeting = (string name) => {
-            var res = "Hi " + name;
-            return res;
+            return "Hi " + name;
         };
         runtime.RegisterCallback("greeting", greeting);
         runtime.RegisterCallback(GuestLog.FunctionName, new Action<LogMessage>(this.WriteLogFromGuest));
@@ -138,8 +134,7 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
         try
         {
             var awaiter = this.HandleHttpRequestCoreAsync(message).GetAwaiter();
-            var res = awaiter.GetResult();
-            return res;
+            return awaiter.GetResult();
         }
         catch (Exception exception)
         {
@@ -207,26 +202,22 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
                 var type = loadedAssembly.GetType(typeFullName, throwIfNotFound);
                 if (type is null)
                 {
-                    var res1 = PrepareDictFormat(message: $"Unable to located type '{typeFullName}'.", keyFormatError);
-                    return res1;
+                    return PrepareDictFormat(message: $"Unable to located type '{typeFullName}'.", keyFormatError);
                 }
                 instance = Activator.CreateInstance(type, new object?[] { virtualDirectoryPath });
                 if (instance is null)
                 {
-                    var res2 = PrepareDictFormat($"Unable to instantiate '{typeFullName}'.", keyFormatError);
-                    return res2;
+                    return PrepareDictFormat($"Unable to instantiate '{typeFullName}'.", keyFormatError);
                 }
                 methodInfo = type.GetMethod(methodName);
                 if (methodInfo is null)
                 {
-                    var res3 = PrepareDictFormat($"Unable to located '{methodName}' on type '{typeFullName}.", keyFormatError);
-                    return res3;
+                    return PrepareDictFormat($"Unable to located '{methodName}' on type '{typeFullName}.", keyFormatError);
                 }
             }
             catch (Exception exception)
             {
-                var res3 = PrepareDict(keyInternalError, exception);
-                return res3;
+                return PrepareDict(keyInternalError, exception);
             }
 
             try
@@ -234,8 +225,7 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
                 var invokeMethod = (Func<Task<object>>?)Delegate.CreateDelegate(typeof(Func<Task<object>>), instance, methodInfo, false);
                 if (invokeMethod is null)
                 {
-                    var resFormat = PrepareDictFormat($"Method '{methodName}' on type '{typeFullName}' must take no parameters and return Task<object>.", keyFormatError);
-                    return resFormat;
+                    return PrepareDictFormat($"Method '{methodName}' on type '{typeFullName}' must take no parameters and return Task<object>.", keyFormatError);
                 }
 
                 object? result;
@@ -246,23 +236,19 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
                 catch (Exception exception)
                 {
                     guestLog.Warn("Exception thrown during code execution.", exception);
-                    var res4 = PrepareDict(keyRuntimeError, exception);
-                    return res4;
+                    return PrepareDict(keyRuntimeError, exception);
                 }
                 if (result is null)
                 {
-                    var res5 = PrepareDictAnswer(keyCallResult, string.Empty);
-                    return res5;
+                    return PrepareDictAnswer(keyCallResult, string.Empty);
                 }
                 var callResultAsJson = JsonSerializer.Serialize(result);
-                var res6 = PrepareDictAnswer(keyCallResult, callResultAsJson);
-                return res6;
+                return PrepareDictAnswer(keyCallResult, callResultAsJson);
             }
             catch (Exception exception)
             {
                 guestLog.Warn("Exception raised.", exception);
-                var res7 = PrepareDict(keyInternalError, exception);
-                return res7;
+                return PrepareDict(keyInternalError, exception);
             }
         });
     }
