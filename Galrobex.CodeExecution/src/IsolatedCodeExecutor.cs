@@ -129,11 +129,11 @@ internal partial class IsolatedCodeExecutor : IIsolatedCodeExecutor, IDisposable
         Func<HttpRequestMessageState, ResultOrError<HttpResponseMessageState>> httpSend = this.HandleHttpRequestSynchronously;
         runtime.RegisterCallback("httpsend", httpSend);
     }
-    private ResultOrError<HttpResponseMessageState> HandleHttpRequestSynchronously(HttpRequestMessageState message)
+    private ResultOrError<HttpResponseMessageState> HandleHttpRequestSynchronously(HttpRequestMessageState requestState)
     {
         try
         {
-            var awaiter = this.HandleHttpRequestCoreAsync(message).GetAwaiter();
+            var awaiter = this.HandleHttpRequestCoreAsync(requestState).GetAwaiter();
             return awaiter.GetResult();
         }
         catch (Exception exception)
