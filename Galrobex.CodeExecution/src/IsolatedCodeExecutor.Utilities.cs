@@ -61,7 +61,7 @@ internal partial class IsolatedCodeExecutor
         }
         return string.Join(Environment.NewLine, lines);
     }
-    internal static string Format2(StackTrace stackTrace)
+    internal static string FormatStackTrace(StackTrace stackTrace)
     {
         var stackFrames = stackTrace.GetFrames();
         // Ensure there are frames to process
