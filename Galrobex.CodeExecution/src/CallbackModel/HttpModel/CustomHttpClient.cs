@@ -23,10 +23,10 @@ public class CustomHttpClient : IDisposable
     public CustomHttpClient(Func<HttpRequestMessageState, HttpResponseMessage> sendRequestState)
     {
         this.sendRequestState = sendRequestState ?? throw new ArgumentNullException("sendRequestState");
-        string? assemblyName = typeof(CustomHttpClient).FullName;
-        if (assemblyName != TypeFullName)
+        string? actualTypeFullName = typeof(CustomHttpClient).FullName;
+        if (actualTypeFullName != TypeFullName)
         {
-            throw new InvalidOperationException($"Declared type name, '{TypeFullName}', should equal actual type full name: '{assemblyName}'.");
+            throw new InvalidOperationException($"Declared type name, '{TypeFullName}', should equal actual type full name: '{actualTypeFullName}'.");
         }
     }
 
@@ -110,10 +110,10 @@ public class CustomHttpClient : IDisposable
 
     public Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken = default)
     {
-        var sendRequestState = new HttpRequestMessageState(request, BaseAddress, DefaultRequestHeaders);
+        var requestState = new HttpRequestMessageState(request, BaseAddress, DefaultRequestHeaders);
         // The delegate finishes before this returns, so the task is already complete, and delegate
         // exceptions are thrown by SendAsync itself, not stored in the task.
-        return Task.FromResult(this.sendRequestState(sendRequestState));
+        return Task.FromResult(this.sendRequestState(requestState));
     }
 
     public Task<HttpResponseMessage> HeadAsync(string requestUri, CancellationToken cancellationToken = default)
