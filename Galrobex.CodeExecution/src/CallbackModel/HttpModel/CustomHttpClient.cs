@@ -45,12 +45,10 @@ public class CustomHttpClient : IDisposable
     {
         // A host-reported error throws CallbackException and a null result throws Exception;
         // either leaves SendAsync directly rather than through a faulted task.
-        HttpResponseMessage responseMessage = DotNetIsolatorHost
+        return DotNetIsolatorHost
             .Invoke<ResultOrError<HttpResponseMessageState>>("httpsend", httpRequestMessageState)
             .ThrowIfExceptionOrNullResult()
             .ToHttpResponseMessage();
-
-        return responseMessage;
     }
 
 
@@ -158,15 +156,13 @@ public class CustomHttpClient : IDisposable
     public async Task<string> GetStringAsync(string requestUri, CancellationToken cancellationToken = default)
     {
         HttpResponseMessage response = await GetAsync(requestUri, cancellationToken);
-        string result = await response.Content.ReadAsStringAsync(cancellationToken);
-        return result;
+        return await response.Content.ReadAsStringAsync(cancellationToken);
     }
 
     public async Task<string> GetStringAsync(Uri requestUri, CancellationToken cancellationToken = default)
     {
         HttpResponseMessage response = await GetAsync(requestUri, cancellationToken);
-        string result = await response.Content.ReadAsStringAsync(cancellationToken);
-        return result;
+        return await response.Content.ReadAsStringAsync(cancellationToken);
     }
 
     /// <summary>
