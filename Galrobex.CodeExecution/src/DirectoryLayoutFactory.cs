@@ -13,7 +13,7 @@ public sealed class DirectoryLayoutFactory
 {
 	public CodeExecutionDirectories Create(string isoStoreDir, Guid storageGuid, Guid inaccessibleRootGuid)
 	{
-		PreOpenedDirectory homeDirectors = CreateDirectory(isoStoreDir, storageGuid, "home", "/home");
+		PreOpenedDirectory homeDirectory = CreateDirectory(isoStoreDir, storageGuid, "home", "/home");
 		PreOpenedDirectory rootDirectory = CreateDirectory(isoStoreDir, inaccessibleRootGuid, physicalSubDirectory: null, "/");
 		PreOpenedDirectory tempDirectory = CreateDirectory(isoStoreDir, storageGuid, "tmp", "/tmp");
 		PreOpenedDirectory dataDirectory = CreateDirectory(isoStoreDir, storageGuid, "data", "/data");
@@ -23,19 +23,17 @@ public sealed class DirectoryLayoutFactory
 			PreOpenedDirectories = new HashSet<PreOpenedDirectory>()
 			{
 				rootDirectory,
-				homeDirectors,
+				homeDirectory,
 				tempDirectory,
 				dataDirectory,
 			}
 		};
 
-		var result = new CodeExecutionDirectories
+		return new CodeExecutionDirectories
 		{
 			DirectorySet = directorySet,
-			HomeDirectory = homeDirectors,
+			HomeDirectory = homeDirectory,
 		};
-
-		return result;
 	}
 
 	private static PreOpenedDirectory CreateDirectory(string isoStoreDir, Guid nameGuid, string? physicalSubDirectory, string virtualPath)
@@ -45,13 +43,11 @@ public sealed class DirectoryLayoutFactory
 		// of tmp yield /store/<32 digits>/tmp.
 		string physicalPath = physicalSubDirectory == null ? Path.Join(isoStoreDir, guidString) : Path.Join(isoStoreDir, guidString, physicalSubDirectory);
 
-		var tuple = new PreOpenedDirectory
+		return new PreOpenedDirectory
 		{
 			NameGuid = nameGuid,
 			PhysicalPath = physicalPath,
 			VirtualPath = virtualPath,
 		};
-
-		return tuple;
 	}
 }
