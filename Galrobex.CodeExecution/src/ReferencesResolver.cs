@@ -103,8 +103,8 @@ public class ReferencesResolver
 		}
 
 		// NOTE: Itself must be added in order to be able to communicate strings with the sandbox
-		PortableExecutableReference compilerTask = MetadataReference.CreateFromFile(typeof(ReferencesResolver).Assembly.Location);
-		allReferences.Add(compilerTask);
+		PortableExecutableReference codeExecutionAssembly = MetadataReference.CreateFromFile(typeof(ReferencesResolver).Assembly.Location);
+		allReferences.Add(codeExecutionAssembly);
 
 		// NOTE: Just to be sure
 		PortableExecutableReference dotNetIsolator = MetadataReference.CreateFromFile(typeof(DotNetIsolatorHost).Assembly.Location);
