@@ -56,8 +56,7 @@ public class DialogService : DialogServiceBase
         // A fresh DialogController is made when none is passed, and the caller then has no handle
         // to close the dialog from code.
         var buttonDialogVM = new ButtonDialogVM(dialogController ?? new DialogController(), bodyObj, buttons, caption, defaultAcceptButtonIndex);
-        var res = await ShowDialogUsingMainWindowAsync<int?>(buttonDialogVM);
-        return res;
+        return await ShowDialogUsingMainWindowAsync<int?>(buttonDialogVM);
     }
 
 
@@ -75,8 +74,7 @@ public class DialogService : DialogServiceBase
         }
 
         var commonDialogVM = new CommonDialogVM(dialogController ?? new DialogController(), bodyObj, caption, dialogButton, dialogImage);
-        var res = await ShowDialogUsingMainWindowAsync<DialogResult>(commonDialogVM);
-        return res;
+        return await ShowDialogUsingMainWindowAsync<DialogResult>(commonDialogVM);
     }
 
     private async Task<TResult> ShowDialogUsingMainWindowAsync<TResult>(IDialogVM dialogVM)
@@ -144,8 +142,7 @@ public class DialogService : DialogServiceBase
                 }
             });
 
-            var result = await tcs.Task.ConfigureAwait(false);
-            return result;
+            return await tcs.Task.ConfigureAwait(false);
         }
         finally
         {
