@@ -38,11 +38,11 @@ public class MessengerLog : LogBase
 
             this.messenger.Value.PublishOnThreadPool(loggingMessage);
         }
-        catch (Exception exception1)
+        catch (Exception writeException)
         {
             // Errors, including a failed messenger resolution, come back as a faulted task instead
             // of being thrown.
-            return Task.FromException(exception1);
+            return Task.FromException(writeException);
         }
         return Task.CompletedTask;
     }
