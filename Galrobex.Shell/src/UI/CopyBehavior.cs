@@ -37,7 +37,7 @@ public class CopyBehavior
 
 	public static ICommand GetCopyCommand(AvaloniaObject element)
 	{
-		return (ICommand)element.GetValue(CopyCommandProperty);
+		return element.GetValue(CopyCommandProperty);
 	}
 
 	public static void SetCopyCommandParameter(AvaloniaObject element, object value)
@@ -47,12 +47,12 @@ public class CopyBehavior
 
 	public static object GetCopyCommandParameter(AvaloniaObject element)
 	{
-		return (object)element.GetValue(CopyCommandParameterProperty);
+		return element.GetValue(CopyCommandParameterProperty);
 	}
 
 	public static string GetCopyContentDescription(AvaloniaObject element)
 	{
-		return (string)element.GetValue(CopyContentDescriptionProperty);
+		return element.GetValue(CopyContentDescriptionProperty);
 	}
 
 	public static void SetCopyContentDescription(AvaloniaObject element, string text)
