@@ -35,9 +35,9 @@ class Program
             // Clears the log so that it covers only this launch.
             BarebonesLogger.Instance.ClearAsync().GetAwaiter().GetResult();
         }
-        catch (Exception unhandledException)
+        catch (Exception loggerSetupException)
         {
-            Console.WriteLine("Unable to initialize raw startup log." + unhandledException);
+            Console.WriteLine("Unable to initialize raw startup log." + loggerSetupException);
         }
 
         try
