@@ -29,11 +29,9 @@ internal class ResponseFormatMappings : IResponseFormatMappings
         switch (apiFormatId)
         {
             case ApiFormatId.OaiC:
-                var oaiC = Deserialize<ResponseOaiC>(responseText);
-                return oaiC;
+                return Deserialize<ResponseOaiC>(responseText);
             case ApiFormatId.OaiR:
-                var oaiR = Deserialize<ResponseOaiR>(responseText);
-                return oaiR;
+                return Deserialize<ResponseOaiR>(responseText);
             case ApiFormatId.GemGC:
                 var gemGC = Deserialize<ResponseGemGC>(responseText);
                 return new CompletionResponse(gemGC, llmRawResponse)
