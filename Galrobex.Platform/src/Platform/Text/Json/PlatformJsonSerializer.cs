@@ -77,8 +77,6 @@ internal class PlatformJsonSerializer : IJsonSerializer, IJsonSerializationOptio
 
         // Works on the escaped text, so a value holding a CRLF, written as "a\r\nb", comes out as
         // "a\nb".
-        var regexRes = json.Replace("\\r\\n", @"\n");
-
-        return regexRes;
+        return json.Replace("\\r\\n", @"\n");
     }
 }
