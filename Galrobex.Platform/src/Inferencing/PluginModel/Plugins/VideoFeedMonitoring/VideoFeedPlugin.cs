@@ -57,7 +57,7 @@ namespace Galrobex.Inferencing.PluginModel.Plugins.VideoFeedMonitoring
 				// attempted.
 				string expandedUrl = result.Text.ThrowIfNullOrEmpty();
 
-				var palExtractor = new VideoFeedImageExtractor(expandedUrl);
+				var imageExtractor = new VideoFeedImageExtractor(expandedUrl);
 				IsoDirectory isoDirectory = await operations.GetDirectoryAsync(spaceId, pluginContext.CancellationToken).NoSync();
 
 				var generator = new FileNameGenerator();
@@ -70,7 +70,7 @@ namespace Galrobex.Inferencing.PluginModel.Plugins.VideoFeedMonitoring
 				{
 					// Capture runs synchronously inside this async method, and any failure is
 					// rethrown as PlatformException with the cause attached.
-					palExtractor.CaptureFrameToJpgFile(destinationPath, 90);
+					imageExtractor.CaptureFrameToJpgFile(destinationPath, 90);
 				}
 				catch (Exception ex)
 				{
