@@ -83,11 +83,10 @@ namespace Galrobex.Platform.Localizability
             // already uses the next date.
             var localNow = TimeZoneInfo.ConvertTime(DateTime.UtcNow, timeZoneInfo);
             var localToday = localNow.Date;
-            // Despite the name, this is the zone's wall-clock time, not UTC.
-            var utcLocal = localToday.Add(timeOfDay);
+            var localDateTime = localToday.Add(timeOfDay);
 
-            var tzOffset = timeZoneInfo.GetUtcOffset(utcLocal);
-            return new DateTimeOffset(utcLocal, tzOffset);
+            var tzOffset = timeZoneInfo.GetUtcOffset(localDateTime);
+            return new DateTimeOffset(localDateTime, tzOffset);
         }
 
         /// <summary>
@@ -100,11 +99,11 @@ namespace Galrobex.Platform.Localizability
         {
             var localNow = TimeZoneInfo.ConvertTime(DateTime.UtcNow, timeZoneInfo);
             var localToday = localNow.Date;
-            var utcLocal = localToday.Add(timeOfDay);
+            var localDateTime = localToday.Add(timeOfDay);
 
             // Clearing the kind makes GetUtcOffset read the value as the zone's wall time and lets
             // any offset pair with it.
-            var corrected = DateTime.SpecifyKind(utcLocal, DateTimeKind.Unspecified);
+            var corrected = DateTime.SpecifyKind(localDateTime, DateTimeKind.Unspecified);
             var offset = timeZoneInfo.GetUtcOffset(corrected);
 
             var aware = new DateTimeOffset(corrected, offset);
