@@ -27,7 +27,7 @@ namespace Galrobex.Platform.Localizability
             return false;
         }
 
-        public static TimeZoneInfo GetTimeZoneWithFallback(byte timeZoneId, byte fallbackTimeZoneId = 47)
+        public static TimeZoneInfo GetTimeZoneWithFallback(byte timeZoneId, byte fallbackTimeZoneId = PredefinedTimeZoneIds.Utc)
         {
             if (!TimeZoneLookup.TimeZoneByByteId.TryGetValue(timeZoneId, out TimeZoneInfo? timeZoneInfo))
             {
@@ -54,7 +54,7 @@ namespace Galrobex.Platform.Localizability
         }
 
         public static DateTime GetLocalTimeWithFallback(byte timeZoneId, DateTime? utcNow = null,
-                                                        byte fallbackTimeZoneId = 10)
+                                                        byte fallbackTimeZoneId = PredefinedTimeZoneIds.PacificStandardTime)
         {
             // Its own fallback default of 10 is passed on, so the 47 default of
             // GetTimeZoneWithFallback never applies here.
