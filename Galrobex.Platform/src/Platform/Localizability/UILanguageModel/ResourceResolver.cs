@@ -114,8 +114,7 @@ namespace Galrobex.Platform.Localizability.UILanguageModel
             {
                 throw new ArgumentException($"Invalid resource key format. Expected 'Type.FullName{delimiter}ResourceName'.", nameof(combinedKey));
             }
-            var resourceKey = new ResourceKey(keyParts[0], keyParts[1]);
-            return resourceKey;
+            return new ResourceKey(keyParts[0], keyParts[1]);
         }
 
         public record ResourceKey(string TypeName, string ResourceName)
@@ -136,8 +135,7 @@ namespace Galrobex.Platform.Localizability.UILanguageModel
             string resourceKey = formatter.CreateResourceKey(resourceType, resourceName);
             // Doubled braces in the interpolated string are literal, so the key
             // "My.App.Strings|Title" becomes the token ${resx:My.App.Strings|Title}.
-            var token = $@"${{{TokenKey}:{resourceKey}}}";
-            return token;
+            return $@"${{{TokenKey}:{resourceKey}}}";
         }
 
         public static string GetResource(this ResxPathFormatter formatter, string resourceKey, IResourceResolver resolver)
@@ -169,8 +167,7 @@ namespace Galrobex.Platform.Localizability.UILanguageModel
 
             // Uses the throwing GetString, so a type the resolver has no manager for, or a missing
             // key, also surfaces as ResourceException.
-            var resourceRetrieved = resolver.GetString(resourceType, resourceName);
-            return resourceRetrieved;
+            return resolver.GetString(resourceType, resourceName);
         }
     }
 }
