@@ -200,7 +200,7 @@ internal class CompletionClientFactory
             throw new InvalidOperationException("No UrlOption found. " + descriptorLabel);
         }
 
-        // Phase 4a: substitute path replacements into each UrlOption's template.
+        // Substitute path replacements into each UrlOption's template.
         foreach (var (urlPublicId, pathOptions) in pathReplacements) {
             // Substitution runs on the already resolved URL, so placeholders may also come from a
             // user override.
@@ -212,7 +212,7 @@ internal class CompletionClientFactory
             resolvedUrls[urlPublicId] = substituted;
         }
 
-        // Phase 4b: construct url-specific query strings for URLs.
+        // Construct url-specific query strings for URLs.
         foreach (var (urlPublicId, queryParameters) in queryAccumulator) {
             // Keys are sorted ordinally and both sides percent-encoded, so {b:'2', a:'c d'} gives
             // 'a=c%20d&b=2'. The indexer below needs the id of a declared UrlOption.
