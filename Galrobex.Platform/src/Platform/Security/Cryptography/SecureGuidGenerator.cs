@@ -20,15 +20,13 @@ internal class SecureGuidGenerator
     {
         using var hmac = new HMACSHA256(key);
         var textBytes = Encoding.UTF8.GetBytes(text);
-        var hash = hmac.ComputeHash(textBytes);
-        return hash;
+        return hmac.ComputeHash(textBytes);
     }
 
     internal byte[] GenerateHmacSha256(byte[] textBytes, byte[] key)
     {
         using var hmac = new HMACSHA256(key);
-        var hash = hmac.ComputeHash(textBytes);
-        return hash;
+        return hmac.ComputeHash(textBytes);
     }
 
     /// <summary>
