@@ -46,8 +46,7 @@ namespace Galrobex.Platform.IsolatedStorageModel
             // input slot; on a little-endian machine, index 1 becomes 01 followed by seven zero
             // bytes.
             var folderIndexBytes = BitConverter.GetBytes(folderIndex);
-            var guid = GetNameGuid(folderIndexBytes);
-            return guid;
+            return GetNameGuid(folderIndexBytes);
         }
 
         public Guid GetNameGuid(Guid ownerId)
@@ -56,8 +55,7 @@ namespace Galrobex.Platform.IsolatedStorageModel
             // layout.
             AssertArg.IsNotEmpty(ownerId, nameof(ownerId));
             var ownerIdBytes = ownerId.ToByteArray(false);
-            var guid = GetNameGuid(ownerIdBytes);
-            return guid;
+            return GetNameGuid(ownerIdBytes);
         }
 
         public Guid GetNameGuid(byte[] inputBytes)
@@ -73,8 +71,7 @@ namespace Galrobex.Platform.IsolatedStorageModel
             Array.Copy(prefixBytes, 0, buffer, bufferLength, prefixBytes.Length);
 
             var generator = new SecureGuidGenerator();
-            var guid = generator.GenerateGuid(buffer, keyBytes);
-            return guid;
+            return generator.GenerateGuid(buffer, keyBytes);
         }
     }
 }
