@@ -13,14 +13,14 @@ namespace Galrobex.Tests;
 
 public partial class ClientJobTests
 {
-    /// <summary>The schedule's runs whose transcript holds the text, as the history shows them.</summary>
+    /// <summary>The schedule's finished run whose transcript holds the text, as the history shows it.</summary>
     static async Task<ScheduleRunVM> RunSayingAsync(MainContentVM main, ScheduleHistoryVM history, string text)
     {
         ScheduleRunVM? run = null;
         await Client.Until(async () =>
         {
             await history.GetHistoryCommand.ExecuteAsync(null);
-            foreach (var item in history.HistoryItems.Where(i => i.Summary?.Contains(text) == true))
+            foreach (var item in history.HistoryItems.Where(i => i.Summary?.Contains(text) == true && i.StatusText != "Waiting"))
             {
                 await item.ShowDetailsCommand.ExecuteAsync(null);
                 run = await EditorAsync<ScheduleRunVM>(main, r => r.WorkflowInstancePublicId == item.WFWorkflowInstancePublicId);
