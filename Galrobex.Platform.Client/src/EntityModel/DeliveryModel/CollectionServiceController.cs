@@ -47,6 +47,18 @@ internal class CollectionServiceController : ServiceBase,
     private readonly OneTimeGate loadGate = new();
     private readonly ICollectionService collectionService;
 
+    /// <summary>
+    /// Takes listeningLock, or throws TimeoutException when it is not free within lockTimeoutMS,
+    /// so no step runs without the lock and then releases it.
+    /// </summary>
+    private async Task EnterListeningLockAsync()
+    {
+        if (!await listeningLock.WaitAsync(lockTimeoutMS).NoSync())
+        {
+            throw new TimeoutException($"Timed out waiting for {nameof(listeningLock)}.");
+        }
+    }
+
     public CollectionServiceController(ICollectionService collectionService, IMessenger messenger)
     {
         this.collectionService =
@@ -98,10 +110,7 @@ internal class CollectionServiceController : ServiceBase,
         // other switches.
         _ = SafeExecutor.BeginSafeInvokeAsync(async () =>
         {
-            if (!await listeningLock.WaitAsync(lockTimeoutMS).NoSync())
-            {
-                throw new TimeoutException($"Timed out waiting for {nameof(listeningLock)}.");
-            }
+            await EnterListeningLockAsync().NoSync();
             try
             {
                 await this.collectionService.ChangeToSpaceAsync(message.SpacePublicId).NoSync();
@@ -119,10 +128,7 @@ internal class CollectionServiceController : ServiceBase,
     {
         _ = SafeExecutor.BeginSafeInvokeAsync(async () =>
         {
-            if (!await listeningLock.WaitAsync(lockTimeoutMS).NoSync())
-            {
-                throw new TimeoutException($"Timed out waiting for {nameof(listeningLock)}.");
-            }
+            await EnterListeningLockAsync().NoSync();
             try
             {
                 await this.collectionService.ChangeToOrgAsync(message.OrgPublicId).NoSync();
@@ -189,10 +195,7 @@ internal class CollectionServiceController : ServiceBase,
         {
             // DeregisterFromOrgAndSpaceAsync takes no lock itself, which matters because
             // SemaphoreSlim is not reentrant and it is called while this lock is held.
-            if (!await listeningLock.WaitAsync(lockTimeoutMS).NoSync())
-            {
-                throw new TimeoutException($"Timed out waiting for {nameof(listeningLock)}.");
-            }
+            await EnterListeningLockAsync().NoSync();
             try
             {
                 // The signed-in user is about to change: clear the scope, stop listening and empty
