@@ -17,17 +17,12 @@ namespace Galrobex.Platform.DataModel
             return new DataValidationErrorMessage { Id = dataValidationError.Id, ErrorMessage = dataValidationError.ErrorMessage };
         }
 
-        /// <summary>
-        /// Copied for every empty input, so each caller gets its own set and adding to it does
-        /// not change what later calls return.
-        /// </summary>
-        private static readonly HashSet<DataValidationErrorMessage> noErrors = Array.Empty<DataValidationErrorMessage>().ToHashSet();
-
         public static HashSet<DataValidationErrorMessage> ToMessages(this IEnumerable<IDataValidationError> dataValidationErrors)
         {
             AssertArg.IsNotNull(dataValidationErrors, nameof(dataValidationErrors));
 
-            // The set is created only when the first error arrives. DataValidationErrorMessage
+            // The set is created only when the first error arrives; an empty input gets a new empty
+            // set of its own, so adding to it changes no later result. DataValidationErrorMessage
             // does not override equality, so two errors with the same id and text stay separate
             // entries.
             HashSet<DataValidationErrorMessage>? result = null;
@@ -37,7 +32,7 @@ namespace Galrobex.Platform.DataModel
                 DataValidationErrorMessage errorMessage = new DataValidationErrorMessage { Id = error.Id, ErrorMessage = error.ErrorMessage };
                 result.Add(errorMessage);
             }
-            return result ?? new HashSet<DataValidationErrorMessage>(noErrors);
+            return result ?? new HashSet<DataValidationErrorMessage>();
         }
     }
 }
