@@ -1,8 +1,8 @@
 /*
  * Stand-in for the Calcium framework, which no registry serves; written from the project's callers.
  * Dependency is the process-wide container: instances and factories by type, constructor injection
- * for concrete classes, and [DefaultType] (or [DefaultValue(typeof(...))], as Galrobex.CodeExecution writes it) on an
- * interface naming the class that serves it.
+ * for concrete classes, and [DefaultType] (or [DefaultValue(typeof(...))], as
+ * Galrobex.CodeExecution writes it) on an interface naming the class that serves it.
  */
 using System.Collections.Concurrent;
 using System.Reflection;

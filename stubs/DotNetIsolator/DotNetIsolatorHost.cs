@@ -1,7 +1,7 @@
 /*
  * Stand-in for the DotNetIsolator library's DotNetIsolatorHost (no registry serves that library);
- * written from its callers in Galrobex.CodeExecution. Guest code calls the host through it: the callback registered
- * under the name on the runtime that is running the guest.
+ * written from its callers in Galrobex.CodeExecution. Guest code calls the host through it: the
+ * callback registered under the name on the runtime that is running the guest.
  */
 namespace DotNetIsolator;
 

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the DotNetIsolator library's IsolatedRuntime (no registry serves that library);
- * written from its callers in Galrobex.CodeExecution. The real runtime runs the guest in .NET built for WebAssembly;
- * this one runs it in this process, one run at a time:
+ * written from its callers in Galrobex.CodeExecution. The real runtime runs the guest in .NET built
+ * for WebAssembly; this one runs it in this process, one run at a time:
  * - the guest's code (the assembly that holds the invoked delegate, with what it loads from the
  *   host's folders) is loaded anew into a collectible load context, unloaded when the runtime is
  *   disposed; the delegate's captured values are copied into it, as the real runtime copies them

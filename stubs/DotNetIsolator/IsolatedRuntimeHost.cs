@@ -1,7 +1,8 @@
 /*
  * Stand-in for the DotNetIsolator library's IsolatedRuntimeHost (no registry serves that library);
- * written from its callers in Galrobex.CodeExecution. A host keeps the folders from which a guest loads assemblies by
- * simple name: the program's bin folder and any folder added. It holds nothing to free.
+ * written from its callers in Galrobex.CodeExecution. A host keeps the folders from which a guest
+ * loads assemblies by simple name: the program's bin folder and any folder added. It holds nothing
+ * to free.
  */
 namespace DotNetIsolator;
 

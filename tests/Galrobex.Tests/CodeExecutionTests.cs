@@ -1,7 +1,7 @@
 /*
- * Code execution (Galrobex.CodeExecution): C# compiled with the stand-in usings and the entry-point wrapper, run by the
- * isolated code executor with the space's folders; compile errors and the code's own exceptions
- * come back to the caller, and the code's HTTP calls go out through the host.
+ * Code execution (Galrobex.CodeExecution): C# compiled with the stand-in usings and the entry-point
+ * wrapper, run by the isolated code executor with the space's folders; compile errors and the
+ * code's own exceptions come back to the caller, and the code's HTTP calls go out through the host.
  */
 using System.Net;
 using System.Net.Sockets;

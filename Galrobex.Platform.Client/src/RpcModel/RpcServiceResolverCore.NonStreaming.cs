@@ -289,8 +289,8 @@ namespace Galrobex.Platform.RpcModel
                     var unauthenticatedEncountered = false;
                     var retryNeeded = false;
 
-                    // ReadUntilUnauthenticated yields each message paired with false. If the stream failed as
-                    // Unauthenticated, it finishes with one extra pair marked true.
+                    // ReadUntilUnauthenticated yields each message paired with false. If the stream
+                    // failed as Unauthenticated, it finishes with one extra pair marked true.
                     await foreach (var (response, exitNow) in ReadUntilUnauthenticated(theCall, cancellationToken))
                     {
                         // The marker pair carries no message, so it only sets the retry flag and

@@ -1,8 +1,9 @@
 /*
  * Stand-in for the Calcium framework's UriCreator, which no registry serves; written from its
- * callers in Galrobex.CodeExecution. It is compiled into Galrobex.CodeExecution, beside the UriCreationResult types that Galrobex.CodeExecution holds.
- * TryCreate makes an absolute URI from text; text without a scheme (a relative path) fails with a
- * diagnostic, as does text that .NET cannot parse.
+ * callers in Galrobex.CodeExecution. It is compiled into Galrobex.CodeExecution, beside the
+ * UriCreationResult types that Galrobex.CodeExecution holds. TryCreate makes an absolute URI from
+ * text; text without a scheme (a relative path) fails with a diagnostic, as does text that .NET
+ * cannot parse.
  */
 namespace Calcium.Networking.UrlParsing;
 

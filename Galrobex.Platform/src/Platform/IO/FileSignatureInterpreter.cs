@@ -1,9 +1,9 @@
 /*
- * Lists the file types a stream could be by comparing its first bytes with a fixed table of
- * leading byte sequences. The constructor finds once how far the furthest sequence reaches. Each call rents a
- * buffer from the shared array pool, reads up to that many bytes, and collects every type whose
- * sequence matches what was read at its expected position. Several entries share identical bytes, so the
- * result is a set that may hold several types or none. A reverse lookup returns the stored
+ * Lists the file types a stream could be by comparing its first bytes with a fixed table of leading
+ * byte sequences. The constructor finds once how far the furthest sequence reaches. Each call rents
+ * a buffer from the shared array pool, reads up to that many bytes, and collects every type whose
+ * sequence matches what was read at its expected position. Several entries share identical bytes,
+ * so the result is a set that may hold several types or none. A reverse lookup returns the stored
  * sequence for a type, or null for types that have no entry.
  */
 using System;

@@ -54,9 +54,9 @@ public class ForgivingMessageExtractor
     {
         var inQuotes = false;
         char currentChar;
-        // An unescaped quote flips inQuotes, so a comma or brace inside quotes does not end the value. When
-        // the scan reaches the end with no terminator, lastChar + 1 equals the string length and
-        // the value runs to the end.
+        // An unescaped quote flips inQuotes, so a comma or brace inside quotes does not end the
+        // value. When the scan reaches the end with no terminator, lastChar + 1 equals the string
+        // length and the value runs to the end.
         var lastChar = startIndex - 1;
 
         for (var i = startIndex; i < jsonString.Length; i++)

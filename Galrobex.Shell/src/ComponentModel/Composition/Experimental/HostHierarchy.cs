@@ -69,7 +69,8 @@ public class HostHierarchy<T>
                                 // GetOrCreateValue leaves an empty entry for an item that was
                                 // never recorded. After the item's entry is removed, the handler
                                 // is detached from the collection that entry refers to, if that
-                                // collection is still alive and is not the one this handler watches.
+                                // collection is still alive and is not the one this handler
+                                // watches.
                                 _ = childToParents.GetOrCreateValue(tmp).TryRemove(parentId, out var parentAndEvent);
                                 if (
                                     parentAndEvent is not null
