@@ -127,4 +127,18 @@ public class CodeExecutionTests
 
         Assert.Equal("\"tag=red\\u0026tag=blue\"", result.ReturnValueAsJson);
     }
+
+    [Fact]
+    public async Task FileAndPictureTheCodePostsKeepTheirBytes()
+    {
+        using var server = Serve("text/plain", request => System.Text.Encoding.ASCII.GetBytes(Convert.ToBase64String(new BinaryReader(request.InputStream).ReadBytes((int)request.ContentLength64))), out string url);
+        string form = "new System.Net.Http.MultipartFormDataContent { { new System.Net.Http.ByteArrayContent([255, 0, 195, 40]), \"file\", \"a.bin\" } }";
+        string picture = "new System.Net.Http.StringContent(\"<svg/>\", System.Text.Encoding.UTF8, \"image/svg+xml\")";
+
+        var result = await RunAsync(EntryPoint($"\t\t\tvar client = new HttpClient();\n\t\t\treturn new[] {{ await (await client.PostAsync(\"{url}\", {form})).Content.ReadAsStringAsync(), await (await client.PostAsync(\"{url}\", {picture})).Content.ReadAsStringAsync() }};"), CreateDirectories());
+
+        var bodies = System.Text.Json.JsonSerializer.Deserialize<string[]>(result.ReturnValueAsJson)!.Select(Convert.FromBase64String).ToArray();
+        Assert.Contains("\r\n\r\n\u00ff\u0000\u00c3(\r\n", System.Text.Encoding.Latin1.GetString(bodies[0]));
+        Assert.Equal("<svg/>", System.Text.Encoding.UTF8.GetString(bodies[1]));
+    }
 }

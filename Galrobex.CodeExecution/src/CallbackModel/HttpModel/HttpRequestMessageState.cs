@@ -92,7 +92,7 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     List<MultipartPart> parts = [];
                     foreach (var item in multipartContent)
                     {
-                        string partContent = ReadContentAsString(item);
+                        string partContent = Convert.ToBase64String(ReadContentAsByteArray(item));
                         var partHeaders = item.Headers.ToDictionary(h => h.Key, h => h.Value.ToArray());
                         parts.Add(new MultipartPart { Headers = partHeaders, Content = partContent });
                     }
@@ -101,7 +101,7 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                 }
                 else if (request.Content is StringContent stringContent)
                 {
-                    Content = ReadContentAsString(stringContent);
+                    Content = contentTypeString?.StartsWith("image/") == true ? Convert.ToBase64String(ReadContentAsByteArray(stringContent)) : ReadContentAsString(stringContent);
                     ContentType = contentTypeString ?? "text/plain";
                 }
                 else if (request.Content is ByteArrayContent byteContent)
@@ -202,7 +202,7 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     var parts = JsonSerializer.Deserialize<List<MultipartPart>>(Content);
                     foreach (var part in parts!)
                     {
-                        var sc = new StringContent(part.Content);
+                        var sc = new ByteArrayContent(Convert.FromBase64String(part.Content));
                         if (part.Headers.ContainsKey("Content-Type"))
                             sc.Headers.ContentType = null;
                         foreach (var header in part.Headers)

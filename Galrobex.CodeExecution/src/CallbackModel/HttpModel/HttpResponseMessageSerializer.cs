@@ -74,7 +74,7 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     List<HttpRequestMessageState.MultipartPart> parts = [];
                     foreach (var item in multipartContent)
                     {
-                        string partContent = ReadContentAsString(item);
+                        string partContent = Convert.ToBase64String(ReadContentAsByteArray(item));
                         var partHeaders = item.Headers.ToDictionary(h => h.Key, h => h.Value.ToArray());
                         parts.Add(new HttpRequestMessageState.MultipartPart { Headers = partHeaders, Content = partContent });
                     }
@@ -142,7 +142,7 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     var parts = JsonSerializer.Deserialize<List<HttpRequestMessageState.MultipartPart>>(Content);
                     foreach (var part in parts!)
                     {
-                        var sc = new StringContent(part.Content);
+                        var sc = new ByteArrayContent(Convert.FromBase64String(part.Content));
                         if (part.Headers.ContainsKey("Content-Type"))
                             sc.Headers.ContentType = null;
                         foreach (var header in part.Headers)
