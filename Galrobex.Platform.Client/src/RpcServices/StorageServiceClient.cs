@@ -1,7 +1,7 @@
 /*
  * Forwards file storage requests to the remote StorageService through a caller-supplied gRPC call
  * invoker, with one proxy method per remote method. Each method pairs a static method descriptor
- * with a one-line body. The descriptor fixes the call kind, the route and the protobuf-net
+ * with a short body. The descriptor fixes the call kind, the route and the protobuf-net
  * marshallers. The body hands the descriptor, the request and the options taken from the caller's
  * CallContext to the invoker. Delete, move, create-directory, rename and upload each return a
  * single response as a task, while download returns the server's response stream as an async
@@ -138,11 +138,10 @@ namespace Galrobex.Platform.RpcServices
         }
 
         /// <summary>
-        /// Here the request type parameter is the whole IAsyncEnumerable of UploadFilesRequest and
-        /// the call kind is Unary. The invoker therefore treats the sequence as one request value,
-        /// and the marshaller is requested for the sequence type itself, not for each item.
+        /// A client-streaming call: each UploadFilesRequest is one message of the request stream,
+        /// and the server answers once the stream is complete.
         /// </summary>
-        private static readonly global::Grpc.Core.Method<global::System.Collections.Generic.IAsyncEnumerable<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest>, global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse> _m5 = new global::Grpc.Core.Method<global::System.Collections.Generic.IAsyncEnumerable<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest>, global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse>(global::Grpc.Core.MethodType.Unary, "galrobex.platform.v1.StorageService", "UploadFiles", global::ProtoBuf.Grpc.Configuration.BinderConfiguration.Default.GetMarshaller<global::System.Collections.Generic.IAsyncEnumerable<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest>>(), global::ProtoBuf.Grpc.Configuration.BinderConfiguration.Default.GetMarshaller<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse>());
+        private static readonly global::Grpc.Core.Method<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest, global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse> _m5 = new global::Grpc.Core.Method<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest, global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse>(global::Grpc.Core.MethodType.ClientStreaming, "galrobex.platform.v1.StorageService", "UploadFiles", global::ProtoBuf.Grpc.Configuration.BinderConfiguration.Default.GetMarshaller<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest>(), global::ProtoBuf.Grpc.Configuration.BinderConfiguration.Default.GetMarshaller<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse>());
 
         /// <summary>
         /// Takes the upload parts as an async sequence and returns a task holding a single
@@ -151,11 +150,14 @@ namespace Galrobex.Platform.RpcServices
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("CodeQuality", "IDE0079:Remove unnecessary suppression", Justification = "Required for code-gen of contracts.")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE1006:Naming Styles", Justification = "Required for code-gen of contracts.")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE0059:Unnecessary assignment of a value", Justification = "Required for code-gen of contracts.")]
-        public global::System.Threading.Tasks.Task<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse> UploadFiles(global::System.Collections.Generic.IAsyncEnumerable<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest> request, global::ProtoBuf.Grpc.CallContext context = default)
+        public async global::System.Threading.Tasks.Task<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesResponse> UploadFiles(global::System.Collections.Generic.IAsyncEnumerable<global::Galrobex.Platform.IsolatedStorageModel.RpcStorageService.UploadFilesRequest> request, global::ProtoBuf.Grpc.CallContext context = default)
         {
-            // Hands the sequence to AsyncUnaryCall as its single request. Because the descriptor
-            // is unary, the items are not written one by one as separate stream messages.
-            return this.invoker.AsyncUnaryCall(_m5, null, context.CallOptions, request).ResponseAsync;
+            // Writes the items one by one as stream messages, then completes the request stream.
+            using var call = this.invoker.AsyncClientStreamingCall(_m5, null, context.CallOptions);
+            await foreach (var item in request.WithCancellation(context.CancellationToken))
+                await call.RequestStream.WriteAsync(item);
+            await call.RequestStream.CompleteAsync();
+            return await call.ResponseAsync;
         }
 
     }
