@@ -8,9 +8,11 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Calcium.Logging;
 using Galrobex.CodeExecution;
+using Galrobex.CodeExecution.AssemblyModel;
 using Galrobex.CodeExecution.Executor;
 using Galrobex.CodeExecution.StandIns;
 using Galrobex.CodeExecution.UserFacingExceptions;
+using Galrobex.Inferencing.PluginModel.Plugins.CodeExecution;
 using Microsoft.CodeAnalysis;
 
 namespace Galrobex.Tests;
@@ -97,6 +99,20 @@ public class CodeExecutionTests
 
         var position = Assert.Single(errors).Location.GetLineSpan().StartLinePosition;
         Assert.Equal((9, 16), (position.Line + 1, position.Character + 1));
+    }
+
+    [Fact]
+    public async Task InstructionsExampleIsARequestOfJsonWithTheCodeInIt()
+    {
+        string assemblies = Directory.CreateDirectory(Path.Combine(root, "assemblies", "Tools")).Parent!.FullName;
+        File.Copy(typeof(StringCompiler).Assembly.Location, Path.Combine(assemblies, "Tools", "Example.dll"));
+        Dependency.Register<INuGetPackagesProvider>(new NuGetPackagesProvider(new CodeExecutionPluginSettings { IsolatedStorageDirectory = root, DirectoryNameGeneratorKey = "", IsolatedAssembliesDirectory = assemblies }));
+
+        string text = (await new CodeExecutionInstructionsProvider().GetContextFreeInstructionsAsync(default))!.Text;
+
+        string example = text[text.IndexOf('{', text.IndexOf("update a Github repo"))..(text.LastIndexOf('}') + 1)];
+        var request = System.Text.Json.JsonDocument.Parse(example).RootElement.GetProperty("apiCalls")[0].GetProperty("requestBody");
+        Assert.Contains("string repoOwner = \"ExampleOwner\";", request.GetProperty("csharpCode").GetString());
     }
 
     [Fact]
