@@ -71,18 +71,26 @@ public class OrganizationAgentMemento : IMemento<OrganizationAgentMessage> {
   public virtual void SetState(OrganizationAgentMessage model) {
     model.PublicId = this.PublicId;
     model.Username = this.Username;
-    // A nested model is restored in place only when both the snapshot and the target have one. A
-    // snapshot without one leaves the target's field untouched, and a target holding null gets
-    // nothing.
+    // A nested model is restored in place when both the snapshot and the target have one. A
+    // snapshot without one clears the target's field, and a target holding null gets a new one
+    // made from the snapshot.
     if (this.httpModel != null) {
       if (model.HttpModel != null) {
         this.httpModel.SetState(model.HttpModel);
+      } else {
+        model.HttpModel = this.httpModel.ToMessage();
       }
+    } else {
+      model.HttpModel = null;
     }
     if (this.fileModel != null) {
       if (model.FileModel != null) {
         this.fileModel.SetState(model.FileModel);
+      } else {
+        model.FileModel = this.fileModel.ToMessage();
       }
+    } else {
+      model.FileModel = null;
     }
     model.TemperatureFloat = this.TemperatureFloat;
     model.Persona = this.Persona;

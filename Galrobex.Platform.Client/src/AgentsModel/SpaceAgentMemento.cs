@@ -70,17 +70,26 @@ public class SpaceAgentMemento : IMemento<SpaceAgentMessage> {
   public virtual void SetState(SpaceAgentMessage model) {
     model.PublicId = this.PublicId;
     model.Username = this.Username;
-    // Nested state is pushed only into an HTTP or file model the target already has. If the target
-    // lacks one, nothing is created; if the target holds one the snapshot lacked, it stays.
+    // Nested state is pushed into an HTTP or file model the target already has. If the target
+    // lacks one, a new one is made from the snapshot; if the target holds one the snapshot lacked,
+    // it is cleared.
     if (this.httpModel != null) {
       if (model.HttpModel != null) {
         this.httpModel.SetState(model.HttpModel);
+      } else {
+        model.HttpModel = this.httpModel.ToMessage();
       }
+    } else {
+      model.HttpModel = null;
     }
     if (this.fileModel != null) {
       if (model.FileModel != null) {
         this.fileModel.SetState(model.FileModel);
+      } else {
+        model.FileModel = this.fileModel.ToMessage();
       }
+    } else {
+      model.FileModel = null;
     }
     model.TemperatureFloat = this.TemperatureFloat;
     model.Persona = this.Persona;

@@ -1,6 +1,7 @@
 /*
- * Snapshot of a file model's id, name and path, which SetState writes back to a message. It also
- * keeps the message's id so it can answer IIdProvider<Guid> itself.
+ * Snapshot of a file model's id, name and path, which SetState writes back to a message and
+ * ToMessage builds a fresh message from. It also keeps the message's id so it can answer
+ * IIdProvider<Guid> itself.
  */
 namespace Galrobex.Platform.ModelManagement.CollectionMessages;
 
@@ -13,6 +14,13 @@ using System;
 public class FileModelMemento : IMemento<FileModelMessage>, IIdProvider<Guid>
 {
     private Guid _iidprovider_Id;
+
+    public FileModelMessage ToMessage() => new()
+    {
+        LanguageModelPublicId = this.LanguageModelPublicId,
+        ModelName = this.ModelName,
+        Path = this.Path
+    };
 
     public FileModelMemento(FileModelMessage model)
     {
