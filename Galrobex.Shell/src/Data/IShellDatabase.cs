@@ -231,7 +231,7 @@ internal class ShellDatabase : IShellDatabase
         }
         else
         {
-            items = [.. db.Table<T>().Where(item => filterFunc(item))];
+            items = [.. db.Table<T>().AsEnumerable().Where(filterFunc)];
         }
 
         return items;
