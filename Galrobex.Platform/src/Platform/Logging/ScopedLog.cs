@@ -89,9 +89,8 @@ public class ScopedLog : LogBase, IScopedLog
 			{
 				if (node.Fields is { Count: > 0 })
 				{
-					// The copy is made lazily, only once a scope with fields is found, so writes
-					// without scope fields pass the caller's dictionary through unchanged in
-					// identity.
+					// The copy is made lazily, only once a scope with fields is found; writes
+					// without scope fields copy the caller's dictionary only to add the scope path.
 					allFields ??= properties != null
 						? new Dictionary<string, object>(properties)
 						: new Dictionary<string, object>();
@@ -119,8 +118,10 @@ public class ScopedLog : LogBase, IScopedLog
 
 			if (!string.IsNullOrWhiteSpace(scopePath))
 			{
-				// Create mutable dictionary if properties is null
-				finalProperties ??= new Dictionary<string, object>();
+				// A copy, so the caller's own dictionary never gets the Scope entry
+				finalProperties = allFields ?? (properties != null
+					? new Dictionary<string, object>(properties)
+					: new Dictionary<string, object>());
 				// This replaces any property already named Scope.
 				finalProperties["Scope"] = scopePath;
 			}
