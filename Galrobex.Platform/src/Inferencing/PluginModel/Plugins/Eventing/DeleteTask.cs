@@ -15,7 +15,7 @@ namespace Galrobex.Inferencing.PluginModel.Plugins.Eventing
 		/// The Guid comes from an EventTask in a GetEventsResponse.
 		/// </summary>
 		[SchemaProperty(Required = true, Description = "The ID of the task associated with a particular event. This value is retrieved using the `getEvents` API.")]
-		[JsonPropertyName("eventName")]
+		[JsonPropertyName("taskId")]
 		public required Guid TaskId { get; set; }
 	}
 
