@@ -110,6 +110,6 @@ internal class UsernamePolicy : IPolicy<string>
     internal static readonly Guid NullOrWhiteSpace = new("c623e605-ffa6-4931-8215-7b6a09af8d06");
     internal static readonly Guid TooShort = new("0dca7aa1-52db-4162-8024-2808e7fbd9e9");
     internal static readonly Guid TooLong = new("83729928-2009-4f96-9f76-e95f91f28cfd");
-    internal static readonly Guid Invalid = new("83729928-2009-4f96-9f76-e95f91f28cfd");
+    internal static readonly Guid Invalid = new("9febbe4c-88bc-4711-aebc-3e40283b0aa6");
   }
 }
