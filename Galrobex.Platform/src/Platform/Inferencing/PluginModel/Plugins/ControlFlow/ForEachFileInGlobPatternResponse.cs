@@ -1,5 +1,6 @@
 /*
- * Defines the JSON response for running a child activity per file matched by a glob pattern.
+ * Defines the JSON response for running a child activity per file matched by a glob pattern. As
+ * for ForEach, it names the batch, which Cancel takes, and says whether every child completed.
  * Outputs and errors sit in dictionaries keyed by matched file path rather than by position, and
  * both maps may be null as a whole.
  */
@@ -16,6 +17,18 @@ namespace Galrobex.Platform.Inferencing.PluginModel.Plugins.ControlFlow;
 [GenerateSchema]
 public class ForEachFileInGlobPatternResponse
 {
+	[SchemaProperty(
+		Required = true,
+		Description = "Identifier for auditability and possible cancellation.")]
+	[JsonPropertyName("batchId")]
+	public required Guid BatchId { get; set; }
+
+	[SchemaProperty(
+		Required = true,
+		Description = "True if all child activities completed before Galrobex resumed the parent conversation.")]
+	[JsonPropertyName("completed")]
+	public required bool Completed { get; set; }
+
 	[SchemaProperty(
 		Description = "Optional results keyed by matched file path.\r\n" +
 			"Values may be null if the child returned no text or did not complete.")]
