@@ -202,14 +202,12 @@ namespace Galrobex.CodeExecution.CallbackModel.HttpModel
                     var parts = JsonSerializer.Deserialize<List<MultipartPart>>(Content);
                     foreach (var part in parts!)
                     {
-                        var sc = new ByteArrayContent(Convert.FromBase64String(part.Content));
-                        if (part.Headers.ContainsKey("Content-Type"))
-                            sc.Headers.ContentType = null;
+                        var partContent = new ByteArrayContent(Convert.FromBase64String(part.Content));
                         foreach (var header in part.Headers)
                         {
-                            sc.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                            partContent.Headers.TryAddWithoutValidation(header.Key, header.Value);
                         }
-                        multipart.Add(sc);
+                        multipart.Add(partContent);
                     }
                     content = multipart;
                 }
