@@ -56,7 +56,7 @@ namespace Galrobex.Platform.Localizability
         public static DateTime GetLocalTimeWithFallback(byte timeZoneId, DateTime? utcNow = null,
                                                         byte fallbackTimeZoneId = PredefinedTimeZoneIds.PacificStandardTime)
         {
-            // Its own fallback default of 10 is passed on, so the 47 default of
+            // Its own fallback default, PacificStandardTime, is passed on, so the Utc default of
             // GetTimeZoneWithFallback never applies here.
             var timeZoneInfo = GetTimeZoneWithFallback(timeZoneId, fallbackTimeZoneId);
             return TimeZoneInfo.ConvertTimeFromUtc(utcNow ?? DateTime.UtcNow, timeZoneInfo);
